@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+internal class GameOptions
+{
+	public SaveSystem.Options PlayerPrefs;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class MALICE : MonoBehaviour
+{
+
+
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+internal class OverallProgress
+{
+	public SaveSystem.Overall SaveState;
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+internal class PlayerData
+{
+	public SaveSystem.PlayerSave PlayerStats;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PASSIVE_CONTROLLER : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PHASE_TRIGGER : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
