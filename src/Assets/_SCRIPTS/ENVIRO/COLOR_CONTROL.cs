@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class COLOR_CONTROL : MonoBehaviour
+public partial class COLOR_CONTROL : MonoBehaviour
 {
     public enum CG_STATE
     {
@@ -10,7 +10,6 @@ public class COLOR_CONTROL : MonoBehaviour
         STAGE4
     }
 
-    public Material CG;
 
     public void SET_CG(CG_STATE S)
     {

@@ -1,4 +1,3 @@
-using GameENUMS;
 using System.Collections.Generic;
 using UnityEngine;
 

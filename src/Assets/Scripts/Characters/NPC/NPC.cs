@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UI;
+using static UI;
 using UnityEngine;
 
 public class NPC : MonoBehaviour
