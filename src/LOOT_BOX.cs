@@ -49,7 +49,7 @@ public class LOOT_BOX : MonoBehaviour {
 
                 break;
             case STATUS.CHAT_WAIT:
-                if (GameMaster.GM.UI.Typer == UI.TYPER_TYPE.WAITING)
+                if (GameMaster.GM.UI.Typer == UI.Keyboard.WAITING)
                 {
                     GameMaster.GM.BGM.UNPAUSE();
                     STATE = STATUS.WAITING;

@@ -250,7 +250,7 @@ public class MotherBrain : MonoBehaviour
             return true;
     }
     
-    public bool MoveCheck(Vector3 Pos, DIRECTION DIR, bool Flying, int DIST)
+    public bool MoveCheck(Vector3 Pos, DIRECTION DIR, bool Flying = false, int DIST = 16)
     {
         switch (DIR)
         {

@@ -73,7 +73,7 @@ public class OATHBIND : MonoBehaviour
     public void Chat()
     {
         Chatter.Clear();
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.UNGIFTED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
             GameMaster.GM.PC.CAM_TAR.position = this.transform.position;
@@ -193,7 +193,7 @@ public class OATHBIND : MonoBehaviour
 
     public void SpawnCheck()
     {
-        if (GameMaster.GM.Save.Data.Quests[41] == SaveSystem.Quest.UNGIFTED)
+        if (GameMaster.GM.Save.Data.Quests[41] == SaveSystem.Quest.INACTIVE)
         {
             this.gameObject.SetActive(false);
         }

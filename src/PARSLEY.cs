@@ -40,7 +40,7 @@ public class PARSLEY : MonoBehaviour
         Chatter.Clear();
         NPCSettings.FacePlayer();
 
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.UNGIFTED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
         }
@@ -82,7 +82,7 @@ public class PARSLEY : MonoBehaviour
 
     public void NormalLoop()
     {
-        if (GameMaster.GM.Save.Data.Quests[41] == SaveSystem.Quest.UNGIFTED)
+        if (GameMaster.GM.Save.Data.Quests[41] == SaveSystem.Quest.INACTIVE)
         {
             if (DICE >= 66)
             {

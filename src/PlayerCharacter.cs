@@ -13,9 +13,9 @@ public partial class PlayerCharacter : MonoBehaviour
     public Animator ANIM;
 
     int I_FRAMES = 0;
-    REVEALER REVEAL_STATE = REVEALER.NULL;
+    REVEALER REVEAL_STATE = REVEALER.INACTIVE;
 
-    ANIMATION_MODS ANIM_MODS = ANIMATION_MODS.DEFAULT;
+    ANIMATION_MODS ANIM_MODS = ANIMATION_MODS.NORMAL;
 
     public POCKET_ITEM POCKET;
     public SPECIAL SPECIALSTATE;//what special state is the player in?
@@ -27,6 +27,7 @@ public partial class PlayerCharacter : MonoBehaviour
     public STATUS HELD_STATUS;//stored PSTATUS to revert to after an action lock.
     float YSpeed = 0f;
     float ForcedYSpeed = 0f;
+    const float MAXFALL = -6.5f;//fall speed floor, as the other parts clamp YSpeed (Assets/Scripts/NPC/PlayerCharacter.cs)
     float ForcedXSpeed = 0f;
     float XSPEED = 0f;
     float InputHorizontal;
@@ -77,20 +78,20 @@ public partial class PlayerCharacter : MonoBehaviour
     int LOOK_TIMER = 0;
     MotherBrain.DIRECTION LOOK_DIR;
 
-    MOVING_CHECK MOVEMENT = MOVING_CHECK.STILL;
+    MOVING_CHECK MOVEMENT = MOVING_CHECK.STATIC;
 
     MotherBrain.DIRECTION MOVEMENT_DIR = MotherBrain.DIRECTION.NULL;
     public MotherBrain.DIRECTION SPRITE_DIR;
 
     Vector3 MOVE_CONTROL;//controls the character's position (and z rotation at all times)
 
-    COUNTER IDLE_SPECIAL_STATE = COUNTER.INACTIVE;
+    COUNTER IDLE_SPECIAL_STATE = COUNTER.IDLE;
     int IDLE_COUNT;
     int WALL_COUNT;
 
     int FRAMES = 0;
 
-    public WATER_STATE WATER = WATER_STATE.NONE;
+    public WATER_STATE WATER = WATER_STATE.OUT;
 
     
     AFTER_IMAGE AI;

@@ -41,7 +41,7 @@ public class TIKI : MonoBehaviour
 
             switch (MODE)
             {
-                case Enemy.DIFFICULTY.STANDARD:
+                case Enemy.DIFFICULTY.NORMAL:
                     GameMaster.GM.TIKI_CUTSCENE(true, this);
                     break;
 
@@ -201,7 +201,7 @@ public class TIKI : MonoBehaviour
 
                         switch (MODE)
                         {
-                            case Enemy.DIFFICULTY.STANDARD:
+                            case Enemy.DIFFICULTY.NORMAL:
                             GameMaster.GM.LEVEL.BOSS_LONGSHOT_CHECK();
                                 GameMaster.GM.LevelComplete(true);
                                 break;
@@ -548,7 +548,7 @@ public class TIKI : MonoBehaviour
 
             switch (MODE)
             {
-                case Enemy.DIFFICULTY.STANDARD:
+                case Enemy.DIFFICULTY.NORMAL:
                     break;
                 case Enemy.DIFFICULTY.HOLLOW:
                     base.GetComponent<HARD_MODE>().DEFEATED();

@@ -111,7 +111,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 4, "SO. . .*PRETTY NICE WEATHER, HUH?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(14, 0, "YEAH. . .", "CLYDE", 4));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         Instantiate(Resources.Load<GameObject>("BOSSES/BONNIE_PUFF"), new Vector3(-1336, -840, 0), transform.rotation);
@@ -127,7 +127,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(2, 0, "COME ON CLYDE,*I'LL SHOW YOU WHAT YOU'RE*MISSING OUT ON DATING A CLOWN!", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(14, 0, "NO. . .*THANK YOU?", "CLYDE", 4));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
 
@@ -150,7 +150,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(2, 0, "IT WASN'T A REQUEST, TIN CAN!", "BONNIE", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         BEAKSTON.MOVE_TO(new Vector3(-1328, -816, 0), 1);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         while (BEAKSTON.STATE != CUTSCENE_MOVER.STATUS.IDLE) {
@@ -172,7 +172,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(14, 1, "WAIT,*HOLD ON.*CAN'T WE TALK ABOUT THIS!?", "CLYDE", 4));
         Chatter.Add(UI.CreateSpeech(2, 0, "SEE YA LATER, JINGLEBRAINS!", "BONNIE", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         BEAKSTON.MOVE_TO(new Vector3(-1264, -824, 0), 1);
@@ -242,7 +242,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(24, 1, "HAVE A NICE FALL?", "TEDRA", 7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         GameMaster.GM.PC.AnimTrigger("RISE");
@@ -252,7 +252,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(24, 2, "STILL ALIVE, HUH?*YOU'RE PRETTY TOUGH FOR*A MAGE. . .", "TEDRA", 7));
         Chatter.Add(UI.CreateSpeech(1, 5, "I'M NOT A MAGE. . .", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         LEAD.SetTrigger("GIGGLE");
@@ -261,7 +261,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(24, 1, "PFT!*I ALMOST FEEL BAD FOR*DROPPING YOU DOWN HERE.", "TEDRA", 7));
         Chatter.Add(UI.CreateSpeech(1, 2, "WHAT'S YOUR PROBLEM?", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         LEAD.SetTrigger("LAUGH");
@@ -273,7 +273,7 @@ public class CUTSCENE : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(24, 1, "BUT HEY, THANKS FOR THE LAUGH,*HUMAN!", "TEDRA", 7));
         Chatter.Add(UI.CreateSpeech(1, 5, "HEY, WAIT!", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         LEAD.SetTrigger("HIDE");

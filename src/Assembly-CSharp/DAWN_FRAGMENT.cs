@@ -34,7 +34,7 @@ public class DAWN_FRAGMENT : MonoBehaviour {
         if (GameMaster.GM.GMODE == GameMaster.GAME_MODE.ARCADE) {
             GameMaster.GM.Save.ADDPOINTS(25000);
         }
-        if (GameMaster.GM.Save.Data.CUTSCENE[27] == SaveSystem.Quest.INCOMPLETE) {
+        if (GameMaster.GM.Save.Data.CUTSCENE[27] == SaveSystem.Quest.INACTIVE) {
             if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) {
                 GameMaster.GM.Save.Data.PORTAL_FRAGMENTS[ID] = SaveSystem.COLLECTABLE.COLLECTED;
                 GameMaster.GM.Save.Data.CUTSCENE[27] = SaveSystem.Quest.QUESTCOMPLETE;
@@ -72,7 +72,7 @@ public class DAWN_FRAGMENT : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 3, ". . .", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(1, 0, "IT'S PROBABLY DANGEROUS TO*LEAVE THESE LYING AROUND.*I'LL HAVE TO KEEP AN EYE OUT*FOR MORE.", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.DIALOGUE_STATUS.INACTIVE) {
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) {
             yield return null;
         }
         GetComponent<SpriteRenderer>().enabled = false;

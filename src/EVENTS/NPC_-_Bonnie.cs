@@ -70,7 +70,7 @@ public class BONNIE : MonoBehaviour
         switch (POS_STATE)
         {
             case STATUS.TAVERN:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                     Meet();
                 else
                 {
@@ -176,7 +176,7 @@ public class BONNIE : MonoBehaviour
     {
         if (E_STATE == EVENT_STATUS.EVENTED)
             return false;
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[20] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[20] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {           
             return true;
         }
@@ -236,7 +236,7 @@ public class BONNIE : MonoBehaviour
                     break;
             }
         }
-        if(E_STATE ==EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[20] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if(E_STATE ==EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[20] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             E_STATE = EVENT_STATUS.EVENTED;
             GameMaster.GM.Save.Data.DATING_ADVICE[20] = SaveSystem.COLLECTABLE.COLLECTED;

@@ -51,7 +51,7 @@ public class FALCON : MonoBehaviour
         switch(POS_STATE)
         {
             case STATUS.SCHOOL:
-                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                 }
@@ -66,7 +66,7 @@ public class FALCON : MonoBehaviour
                 }
                 break;
             case STATUS.CAMP:
-                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                 }
@@ -81,7 +81,7 @@ public class FALCON : MonoBehaviour
                 }
                 break;
             case STATUS.GREVENFEL:
-                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                 }

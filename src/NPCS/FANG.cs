@@ -45,7 +45,7 @@ public class FANG : MonoBehaviour
     {
         Chatter.Clear();
         NPCSettings.FacePlayer();
-        if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+        if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             MEET();
         }

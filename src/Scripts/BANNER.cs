@@ -90,7 +90,7 @@ public class BANNER : MonoBehaviour
         switch (STATUS)
         {
             case STATE.HINT_WAIT:
-                if (AURA.ACTION == NPC.STATE.IDLE)
+                if (AURA.ACTION == NPC.ACTION_STATE.IDLE)
                 {
                     STATUS = STATE.IDLE;
                     GameMaster.GM.CUTSCENE(false);
@@ -117,7 +117,7 @@ public class BANNER : MonoBehaviour
                 }
                 break;
             case STATE.FORTUNE_WAIT:
-                if (AURA.ACTION == NPC.STATE.IDLE)
+                if (AURA.ACTION == NPC.ACTION_STATE.IDLE)
                 {
                     STATUS = STATE.IDLE;
                     GameMaster.GM.CUTSCENE(false);

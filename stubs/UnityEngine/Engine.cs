@@ -138,12 +138,22 @@ namespace UnityEngine
             if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
         }
 
+        // Awake and OnEnable for the object and each active child, as they stood when it was activated
+        // (a script that moves a child out of the tree in its Awake does not keep it from waking).
         internal static void Activate(GameObject go)
         {
-            foreach (Component c in go.components.ToArray())
-                if (go.activeInHierarchy) Wake(c);
-            foreach (Transform child in go.transform.children.ToArray())
-                if (child.gameObject.activeSelf) Activate(child.gameObject);
+            var tree = new List<GameObject>();
+            Collect(go, tree);
+            foreach (GameObject g in tree)
+                foreach (Component c in g.components.ToArray())
+                    if (g.activeInHierarchy) Wake(c);
+        }
+
+        static void Collect(GameObject go, List<GameObject> tree)
+        {
+            tree.Add(go);
+            foreach (Transform child in go.transform.children)
+                if (child.gameObject.activeSelf) Collect(child.gameObject, tree);
         }
 
         internal static void Deactivate(GameObject go)
@@ -241,26 +251,61 @@ namespace UnityEngine
         static void Remap(Component c, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in Fields(c.GetType()))
+                if (!f.IsInitOnly) f.SetValue(c, Copy(f.GetValue(c), map, 0));
+        }
+
+        static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        // Arrays, lists and serializable class values are copied (as Unity's serializer does); references into
+        // the copied tree point at the copies; other objects stay shared.
+        static object Copy(object value, Dictionary<Object, Object> map, int depth)
+        {
+            if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
+            if (value == null || depth > 7) return value;
+            Type type = value.GetType();
+            if (value is Array array)
             {
-                object value = f.GetValue(c);
-                if (value is Object o)
-                {
-                    if (map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
-                }
-                else if (value is Array array && !f.IsInitOnly)
-                {
-                    var copy = (Array)array.Clone();
-                    for (int i = 0; i < copy.Length; i++)
-                        if (copy.GetValue(i) is Object e && map.TryGetValue(e, out Object m)) copy.SetValue(m, i);
-                    f.SetValue(c, copy);
-                }
-                else if (value is IList list && value.GetType().IsGenericType && !f.IsInitOnly)
-                {
-                    var copy = (IList)Activator.CreateInstance(value.GetType());
-                    foreach (object e in list) copy.Add(e is Object eo && map.TryGetValue(eo, out Object m) ? m : e);
-                    f.SetValue(c, copy);
-                }
+                var copy = (Array)array.Clone();
+                if (!type.GetElementType().IsPrimitive)
+                    for (int i = 0; i < copy.Length; i++) copy.SetValue(Copy(copy.GetValue(i), map, depth + 1), i);
+                return copy;
             }
+            if (value is IList list && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var copy = (IList)Activator.CreateInstance(type);
+                foreach (object e in list) copy.Add(Copy(e, map, depth + 1));
+                return copy;
+            }
+            if (type.IsClass && type.IsSerializable && type.Assembly != typeof(object).Assembly && !(value is Delegate))
+            {
+                object copy = memberwiseClone.Invoke(value, null);
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsInitOnly) f.SetValue(copy, Copy(f.GetValue(copy), map, depth + 1));
+                return copy;
+            }
+            return value;
+        }
+
+        // Unity's serializer gives a component's serialized fields their values: no null string, array, list
+        // or serializable class.
+        internal static void Serialized(object target, int depth)
+        {
+            if (depth > 7) return;
+            for (Type t = target.GetType(); t != null && t.Assembly != typeof(Object).Assembly && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(target) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(target, "");
+                    else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        object value = Activator.CreateInstance(ft);
+                        Serialized(value, depth + 1);
+                        f.SetValue(target, value);
+                    }
+                }
         }
 
         static FieldInfo[] Fields(Type type)
@@ -303,7 +348,8 @@ namespace UnityEngine
     {
         public static T Load<T>(string path) where T : Object => Engine.Asset<T>(path);
 
-        public static Object Load(string path) => Engine.Asset<Object>(path);
+        // Without a type, the game's folders tell what a missing asset was: MATS/ holds its materials.
+        public static Object Load(string path) => path.StartsWith("MATS/") ? Engine.Asset<Material>(path) : Engine.Asset<Object>(path);
     }
 
     public class YieldInstruction { }

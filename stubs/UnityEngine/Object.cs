@@ -99,6 +99,7 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
+            Engine.Serialized(c, 0);
             components.Add(c);
             if (activeInHierarchy) Engine.Wake(c);
             return c;
@@ -111,6 +112,8 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             // The missing scene would have held the engine's own components: give a blank one.
+            if (type == typeof(Collider2D)) type = typeof(BoxCollider2D);
+            if (type == typeof(Renderer)) type = typeof(SpriteRenderer);
             if (type.Assembly == typeof(Object).Assembly && !type.IsAbstract && type != typeof(MonoBehaviour) && typeof(Component).IsAssignableFrom(type)
                 && type.Namespace == "UnityEngine")
                 return AddComponent(type);

@@ -65,7 +65,7 @@ public class JITA : MonoBehaviour
         {
             
         }
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NEW)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             MEET();
             return;
@@ -181,7 +181,7 @@ public class JITA : MonoBehaviour
                 case SaveSystem.Quest.STAGE1:
 
 
-                    if (GameMaster.GM.Save.Data.DATING_ADVICE[25] == SaveSystem.COLLECTABLE.CLOSED)
+                    if (GameMaster.GM.Save.Data.DATING_ADVICE[25] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                     {
                         E_STATE = EVENT_STATUS.EVENTED;
 
@@ -201,7 +201,7 @@ public class JITA : MonoBehaviour
 
                 if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
                 {
-                    if (GameMaster.GM.Save.Data.DATING_ADVICE[25] == SaveSystem.COLLECTABLE.CLOSED)
+                    if (GameMaster.GM.Save.Data.DATING_ADVICE[25] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                     {
                         return true;
                     }

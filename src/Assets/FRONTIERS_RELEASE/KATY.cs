@@ -66,7 +66,7 @@ public class KATY : MonoBehaviour
         {
             case STATUS.SCHOOL:
                 NPCSettings.FacePlayer();
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NEW)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                     return;
@@ -83,7 +83,7 @@ public class KATY : MonoBehaviour
 
             case STATUS.CAMP:
                 NPCSettings.FacePlayer();
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NEW)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                     return;

@@ -67,7 +67,7 @@ public class LANCEL : MonoBehaviour
             
             default:
                 NPCSettings.FacePlayer();
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NEW)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                     return;

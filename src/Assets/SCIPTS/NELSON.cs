@@ -58,7 +58,7 @@ public class NELSON : MonoBehaviour
     {
         Chatter.Clear();
         NPCSettings.FacePlayer();
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.OPEN)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
             return;

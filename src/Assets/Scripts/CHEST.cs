@@ -191,7 +191,7 @@ public class CHEST : MonoBehaviour {
 		GameMaster.GM.PC.AnimTrigger("CHEST");
 		if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BONNIE)
 		{
-			GameMaster.GM.PC.Ball.Hide(LerpCall:true);
+			GameMaster.GM.PC.Ball.Hide(TRUE:true);
 		}
 		GameMaster.GM.LoadSFX(54);
 		yield return new WaitForSeconds(0.4f);

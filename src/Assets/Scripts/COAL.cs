@@ -616,7 +616,7 @@ public class COAL : MonoBehaviour
         GameMaster.GM.CUTSCENE(true);
         GameMaster.GM.PC.CutsceneLock(true);
         Anim.SetTrigger("DESTONE");
-        GameMaster.GM.PC.PlaySFX(PlayerCharacter.ABILITY_SFX.DESTONE);
+        GameMaster.GM.PC.PlaySFX((int)PlayerCharacter.ABILITY_SFX.DESTONE);
         yield return new WaitForSeconds(1.7f);
         GameMaster.GM.Save.Data.Quests[ID]= SaveSystem.Quest.STAGE0;
         switch (GameMaster.GM.PC.ACTIVE_CHARACTER)
@@ -635,7 +635,7 @@ public class COAL : MonoBehaviour
                 break;
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(GameMaster.GM.UI.Typer != UI.UIState.INACTIVE)
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }

@@ -63,7 +63,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "AT LONG LAST,*BONNIE WAS DEFEATED AND*ORDER WAS RESTORED.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "SHE WAS SENT TO HYRAIN TO*ROT WHERE SHE BELONGED.", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -74,7 +74,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "EVERYONE LIVED HAPPILY EVER*AFTER.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "AT LEAST UNTIL. . .", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -84,7 +84,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "A GIANT METEOR CAME DOWN AND*ANNIHILATED THE PLANET KILLING*EVERYONE.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "OK!*STORY TIME IS OVER GO TO*SLEEP.", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -98,7 +98,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "AT LONG LAST,*ACTUALLY FAKE BONNIE WAS*DEFEATED AND ORDER WAS*RESTORED.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "SHE WAS SENT TO HYRAIN TO*ROT WHERE SHE BELONGED.", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -109,7 +109,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "SHE DEFINITELY LIVED*HAPPILY EVER AFTER.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "AT LEAST UNTIL. . .", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -119,7 +119,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(49, 0, "A GIANT METEOR CAME DOWN AND*ANNIHILATED THE PLANET KILLING*EVERYONE.", "MAGGIE", 5));
                 Chatter.Add(UI.CreateSpeech(49, 0, "OK!*STORY TIME IS OVER GO TO*SLEEP.", "MAGGIE", 5));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -188,7 +188,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 5, "WHY ARE YOU DOING THIS?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 1, "YOUR JINGLE BRAIN'S DENSER*THAN I THOUGHT!*I'VE GOT A BONE TO PICK*WITH YOU.*DON'T TELL ME YOU FORGOT WHAT*YOU DID.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -198,7 +198,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(2, 0, "BUT I'M GONNA BE LATE FOR THE*CONCERT IF I DON'T GET MOVING,*SO I'LL LEAVE ONE OF MY*FRIENDS TO KEEP YOU COMPANY!", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -207,7 +207,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(28, 0, "YO YO YO!*I'M GOING TO BRING YOUR*PROGRESS GRINDING TO A HALT!", "SKATER", 2));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -237,7 +237,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 5, "I DON'T UNDERSTAND,*WHAT ARE YOU TRYING*TO PROVE?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 0, "STILL TRYING TO HIDE BEHIND*THAT MASK, HUH?*IF IT'S A*PERFORMANCE YOU WANT...", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -247,7 +247,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(2, 0, "THINK YOU CAN TAKE ON MY*LEAD GUITARIST?", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -257,7 +257,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 5, "BONNIE, WAIT!", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(30, 0, "SHH!*NO WORDS.*LET OUR GUITARS SPEAK FOR US!", "RIFF", 4));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -286,7 +286,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 2, "REMEMBER THESE OLD RUINS,*JINGLE BRAIN?*WE USED TO COME OUT HERE AND*HAVE ALL SORTS OF ADVENTURES.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(1, 5, "YEAH. . .*THERE WAS ALWAYS SOME*FEARSOME MONSTER WE IMAGINED*AND BATTLED.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -296,7 +296,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(2, 0, "WELL HEY, GOOD NEWS.*WE DON'T HAVE TO IMAGINE*ANYMORE. YOU CAN EVEN BE THE*HERO THIS TIME!", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -307,7 +307,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 6, "WHAT?*BONNIE WHAT IS THAT?*WAIT BONNIE COME BACK!", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(29, 0, "BING IT ON!", "TIKI", 3));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -335,7 +335,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(1, 0, "HEY! YOU'RE A GRAVEN LIKE THAT*ONE EYED GIRL, AREN'T YOU?", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -347,7 +347,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(4, 0, "THANKS FOR DEALING WITH THE*GUARDIAN FOR ME.", "LEER", 6));
         Chatter.Add(UI.CreateSpeech(1, 5, "THE WHAT?", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -357,7 +357,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(15, 0, "astral key REMOVED BY UNKNOWN*ENTITY.*. . .*INITIATING RECLAMATION.", "GUARDIAN", 1));
         Chatter.Add(UI.CreateSpeech(1, 2, "OH COME ON!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -395,7 +395,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 7, "UGH,*HOW DID SHE GET SO FAR AHEAD?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(1, 4, "THANKS, I NEED TO HURRY AND*CATCH UP.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -404,7 +404,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(31, 0, "WHOOPS,*YOU MISUNDERSTOOD ME.*YOU ARE WHAT I AM TAKING*CARE OF.*TIME TO SEND YOU HOME.", "MOONSHINE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -433,7 +433,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(32, 0, "YOU MUST BE THE INTRUDER.*BELLE, CORRECT?", "ARDAS", 1));
         Chatter.Add(UI.CreateSpeech(1, 0, "LOOK,*I DON'T WANT TO FIGHT YOU.*I JUST WANT TO TALK TO BONNIE.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -442,7 +442,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(32, 0, "WHAT MANNER OF ENFORCER WOULD*I BE WERE I NOT TO ENFORCE*THE RULES?*NO INTRUDERS.*RULES ARE RULES.", "ARDAS", 1));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -473,7 +473,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 0, "YOU KNOW WHAT?*YEAH!*I'M ANGRY!*THIS IS OVER BONNIE.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 1, "I THINK I STILL GOT SOME*FIGHT IN ME,*JINGLE BRAINS.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -482,7 +482,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(2, 1, "GET'ER BEAKSTON.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter);
-        while (UI.Typer != UI.TYPESTATE.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -508,7 +508,7 @@ public partial class GameMaster : MonoBehaviour
             case PlayerCharacter.CHARACTER.BELLE:
                 Chatter.Add(UI.CreateSpeech(1, 2, "IT DOESN'T MATTER WHAT YOU*THROW AT ME BONNIE,*IT'S THE SAME AS BEFORE.*YOU CAN'T BEAT ME.", "BELLE", 8));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -519,7 +519,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Clear();
                 Chatter.Add(UI.CreateSpeech(2, 1, "IF YOU THINK I SPENT ALL*THOSE YEARS FEELING SORRY FOR*MYSELF, YOU'RE IN FOR A*REAL NASTY SURPRISE.", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -528,7 +528,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Clear();
                 Chatter.Add(UI.CreateSpeech(2, 3, "THIS WON'T BE LIKE WHEN WE*WERE KIDS!*SHOW ME WHAT YOU GOT*JINGLE BRAINS. ", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -538,7 +538,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(2, 0, "I FINALLY FOUND YOU,*FAKER!", "BONNIE", 6));
                 Chatter.Add(UI.CreateSpeech(2, 11, "FAKER?*HA!*YOU'RE NOT EVEN GOOD*ENOUGH TO BE MY FAKE.", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -548,7 +548,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(2, 11, "OH?*YOU'RE COMING CLOSER?", "BONNIE", 6));
                 Chatter.Add(UI.CreateSpeech(2, 3, "WELL I CAN'T TEAR YOU*APART FROM OVER THERE.", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter);
-                while (UI.Typer != UI.TYPESTATE.OFF)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }

@@ -8,7 +8,7 @@ public partial class GameMaster : MonoBehaviour {
     if (START) {
       GM.BGM.PlayTune(14);
       if (Save.Data.CUTSCENE[16] == SaveSystem.Quest.LOCKED) {
-        if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHAR.CHIME) {
+        if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) {
           Save.Data.CUTSCENE[16] = SaveSystem.Quest.STAGE1;
           StartCoroutine(LEER_INTRO(C));
         }
@@ -17,7 +17,7 @@ public partial class GameMaster : MonoBehaviour {
       else C.AGRO();
     }
     else {
-      if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHAR.CHIME) {
+      if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) {
         LEVEL.BOSS_LONGSHOT_CHECK();
         StartCoroutine(LEER_END(C.gameObject));
       }
@@ -63,7 +63,7 @@ public partial class GameMaster : MonoBehaviour {
       if (LEVEL.UNDAMAGED) LEVEL.LONGSHOT = true;
       LevelComplete(true);
     }
-    else if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHAR.CHIME) {
+    else if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) {
       GM.Save.Data.LEVELS[22].COMPLETIONSTATE = SaveSystem.LEVEL.STATE.COMPLETE;
       StartCoroutine(LEADRA_FORM());
     }
@@ -139,7 +139,7 @@ public partial class GameMaster : MonoBehaviour {
       Chatter.Add(UI.CreateSpeech(2, 0, "WHERE'S BELLE,*CHICKEN WING?", "BONNIE", 6));
       Chatter.Add(UI.CreateSpeech(4, 2, "YOU?" + "*YOU CAME ALL THIS WAY FOR*HER?" + "*WHAT'S WRONG WITH YOU TWO?!" + "*THIS PRISON'S GOING TO BE*YOUR GRAVE.", "LEER", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       UI.ScreenTransition(true);
       yield return new WaitForSeconds(1);
@@ -158,7 +158,7 @@ public partial class GameMaster : MonoBehaviour {
       Chatter.Add(UI.CreateSpeech(4, 2, "WREN WILL FIND YOU." + "*YOU'LL NEVER ESCAPE." + "*YOUR COLOR WILL BE*TAKEN. . ." + "*JUST LIKE HERS WAS. . .", "LEER", 6));
       Chatter.Add(UI.CreateSpeech(2, 8, "COLOR?" + "*HEY!*WAKE UP YOU STUPID BIRD." + "*WHATEVER,*I'LL FIND YOU, BELLE.", "BONNIE", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
       UI.ScreenTransition(true);
       yield return new WaitForSeconds(1);
@@ -180,7 +180,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(2, 0, "HUH." + "*MAYBE I SHOULD'A BEEN" + "*MORE WORRIED.", "BONNIE", 6));
     Chatter.Add(UI.CreateSpeech(65, 1, "WHAT YOU DID TO LEER," + "*TO CRELON." + "*I DON'T CARE HOW VALUABLE*YOUR COLORS ARE." + "*I'M GOING TO REDUCE YOU*TO AN ASHEN BLACK," + "*AND CAST YOU TO THE*WINDS!", "WREN", 6));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     UI.ScreenTransition(true);
     yield return new WaitForSeconds(1);
@@ -200,7 +200,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(2, 7, "WHAT?", "BONNIE", 6));
     Chatter.Add(UI.CreateSpeech(2, 6, "WHY ARE YOU ALL PANICKED?" + "*I'M HERE TO DRAG YOU HOME.", "BONNIE", 6));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     MainCamera.transform.position = new Vector3(3000, -1760, -1);
     CG.INITIATE(90, Vector2.up * 48, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -208,7 +208,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Clear();
     Chatter.Add(UI.CreateSpeech(68, 0, "NOW WHAT DO WE HAVE HERE?", "???", 5));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     Chatter.Clear();
     CG.START_MOVEMENT(1, Vector3.zero, 1);
@@ -219,7 +219,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(68, 0, "IT SEEMS YOU," + "*MY DEAR," + "*ARE CONFUSED ABOUT YOUR*PLACE." + "*SHALL I TEACH YOU?", "COLORGRAVE", 5));
     Chatter.Add(UI.CreateSpeech(2, 0, "I'LL PASS ON THE LECTURE*THANKS." + "*SEE YA.", "BONNIE", 6));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     UI.ScreenTransition(true);
     yield return new WaitForSeconds(0.5f);
@@ -235,7 +235,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(68, 0, "AND WHAT MAKES YOU THINK*YOU'LL LIVE LONG ENOUGH TO*SEE THAT?", "COLORGRAVE", 5));
     Chatter.Add(UI.CreateSpeech(2, 0, "CAUSE AFTER THIS," + "*I'M HOME FREE." + "*I CAN GO ALL OUT." + "*HEY CREW!" + "*LET'S RIOT!", "BONNIE", 6));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     GM.BGM.PlayTune(82);
     Chatter.Clear();
@@ -250,7 +250,7 @@ public partial class GameMaster : MonoBehaviour {
 
     Chatter.Add(UI.CreateSpeech(2, 10, "LETS ROCK,*GRAYSCALE!", "BONNIE", 6));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
     CG.CLOSE_CG();
     CUTSCENE(false);
@@ -267,14 +267,14 @@ public partial class GameMaster : MonoBehaviour {
       
       Chatter.Add(UI.CreateSpeech(74, 0, "WELCOME,*WELCOME," + "*ONE AND ALL," + "*TO THE GREATEST SHOW*YOU'VE EVER SEEN!" + "*WITH OUR STAR NOW ARRIVED," + "*I HOPE YOU LOOK FORWARD" + "*TO ALL WE HAVE IN STORE!", "???", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       Chatter.Clear();
       CG.INITIATE(125, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
       Chatter.Add(UI.CreateSpeech(1, 2, "WHAT ARE YOU TALKING ABOUT?" + "*I'M NOT PERFORMING FOR" + "*ANYONE!", "BELLE", 8));
       Chatter.Add(UI.CreateSpeech(72, 0, "FOR HER FIRST ACT," + "*A DRAMATIC LIFE OR DEATH*STRUGGLE AGAINST OUR DEAR" + "*AND DARLING ABOMINATION!", "???", 3));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       GM.BGM.PlayTune(79);
       Chatter.Clear();
@@ -285,7 +285,7 @@ public partial class GameMaster : MonoBehaviour {
       Chatter.Add(UI.CreateSpeech(1, 10, "I DON'T CARE WHO YOU ARE." + "*I DON'T CARE WHAT YOU WANT." + "*BUT I'LL MAKE SURE YOU*DON'T SEE THIS DAWN YOU*ARE SO LOOKING FORWARD" + "*TO.", "BELLE", 8));
       Chatter.Add(UI.CreateSpeech(74, 0, "AND THERE IT IS FOLKS!" + "*THE FIRE ALIGHT WITHIN HER*ONCE MORE!" + "*THE SHOW MUST GO ON!", "???", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       UI.ScreenTransition(true);
       yield return new WaitForSeconds(1);
@@ -309,20 +309,20 @@ public partial class GameMaster : MonoBehaviour {
       Chatter.Add(UI.CreateSpeech(72, 0, "I CAN'T TELL IF SHE'S SEEKING*DEATH OR JUST TERRIBLE*WITH ASSESSING RISK." + "*WHAT SORT OF MANIAC WOULD*WALK INTO THIS OBVIOUS*TRAP?" + "*PERHAPS SHE TAKES AFTER*YOU.", "???", 3));
       Chatter.Add(UI.CreateSpeech(1, 2, "DON'T IGNORE ME!", "BELLE", 8));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       GM.BGM.Pause();
       CG.INITIATE(128, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
       Chatter.Clear();
       Chatter.Add(UI.CreateSpeech(74, 1, "OH MY SWEET LITTLE DEAR." + "*WE AREN'T IGNORING YOU." + "*I'VE BEEN WATCHING CLOSE" + "*FOR SO LONG.", "???", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       CG.INITIATE(118, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
       Chatter.Clear();
       Chatter.Add(UI.CreateSpeech(74, 1, "SHHH SHHH SHHH," + "*GO TO SLEEP MY LITTLE" + "*DEAR." + "*YOU'VE DONE SO WELL.", "???", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
 
       BGM.PlayTune(80);
       CG.INITIATE(129, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -339,7 +339,7 @@ public partial class GameMaster : MonoBehaviour {
       Chatter.Add(UI.CreateSpeech(74, 0, "I'LL GO TUCK HER INTO BED." + "*MAYBE SHE'LL THINK THIS*WAS ALL JUST A BAD*DREAM.", "???", 6));
       Chatter.Add(UI.CreateSpeech(74, 0, "OH MY SWEET DEAR HOW YOU'VE*GROWN. . ." + "*I CAN'T WAIT UNTIL OUR*REUNION." + "*LET'S LOOK FORWARD TO*THE DAWN." + "*I LOVE YOU.", "???", 6));
       GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-      while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+      while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
       
       UI.ScreenTransition(true);
       yield return new WaitForSeconds(1);
@@ -377,7 +377,7 @@ public partial class GameMaster : MonoBehaviour {
       StartCoroutine(LOREBRIGHT_EVENT());
     }
     else {
-      if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHAR.CHIME) StartCoroutine(LOREBRIGHT_ENDING());
+      if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) StartCoroutine(LOREBRIGHT_ENDING());
       else {
         GM.Save.Data.LEVELS[22].COMPLETIONSTATE = SaveSystem.LEVEL.STATE.COMPLETE;
         if (LEVEL.UNDAMAGED) LEVEL.LONGSHOT = true;
@@ -406,14 +406,14 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(27, 0, "ANOTHER INTRUDER?" + "*HOW DARE YOU COME HERE!" + "*WHY CAN'T YOU ALL JUST*LEAVE ME ALONE!", "???", 5));
     Chatter.Add(UI.CreateSpeech(1, 6, "I'M SORRY!" + "*I DIDN'T MEAN TO COME HERE," + "*VIVIAN MADE THIS GATE-", "BELLE", 8));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
     
     Chatter.Clear();
     CG.INITIATE(83, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
     Chatter.Add(UI.CreateSpeech(27, 0, "VIVIAN!?" + "*VIVIAN! THAT LITTLE PEST!" + "*SO YOU'RE HERE FOR HER," + "*ARE YOU?", "???", 5));
     Chatter.Add(UI.CreateSpeech(1, 6, "NO!" + "*I'M-", "BELLE", 8));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
     
     CG.INITIATE(82, Vector2.up * 48, COLOR_CONTROL.CG_STATE.STAGE1);
     CG.START_MOVEMENT(1, Vector3.zero, 2);
@@ -422,7 +422,7 @@ public partial class GameMaster : MonoBehaviour {
     Chatter.Add(UI.CreateSpeech(27, 0, "BEGONE!", "???", 5));
     Chatter.Add(UI.CreateSpeech(1, 6, "WAIT!" + "*WHAT ARE YOU DOING TO ME!?", "BELLE", 8));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-    while (UI.Typer != UI.TYPINGSTATE.COMPLETE) yield return null;
+    while (UI.Typer != UI.Keyboard.COMPLETE) yield return null;
     
     UI.ScreenTransition(true);
     yield return new WaitForSeconds(1);

@@ -711,7 +711,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if(Save.Data.CUTSCENE[0] == SaveSystem.Quest.NOT_YET)
+            if(Save.Data.CUTSCENE[0] == SaveSystem.Quest.INACTIVE)
             {
                 if(GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -735,7 +735,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[1] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[1] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -759,7 +759,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[2] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[2] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -785,7 +785,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[3] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[3] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -825,7 +825,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[5] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[5] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -849,7 +849,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[6] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[6] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -873,7 +873,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(5);
-            if (Save.Data.CUTSCENE[7] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[7] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -897,7 +897,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(15);
-            if (Save.Data.CUTSCENE[9] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[9] == SaveSystem.Quest.INACTIVE)
             {
                 switch (GM.PC.ACTIVE_CHARACTER)
                 {
@@ -951,7 +951,7 @@ public partial class GameMaster : MonoBehaviour
         if (START)
         {
             GM.BGM.PlayTune(14);
-            if (Save.Data.CUTSCENE[10] == SaveSystem.Quest.NOT_YET)
+            if (Save.Data.CUTSCENE[10] == SaveSystem.Quest.INACTIVE)
             {
                 if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {

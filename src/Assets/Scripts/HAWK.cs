@@ -67,7 +67,7 @@ public class HAWK : MonoBehaviour
         switch (POS_STATE)
         {
             case STATUS.SHOP:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     ALT_MEET();
                 }
@@ -82,7 +82,7 @@ public class HAWK : MonoBehaviour
                 }
                 break;
             case STATUS.GREVENFEL:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     ALT_MEET();
                 }
@@ -97,7 +97,7 @@ public class HAWK : MonoBehaviour
                 }
                 break;
             default:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                 }

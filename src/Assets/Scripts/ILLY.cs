@@ -59,7 +59,7 @@ public class ILLY : MonoBehaviour
         switch (POS_STATE)
         {
             default:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                 }
@@ -203,7 +203,7 @@ public class ILLY : MonoBehaviour
         {
             if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
             {
-                if (GameMaster.GM.Save.Data.DATING_ADVICE[29] == SaveSystem.COLLECTABLE.Null)
+                if (GameMaster.GM.Save.Data.DATING_ADVICE[29] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     E_STATE = EVENT_STATUS.EVENTED;
                     GameMaster.GM.Save.Data.DATING_ADVICE[29] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -223,7 +223,7 @@ public class ILLY : MonoBehaviour
             default:
                 if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
                 {
-                    if (GameMaster.GM.Save.Data.DATING_ADVICE[29] == SaveSystem.COLLECTABLE.Null)
+                    if (GameMaster.GM.Save.Data.DATING_ADVICE[29] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                     {
                         return true;
                     }

@@ -43,7 +43,7 @@ public class JesterBall : MonoBehaviour
 			this.Anim.runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("PLAYER/CHIME_LOOLOOPAA");
 			this.Anim.SetTrigger("Recover");
 		}
-		if (GameMaster.GM.GMODE == GameMaster.GAME_MODE.LEVELS && GameMaster.GM.Save.Data.LEVELS[22].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE && GameMaster.GM.Save.Data.LEVELS[24].COMPLETIONSTATE != SaveSystem.LEVEL.STATE.COMPLETE)
+		if (GameMaster.GM.GMODE == GameMaster.GAME_MODE.ADVENTURE && GameMaster.GM.Save.Data.LEVELS[22].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE && GameMaster.GM.Save.Data.LEVELS[24].COMPLETIONSTATE != SaveSystem.LEVEL.STATE.COMPLETE)
 		{
 			this.DIE();
 		}

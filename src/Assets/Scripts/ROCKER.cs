@@ -76,7 +76,7 @@ public class ROCKER : MonoBehaviour
 
         switch (MODE)
         {
-            case Enemy.DIFFICULTY.APPRENTICE:
+            case Enemy.DIFFICULTY.NORMAL:
                 GameMaster.GM.ROCKER_CUTSCENE(true, this);
                 break;
             default:
@@ -97,7 +97,7 @@ public class ROCKER : MonoBehaviour
                     STATE = STATUS.LOCKED;
                     switch (MODE)
                     {
-                        case Enemy.DIFFICULTY.APPRENTICE:
+                        case Enemy.DIFFICULTY.NORMAL:
                             GameMaster.GM.GrantAchievement(0);
                             GameMaster.GM.LEVEL.BOSS_LONGSHOT_CHECK();
                             GameMaster.GM.LevelComplete(true);

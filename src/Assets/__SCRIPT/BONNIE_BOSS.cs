@@ -165,7 +165,7 @@ public class BONNIE_BOSS : MonoBehaviour
                             }
 
                             // CASE_1: PLAYER IS SONIC
-                            if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerController.CHARACTERS.SONIC)
+                            if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                             {
                                 // INTERACTABLE STATE.
                                 gameObject.layer = 11;

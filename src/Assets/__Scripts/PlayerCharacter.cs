@@ -160,7 +160,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT)
                             {
-                                case MOVING_CHECK.STILL:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + (Vector3.up * 48), GameMaster.GM.TimeMulti);
@@ -249,7 +249,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT)
                             {
-                                case MOVING_CHECK.STILL:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + (Vector3.up * 48), GameMaster.GM.TimeMulti);
@@ -292,7 +292,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT)
                             {
-                                case MOVING_CHECK.STILL:
+                                case MOVING_CHECK.STATIC:
                                     switch (LOOK_DIR)
                                     {
                                         default:
@@ -356,7 +356,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT)
                             {
-                                case MOVING_CHECK.STILL:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + (Vector3.up * 48), GameMaster.GM.TimeMulti);
@@ -398,7 +398,7 @@ public partial class PlayerCharacter : MonoBehaviour
                     case STATUS.CROUCH:
                         switch (MOVEMENT)
                         {
-                            case MOVING_CHECK.STILL:
+                            case MOVING_CHECK.STATIC:
                                 if (LOOK_DIR == MotherBrain.DIRECTION.DOWN)
                                 {
                                     CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position - (Vector3.up * 48), GameMaster.GM.TimeMulti);

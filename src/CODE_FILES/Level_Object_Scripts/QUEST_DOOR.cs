@@ -217,7 +217,7 @@ public class QUEST_DOOR : MonoBehaviour
 
                         case WHICH.OPTIONS_DOOR:
 
-                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                             {
 
                                 if(OPEN_CHECK())
@@ -250,7 +250,7 @@ public class QUEST_DOOR : MonoBehaviour
 
                     case WHICH.MOURN_DOOR:
 
-                        if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                        if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                         {
                         
                             if(OPEN_CHECK())
@@ -282,7 +282,7 @@ public class QUEST_DOOR : MonoBehaviour
 
                         case WHICH.COIN_DOOR:
 
-                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                             {
 
                                 if(OPEN_CHECK())
@@ -316,7 +316,7 @@ public class QUEST_DOOR : MonoBehaviour
                         case WHICH.MUSIC_DOOR:
 
 
-                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                            if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                             {
                             
                                 if(OPEN_CHECK())
@@ -375,7 +375,7 @@ public class QUEST_DOOR : MonoBehaviour
 
                         case WHICH.GRAVE_DOOR:
 
-                        if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                        if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                         {
 
                             if(OPEN_CHECK())
@@ -426,7 +426,7 @@ public class QUEST_DOOR : MonoBehaviour
 
                     case WHICH.FORGE_DOOR:
 
-                    if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.MATT)
+                    if(GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                     {
 
                         if(OPEN_CHECK())

@@ -493,7 +493,7 @@ public class URSYLA_BOSS : MonoBehaviour
             "*I'M SETTING THE SUN FOR" +
             "*YOU!", "URSYLA", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.CG.CLOSE_CG();
@@ -520,7 +520,7 @@ public class URSYLA_BOSS : MonoBehaviour
             "*PEOPLE LIKE YOU IN OUR" +
             "*WORLD!", "URSYLA", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.CG.INITIATE(117, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -528,7 +528,7 @@ public class URSYLA_BOSS : MonoBehaviour
             "*OH NO. . ." +
             "*HANG ON I'LL-","BELLE",8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.BGM.Pause();
@@ -545,7 +545,7 @@ public class URSYLA_BOSS : MonoBehaviour
             "*PLACE IS," +
             "*THE HEARTHINN?","VIVIAN",6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.CG.INITIATE(120, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -570,7 +570,7 @@ public class URSYLA_BOSS : MonoBehaviour
             ". . ." +
             "*I DON'T THINK SO.", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.CG.INITIATE(121, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -582,7 +582,7 @@ public class URSYLA_BOSS : MonoBehaviour
             "*SHE ASKED ME TO GIVE" +
             "*THIS TO YOU.", "VIVIAN", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         GameMaster.GM.BGM.PlayTune(71);
         Chatter.Clear();
@@ -591,7 +591,7 @@ public class URSYLA_BOSS : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1,3,". . .","BELLE",8));
         Chatter.Add(UI.CreateSpeech(1, 7, "TROUBLE.", "BELLE", 8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         Chatter.Clear();
         GameMaster.GM.CG.INITIATE(123, Vector2.up * 24, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -602,7 +602,7 @@ public class URSYLA_BOSS : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 2, "FORGET ABOUT IT.", "BELLE", 8
             ));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.Typewriter.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
             yield return null;
         GameMaster.GM.Save.Data.Quests[38] = SaveSystem.Quest.QUESTCOMPLETE;
         GameMaster.GM.CG.CLOSE_CG();

@@ -18,6 +18,7 @@ public partial class PlayerCharacter : MonoBehaviour
     }
 
     public enum CHARACTER { BELLE, BONNIE, KAILANI, EMA, RIOT };
+    public enum ABILITY_SFX { DESTONE = 13 }//SOUNDS index for PlaySFX: VIVIAN.cs plays 13 in its same DESTONE cutscene
     enum ANIMATION_MODS { NORMAL, FEET_FIRST }
 
     public enum WATER_STATE { OUT, IN }

@@ -50,7 +50,7 @@ public class SKATER : MonoBehaviour
         if (BOSS)
         {
             COLL.enabled = false;
-            if (MODE == Enemy.DIFFICULTY.CAMPAIGN) { GameMaster.GM.SKATER_CUTSCENE(true, this); return; }
+            if (MODE == Enemy.DIFFICULTY.NORMAL) { GameMaster.GM.SKATER_CUTSCENE(true, this); return; }
             GameMaster.GM.BGM.PlayTune(5);
             AGRO();
         }
@@ -80,7 +80,7 @@ public class SKATER : MonoBehaviour
                     switch (MODE)
                     {
                         default: break;
-                        case Enemy.DIFFICULTY.CAMPAIGN: GameMaster.GM.LEVEL.BOSS_LONGSHOT_CHECK(); GameMaster.GM.LevelComplete(true); break;
+                        case Enemy.DIFFICULTY.NORMAL: GameMaster.GM.LEVEL.BOSS_LONGSHOT_CHECK(); GameMaster.GM.LevelComplete(true); break;
                     }
                 }
                 break;
@@ -256,7 +256,7 @@ public class SKATER : MonoBehaviour
                 STATE = STATUS.DEAD;
                 switch(MODE)
                 {
-                    case Enemy.DIFFICULTY.CAMPAIGN:
+                    case Enemy.DIFFICULTY.NORMAL:
                         break;
                     case Enemy.DIFFICULTY.HOLLOW:
                         GetComponent<HARD_MODE>().DEFEATED();

@@ -36,7 +36,7 @@ public class ASTRAL_GATE : MonoBehaviour
                 {
                     case PlayerCharacter.CHARACTER.BELLE:
                         //Begin position inactive.
-                        if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.MEG] == SaveSystem.Quest.NULL || GameMaster.GM.Save.Data.Quests[(int)QuestNames.MEG] == SaveSystem.Quest.LOCKED)
+                        if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.MEG] == SaveSystem.Quest.INACTIVE || GameMaster.GM.Save.Data.Quests[(int)QuestNames.MEG] == SaveSystem.Quest.LOCKED)
                         {
                             POWER = STATE.INACTIVE; //No event yet
                         }

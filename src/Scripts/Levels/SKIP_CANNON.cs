@@ -93,7 +93,7 @@ public class SKIP_CANNON : MonoBehaviour
                 }
                 break;
             case SLEEP_STATE.JUMPING_TO:
-                if (FAKE_BELLE.STATE == CUTSCENE_MOVER.MoveState.IDLE)
+                if (FAKE_BELLE.STATE == CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     GameMaster.GM.LoadSFX(99);
                     FRAMES = 54;

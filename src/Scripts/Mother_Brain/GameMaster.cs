@@ -47,31 +47,31 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(0, 0, "IN THE DISTANT REACHES OF THE*PRIMORDIAL SKY,*A masked dragon APPEARED,*SHIELDING A SEA OF light IN*HER WINGS.*SHE GATHERED THE light INTO A*TIGHT EMBRACE AND FORMED*ledamra,*THE WORLD UPON WHICH WE WALK.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         yield return new WaitForSeconds(2);
         CG.START_MOVEMENT(1, new Vector3(-56, 24, 0), 3);
-        while (CG.MOVING_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while (CG.MOVING_STATUS != CG_CONTROLLER.STATUS.IDLE)
         {
             yield return null;
         }
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         
         CG.INITIATE(44, new Vector2(0, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -79,21 +79,21 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0, 0, "SHE TOOK SEVEN OF HER SCALES*AND CREATED FROM THEM SEVEN*DAUGHTERS.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         
         CG.INITIATE(45, new Vector2(0, -15), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -104,25 +104,25 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(2);
         
         CG.START_MOVEMENT(1, new Vector3(0, 63, 0), 1);
-        while (CG.MOVING_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while (CG.MOVING_STATUS != CG_CONTROLLER.STATUS.IDLE)
         {
             yield return null;
         }
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         
         CG.INITIATE(46, new Vector2(75, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -132,25 +132,25 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(2);
         
         CG.START_MOVEMENT(1, new Vector3(-75, 24, 0), 1);
-        while (CG.MOVING_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while (CG.MOVING_STATUS != CG_CONTROLLER.STATUS.IDLE)
         {
             yield return null;
         }
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         
         CG.INITIATE(47, new Vector2(0, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -158,20 +158,20 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0, 0, "THIS HARMONY WAS NOT TO LAST,*HOWEVER.*THE scales FELL INTO BICKERING*AND JEALOUSY, AND THE WORLD*SHOOK WITH THEIR PETTY*SQUABBLES.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         CG.INITIATE(48, new Vector2(0, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -179,20 +179,20 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0, 0, "one scale NO LONGER WISHED*TO SHARE THEIR MOTHER'S*CREATION AND SET HER CHILDREN*AGAINST THOSE OF HER SISTERS.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         CG.INITIATE(49, new Vector2(-87, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -202,25 +202,25 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(2);
 
         CG.START_MOVEMENT(1, new Vector3(87, 24, 0), 1);
-        while (CG.MOVING_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while (CG.MOVING_STATUS != CG_CONTROLLER.STATUS.IDLE)
         {
             yield return null;
         }
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         
         CG.INITIATE(50, new Vector2(0, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -228,20 +228,20 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0, 0, "WITH A DEAFENING CRASH,*THE masked dragon REAPPEARED!*SHE LOOKED UPON WHAT HER*DAUGHTERS HAD DONE WITH*HORROR.*HEARTBROKEN, SHE ERASED THE*rebelling scale AND HER*PEOPLE FROM THIS WORLD.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         CG.INITIATE(51, new Vector2(0, 24), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -249,20 +249,20 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0, 0, "THE dragon's TEARS FELL ACROSS*THE BROKEN LAND AS SHE WITHDREW*ONCE MORE,*NEVER TO BE SEEN AGAIN.", "? ? ?", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
 
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
         CG.INITIATE(52, new Vector2(0, 112), COLOR_CONTROL.CG_STATE.STAGE4);
         CG.TRANSITION_COLOR(true);
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -273,18 +273,18 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(2);
 
         CG.START_MOVEMENT(1, new Vector3(0, -64, 0), 2);
-        while (CG.MOVING_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while (CG.MOVING_STATUS != CG_CONTROLLER.STATUS.IDLE)
         {
             yield return null;
         }
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
         
         CG.TRANSITION_COLOR(false);
         UI.ChatOver();
-        while(CG.CG_COLOR_STATUS != COLOR_CONTROL.CG_STATE.STAGE4)
+        while(CG.CG_COLOR_STATUS != CG_CONTROLLER.COLOR_STATUS.IDLE)
         {
             yield return null;
         }
@@ -322,7 +322,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(49, 1, "BELLE!", "MAGGIE", 5));
         Chatter.Add(UI.CreateSpeech(49, 1, "ARE YOU STILL ASLEEP!?*CLYDE IS WAITING FOR YOU!*GET DOWNSTAIRS AND GET OUT*HERE!", "MAGGIE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -336,7 +336,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 3, "OH NO. . .*WE'RE GOING TO BE LATE FOR*OUR DATE.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(1, 0, "WE BETTER GET MOVING!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPE_STATE.NULL)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -424,7 +424,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(1, 4, "SO. . .*PRETTY NICE WEATHER, HUH?", "BELLE", 8));
                 Chatter.Add(UI.CreateSpeech(14, 0, "YEAH. . .", "CLYDE", 4));
                 GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-                while (UI.Typer != UI.TYPE_STATE.NULL)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -440,7 +440,7 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(2, 0, "COME ON CLYDE,*I'LL SHOW YOU WHAT YOU'RE*MISSING OUT ON DATING A CLOWN!", "BONNIE", 6));
                 Chatter.Add(UI.CreateSpeech(14, 0, "NO. . .*THANK YOU?", "CLYDE", 4));
                 GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-                while (UI.Typer != UI.TYPE_STATE.NULL)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
@@ -452,7 +452,7 @@ public partial class GameMaster : MonoBehaviour
                 yield return new WaitForSeconds(0.2f);
                 BEAKSTON.MOVE_TO(new Vector3(-1264 - 144, -824 - 8), 3);
                 MotherBrain.MB.PLAY_ENEMY_SFX(85);
-                while (BEAKSTON.STATE != CUTSCENE_MOVER.MOVEMENT_STATE.NULL)
+                while (BEAKSTON.STATE != CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     yield return null;
                 }
@@ -466,11 +466,11 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(2, 1, "IT WASN'T A REQUEST, TIN CAN!", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
                 BEAKSTON.MOVE_TO(new Vector3(-1264 - 64, -824 + 8), 1);
-                while (UI.Typer != UI.TYPE_STATE.NULL)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
-                while (BEAKSTON.STATE != CUTSCENE_MOVER.MOVEMENT_STATE.NULL)
+                while (BEAKSTON.STATE != CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     yield return null;
                 }
@@ -478,7 +478,7 @@ public partial class GameMaster : MonoBehaviour
                 BONNIE.ANIM_TRIGGER("JUMP");
                 yield return new WaitForSeconds(0.2f);
                 BONNIE.CUTSCENE_JUMP(new Vector3(-1264 - 72, -824 + 24), 4.5f, 0);
-                while (BONNIE.STATE != CUTSCENE_MOVER.MOVEMENT_STATE.NULL)
+                while (BONNIE.STATE != CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     yield return null;
                 }
@@ -493,12 +493,12 @@ public partial class GameMaster : MonoBehaviour
                 Chatter.Add(UI.CreateSpeech(14, 1, "WAIT,*HOLD ON.*CAN'T WE TALK ABOUT THIS!?", "CLYDE", 4));
                 Chatter.Add(UI.CreateSpeech(2, 0, "SEE YA LATER,*JINGLE BRAINS!", "BONNIE", 6));
                 GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-                while (UI.Typer != UI.TYPE_STATE.NULL)
+                while (UI.Typer != UI.Keyboard.INACTIVE)
                 {
                     yield return null;
                 }
                 BEAKSTON.MOVE_TO(new Vector3(-1264, -824), 1);
-                while (BEAKSTON.STATE != CUTSCENE_MOVER.MOVEMENT_STATE.NULL)
+                while (BEAKSTON.STATE != CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     yield return null;
                 }

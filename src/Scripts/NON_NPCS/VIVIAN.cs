@@ -199,7 +199,7 @@ public class VIVIAN : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1,2,". . .*I'M NOT GOING TO LET YOU*TOUCH VIVIAN.","BELLE",8));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-        while(GameMaster.GM.UI.Typer != UI.TypeWriter.INACTIVE) { yield return null; }
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         Chatter.Clear();
         GameMaster.GM.BGM.PlayTune(72);
         GameMaster.GM.CG.INITIATE(114,Vector2.up*24,COLOR_CONTROL.CG_STATE.STAGE1);
@@ -208,7 +208,7 @@ public class VIVIAN : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1,10,"YEAH.*I WOULD.","BELLE",8));
         Chatter.Add(UI.CreateSpeech(38,2,"HOPE IT'S WORTH LOSING YOUR*HEAD OVER!","URSYLA",6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(GameMaster.GM.UI.Typer != UI.TypeWriter.INACTIVE) { yield return null; }
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
 
         GameMaster.GM.UI.ScreenTransition(true);
         yield return new WaitForSeconds(1.0f);
@@ -770,7 +770,7 @@ public class VIVIAN : MonoBehaviour
                 break;
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(GameMaster.GM.UI.Typer != UI.TypeWriter.INACTIVE) { yield return null; }
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         if(GameMaster.GM.Save.OverallData.ACHIEVEMENTS[7] != SaveSystem.ACHIEVEMENT.COMPLETED) {
             GameMaster.GM.GrantAchievement(7);
         }
@@ -833,14 +833,14 @@ public class VIVIAN : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(ID,0,"IS THAT ALL THE ROSES?*NICE WORK!*CHECK THIS OUT.",NameString,7));
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(GameMaster.GM.UI.Typer != UI.TypeWriter.INACTIVE) { yield return null; }
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         this.transform.parent.gameObject.GetComponent<ASTRAL_GATE>().ACTIVATE();
         yield return new WaitForSeconds(1.0f);
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(ID,4,"PRETTY AWESOME, HUH?*IMAGINE WHAT I CAN DO WHEN*I CAN CAST MAGIC AGAIN.",NameString,7));
         Chatter.Add(UI.CreateSpeech(ID,4,"GOOD LUCK, THOUGH.*NO WAY OF KNOWING WHAT*WAITS ON THE OTHER SIDE.",NameString,7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while(GameMaster.GM.UI.Typer != UI.TypeWriter.INACTIVE) { yield return null; }
+        while(GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         GameMaster.GM.CUTSCENE(false);
     }
 

@@ -63,7 +63,7 @@ public class AURA : MonoBehaviour
         switch (POS_STATE)
         {
             default:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                 } else
@@ -234,7 +234,7 @@ public class AURA : MonoBehaviour
         //Spontaneous
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.INK] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)GameMaster.DatingAdvice.INK_ROUTE] == SaveSystem.COLLECTABLE.NULL)
+            if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.INK] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)GameMaster.DatingAdvice.INK_ROUTE] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             {
                 E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.DATING_ADVICE[(int)GameMaster.DatingAdvice.INK_ROUTE] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -248,7 +248,7 @@ public class AURA : MonoBehaviour
         switch(E_STATE)
         {
             default:
-                if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.INK] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)GameMaster.DatingAdvice.INK_ROUTE] == SaveSystem.COLLECTABLE.NULL)
+                if (GameMaster.GM.Save.Data.Quests[(int)QuestNames.INK] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)GameMaster.DatingAdvice.INK_ROUTE] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     return true;
                 } else

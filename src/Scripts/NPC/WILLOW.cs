@@ -23,7 +23,7 @@ public class WILLOW : MonoBehaviour
     Animator EmoteAnim;
 
     private List<UI.Speech> Chatter = new List<UI.Speech>();
-    private NPC.QuestionState Question = NPC.QuestionState.NONE;
+    private NPC.QuestionState Question = NPC.QuestionState.NULL;
     private bool QYes;
     private bool QNo;
 
@@ -56,7 +56,7 @@ public class WILLOW : MonoBehaviour
         {
             case STATUS.SHOP:
                 // Not met
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOSTART)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -74,7 +74,7 @@ public class WILLOW : MonoBehaviour
 
             case STATUS.GREVENFEL:
                 // Not met
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOSTART) { Meet(); return; }
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) { Meet(); return; }
 
                 // Met, Not Greeted
                 if (!Greeted) { DICE = UnityEngine.Random.Range(0, 100); Greeted = true; }
@@ -84,7 +84,7 @@ public class WILLOW : MonoBehaviour
 
             default:
                 // Not met
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOSTART) { Meet(); return; }
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) { Meet(); return; }
 
                 // Event Open
                 if (EventCheck())

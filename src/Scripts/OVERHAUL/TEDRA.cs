@@ -72,7 +72,7 @@ public class TEDRA_NPC : MonoBehaviour
 
     IEnumerator TELEPORT_DELAY()
     {
-        while (GameMaster.GM.UI.Typer != UI.TYPE_STATUS.READY)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }

@@ -131,7 +131,7 @@ public partial class PlayerCharacter : MonoBehaviour
         ANIM.SetTrigger("REVIVE");
         Instantiate(Resources.Load<GameObject>("FX/ITEM_POP"), ITEM_SPRITE.transform.position, transform.rotation);
         ITEM_SPRITE.color = Color.clear;
-        while (GameMaster.GM.UI.Typer != Dialogue_System.TYPING_STATUS.DONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }

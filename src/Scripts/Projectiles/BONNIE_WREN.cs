@@ -100,7 +100,7 @@ public class BONNIE_WREN : MonoBehaviour
 		{
 			BITER = Resources.Load<GameObject>("BOSSES/WREN_SNAPPER");
 			DIR = MotherBrain.DIRECTION.LEFT;
-			GameMaster.GM.BONNIE_WREN_CUTSCENE(BOOL: true, this);
+			GameMaster.GM.BONNIE_WREN_CUTSCENE(START: true, this);
 		}
 	}
 
@@ -329,7 +329,7 @@ public class BONNIE_WREN : MonoBehaviour
 			{
 				switch (GameMaster.GM.PC.MSTATUS)
 				{
-				case PlayerCharacter.MovementState.IDLE:
+				case PlayerCharacter.MovementState.NORMAL:
 					Object.Instantiate(SMITE, GameMaster.GM.PC.transform.position - Vector3.right * 48f * (float)Mathf.RoundToInt(InputManager.IM.X), base.transform.rotation);
 					break;
 				case PlayerCharacter.MovementState.RUNNING:
@@ -341,7 +341,7 @@ public class BONNIE_WREN : MonoBehaviour
 			{
 				switch (GameMaster.GM.PC.MSTATUS)
 				{
-				case PlayerCharacter.MovementState.IDLE:
+				case PlayerCharacter.MovementState.NORMAL:
 					Object.Instantiate(SMITE, GameMaster.GM.PC.transform.position + Vector3.right * 48f * (float)Mathf.RoundToInt(InputManager.IM.X), base.transform.rotation);
 					break;
 				case PlayerCharacter.MovementState.RUNNING:

@@ -89,7 +89,7 @@ public class Pickup : MonoBehaviour
                 {
                     gameObject.SetActive(false);
                 }
-                else if (GameMaster.GM.Save.Data.CHOSEN_CHARACTER == PlayerCharacter.CHARACTER.SKULLGIRLS)
+                else if (GameMaster.GM.Save.Data.CHOSEN_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
                     switch (GameMaster.GM.Save.Data.Quests[26])
                     {
@@ -192,7 +192,7 @@ public class Pickup : MonoBehaviour
                     }
                 }
                 Anim = GetComponent<Animator>();
-                if (GameMaster.GM.PC.ACTIVE_CHARACTER != PlayerCharacter.CHARACTER.SKULLGIRLS)
+                if (GameMaster.GM.PC.ACTIVE_CHARACTER != PlayerCharacter.CHARACTER.BELLE)
                 {
                     Anim.SetTrigger("MAGIC");
                 }

@@ -14,7 +14,7 @@ public class MAP_QUESTHELPER : MonoBehaviour
                 break;
             case SaveSystem.TOGGLE.ON:
                 // On
-                if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacterMaster.CHARACTER.JESTER)
+                if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
                     // Jester
                     if (!LOCATION_CHECK())
@@ -38,7 +38,7 @@ public class MAP_QUESTHELPER : MonoBehaviour
                 break;
             case AREA.ELINORES:
                 if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.PUMPKIN_TALES] == SaveSystem.Quest.STAGE7) { return true; }
-                if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.TRIPPING_THE_KEY_FANTASTIC] == SaveSystem.Quest.STAGE5 && GameMaster.GM.Save.Data.COLLECTION[21] == SaveSystem.FIRST.NO) { return true; }
+                if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.TRIPPING_THE_KEY_FANTASTIC] == SaveSystem.Quest.STAGE5 && GameMaster.GM.Save.Data.COLLECTION[21] == SaveSystem.COLLECTABLE.UNCOLLECTED) { return true; }
 
                 switch (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.FISHING_FOR_COMPLIMENTS])
                 {
@@ -80,7 +80,7 @@ public class MAP_QUESTHELPER : MonoBehaviour
                                 { return true; }
                                 if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.FINDING_THE_FACE] == SaveSystem.Quest.STAGE4) { return true; }
                                 if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.PUMPKIN_TALES] == SaveSystem.Quest.STAGE5) { return true; }
-                                if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.TRIPPING_THE_KEY_FANTASTIC] == SaveSystem.Quest.STAGE5 && GameMaster.GM.Save.Data.COLLECTION[21] == SaveSystem.FIRST.NO) { return true; }
+                                if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.TRIPPING_THE_KEY_FANTASTIC] == SaveSystem.Quest.STAGE5 && GameMaster.GM.Save.Data.COLLECTION[21] == SaveSystem.COLLECTABLE.UNCOLLECTED) { return true; }
                                 switch (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.FISHING_FOR_COMPLIMENTS])
                                 {
                                     case SaveSystem.Quest.STAGE0: if (GameMaster.GM.Save.Data.LEVELS[14].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE) { return true; }break;
@@ -185,7 +185,7 @@ public class MAP_QUESTHELPER : MonoBehaviour
                                                                 case SaveSystem.Quest.STAGE2: return true;
                                                             }
                                                         }
-                                                        if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.J_AND_V] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[1] == SaveSystem.FIRST.NO) { return true; }
+                                                        if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.J_AND_V] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[1] == SaveSystem.COLLECTABLE.UNCOLLECTED) { return true; }
                                                         if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.FINDING_THE_FACE] == SaveSystem.Quest.STAGE4) { return true; }
                                                         if (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.FINDING_THE_FACE] == SaveSystem.Quest.STAGE4) { return true; }
                                                         switch (GameMaster.GM.Save.Data.Quests[(int)SaveSystem.Q_KEY.THE_BARER_OF_BAD_NOIS])

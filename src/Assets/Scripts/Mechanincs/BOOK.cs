@@ -50,7 +50,7 @@ public class BOOK : MonoBehaviour
         switch (B)
         {
             case BOOKS.LIBRARY1:
-                if (GameMaster.GM.Save.Data.BOOKS[0] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[0] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -62,7 +62,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY2:
-                if (GameMaster.GM.Save.Data.BOOKS[1] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[1] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -74,7 +74,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY3:
-                if (GameMaster.GM.Save.Data.BOOKS[2] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[2] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -86,7 +86,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY4:
-                if (GameMaster.GM.Save.Data.BOOKS[3] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[3] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -98,7 +98,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY5:
-                if (GameMaster.GM.Save.Data.BOOKS[4] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[4] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -110,7 +110,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY6:
-                if (GameMaster.GM.Save.Data.BOOKS[5] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[5] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -122,7 +122,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY7:
-                if (GameMaster.GM.Save.Data.BOOKS[6] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[6] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -134,7 +134,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY8:
-                if (GameMaster.GM.Save.Data.BOOKS[7] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[7] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -146,7 +146,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY9:
-                if (GameMaster.GM.Save.Data.BOOKS[8] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[8] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -158,7 +158,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY10:
-                if (GameMaster.GM.Save.Data.BOOKS[9] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[9] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -170,7 +170,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY11:
-                if (GameMaster.GM.Save.Data.BOOKS[10] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[10] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -182,7 +182,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY12:
-                if (GameMaster.GM.Save.Data.BOOKS[11] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[11] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -194,7 +194,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY13:
-                if (GameMaster.GM.Save.Data.BOOKS[12] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[12] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -206,7 +206,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY14:
-                if (GameMaster.GM.Save.Data.BOOKS[13] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[13] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;
@@ -218,7 +218,7 @@ public class BOOK : MonoBehaviour
                 }
                 break;
             case BOOKS.LIBRARY15:
-                if (GameMaster.GM.Save.Data.BOOKS[14] == SaveSystem.ReadBook.READ)
+                if (GameMaster.GM.Save.Data.BOOKS[14] == SaveSystem.COLLECTABLE.COLLECTED)
                 {
                     this.GetComponent<SpriteRenderer>().color = Color.white;
                     this.GetComponent<Collider2D>().enabled = true;

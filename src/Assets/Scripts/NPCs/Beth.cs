@@ -69,7 +69,7 @@ public class BETH : MonoBehaviour
     {
         Chatter.Clear();
 
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOT_STARTED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             MEET();
         }
@@ -157,7 +157,7 @@ public class BETH : MonoBehaviour
                 break;
         }
 
-        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[27] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[27] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             E_STATE = EVENT_STATUS.EVENTED;
             GameMaster.GM.Save.Data.DATING_ADVICE[27] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -168,7 +168,7 @@ public class BETH : MonoBehaviour
     public bool EventCheck()
     {
         // Normal Belle NPC checks to see if an event should fire
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[27] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[27] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             return true;
         }

@@ -229,7 +229,7 @@ public class MISSY : MonoBehaviour
         if (E_STATE == EVENT_STATUS.OPEN)
         {
             if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 &&
-                GameMaster.GM.Save.Data.DATING_ADVICE[22] == SaveSystem.COLLECTABLE.LOCKED)
+                GameMaster.GM.Save.Data.DATING_ADVICE[22] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             {
                 E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.DATING_ADVICE[22] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -243,7 +243,7 @@ public class MISSY : MonoBehaviour
     public bool EventCheck()
     {
         if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 &&
-            GameMaster.GM.Save.Data.DATING_ADVICE[22] == SaveSystem.COLLECTABLE.LOCKED)
+            GameMaster.GM.Save.Data.DATING_ADVICE[22] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             return true;
         }

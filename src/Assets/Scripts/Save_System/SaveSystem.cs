@@ -1222,6 +1222,67 @@ public class SaveSystem : MonoBehaviour
         BONNIE,
         EMA
     }
+
+    //Quest indices (Data.Quests) as the quest helper names them; each is the index the quest's NPC script uses
+    public enum Q_KEY
+    {
+        THROUGH_LOVE_COMES_TRUTH = 2, //VIVIAN.cs waits on Quests[2] != LOCKED, SARIAH.cs on Quests[2] STAGE2/3
+        WHAT_A_STING = 3, //VIVIAN.cs (ID 3), same stages; URSYLA_CHECK is Quests[3] == QUESTCOMPLETE
+        FISHING_FOR_COMPLIMENTS = 5, //ELINORE.cs (ID 5): STAGE0 once LEVELS[14] is complete, STAGE1-6
+        TONIGHT_WE_JAZZ = 6, //WATER.cs (KAILANI, ID 6, the band): STAGE0/2/3
+        HELLO_WINTERS = 7, //ASTRAL.cs (ASTRID, ID 7, at the camp): STAGE0-7
+        THE_SHADOW_WE_LEFT_BEHIND = 8, //COAL.cs (ID 8): STAGE0/1/2/4/5/6; BARAX.cs and TRENTON.cs wait on Quests[8] past STAGE1
+        THE_BARER_OF_BAD_NOIS = 14, //CLYDE.cs (ID 14): STAGE0, STAGE1 with URSYLA_CHECK then Quests[38] STAGE0/2
+        J_AND_M = 16, //LIBRARIAN.cs (ID 16): STAGE0 with BOOK_COUNT() >= 15; OATHBIND.cs Quests[16] STAGE6
+        J_AND_V = 17, //dating advice quest: VIVIAN.cs Quests[17] STAGE1 with DATING_ADVICE[1]; BARAX.cs (ID 17)
+        THE_SHARP_KILLERS = 18, //TRENTON.cs (ID 18): STAGE0/2/3 after Quests[8]; COAL.cs Quests[18] STAGE1
+        THE_SERIAL_KILLER_WANTS_VALENTINE = 19, //COAL.cs Quests[19] STAGE1 (LYLE_ORDER), checked beside Quests[18] and Quests[22]
+        HOME_SWEET_MELODY = 20, //SARIAH.cs (ID 20): STAGE0/2; CLAIRE.cs Quests[20] STAGE1/4
+        FINDING_THE_FACE = 21, //WILLOW.cs (ID 21): STAGE0/1/2/4/5/7; HAWK.cs Quests[21] STAGE3/4
+        WHERE_THE_OUTLIER_HIDES = 22, //GENEVIVE.cs (ID 22): STAGE0 after Quests[8], STAGE2; SARIAH.cs Quests[22] STAGE4
+        TRIPPING_THE_KEY_FANTASTIC = 25, //YANA.cs (ID 25): STAGE0/8; ELINORE.cs Quests[25] STAGE5 with COLLECTION[21]; EMA.cs STAGE1
+        MY_FRIENDS_IN_LOW_PLACES = 34, //TRENTON.cs Quests[34] STAGE6 (NELSON.cs ID 34)
+        PUMPKIN_TALES = 36, //FIONE.cs (ID 36): STAGE0-8 at the temple, hearthinn, bridge, camp, grevenfel, school, shop, home
+        REHAB_IS_WHERE_SHE_IS = 38, //URSYLA.cs (ID 38): Quests[38] STAGE0/2
+        DEATH_REFLECTED = 42 //BlindGaze.cs (ID 42) at the temple: BLIND_DOOR opens on Quests[42] once LEVELS[21] is complete
+    }
+
+    //Quest indices (Data.Quests, and Data.DATING_ADVICE for ARTURINE) that LIBRARIAN.cs uses
+    public enum NPC_ID
+    {
+        VIVIAN = 3, //VIVIAN.cs ID 3, locked by PopulateData
+        ARTURINE = 17, //dating advice quest Quests[17] STAGE1, as every NPC checks it; DATING_ADVICE[17] is held by no other NPC
+        HAWK = 21 //"cover Hawk's shift": BARAX.cs and TRENTON.cs move Quests[21] STAGE4 -> STAGE5 with the same SHIFT_COVERAGE
+    }
+
+    //Level indices (Data.LEVELS)
+    public enum AREAS
+    {
+        PIERCINGS = 19 //the gates level: its completion shows the ASTRAL_GATE (WorldMapControl) and unlocks Quests[3] (BONNIE2_END)
+    }
+
+    //Data.BOOKS slots
+    public enum BOOK_TITLES
+    {
+        PORTALBOOK = 0 //the lost book in Belle's house, one of the 15 (LIBRARIAN.cs); no file fixes which, BOOKS has no free slot, so the first
+    }
+
+    //Data.DATING_ADVICE slots
+    public enum DATING
+    {
+        MAGGIE = 30 //no file fixes it; next free index after the highest held one (29, ILLY.cs)
+    }
+
+    //Data.NON_NPC_QUESTS indices
+    public enum NON_NPC_QUESTS
+    {
+        CASINO = 4 //the big top gate: RILEY.cs and WorldMapControl open it at NON_NPC_QUESTS[4] STAGE1/STAGE2/QUESTCOMPLETE
+    }
+
+    //Text speed setting, stored as the int PlayerOptions.TXT (0 to 5, OPTION_BUTTON); callers name no value
+    public enum TextSpeed
+    {
+    }
     
     [System.Serializable]
     public class LEADERBOARD_SLOT

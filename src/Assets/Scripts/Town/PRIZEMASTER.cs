@@ -90,7 +90,7 @@ public class PRIZEMASTER : MonoBehaviour
             return;
         }
 
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOT_MET)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
             return;
@@ -150,7 +150,7 @@ public class PRIZEMASTER : MonoBehaviour
         }
         if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
         {
-            if (GameMaster.GM.Save.Data.DATING_ADVICE[13] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+            if (GameMaster.GM.Save.Data.DATING_ADVICE[13] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             {
                 return true;
             }
@@ -172,7 +172,7 @@ public class PRIZEMASTER : MonoBehaviour
         {
             if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
             {
-                if (GameMaster.GM.Save.Data.DATING_ADVICE[13] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+                if (GameMaster.GM.Save.Data.DATING_ADVICE[13] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     E_STATE = EVENT_STATUS.EVENTED;
                     GameMaster.GM.Save.Data.DATING_ADVICE[13] = SaveSystem.COLLECTABLE.COLLECTED;

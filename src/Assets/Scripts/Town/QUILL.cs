@@ -54,7 +54,7 @@ public class QUILL : MonoBehaviour
             case STATUS.GREVENFEL:
                 NPCSettings.FacePlayer();
                 //Meeting!
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOT_MET)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                     return;

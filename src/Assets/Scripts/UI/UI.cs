@@ -1506,7 +1506,7 @@ public class UI : MonoBehaviour
     }
 
 
-    public void InitiateChat(List<Speech> CHAT, QuestionType Q)
+    public void InitiateChat(List<Speech> CHAT, QuestionType Q = QuestionType.NULL)
     {
         HUD_VIS = HUD_STATE.HIDING;
         Question = Q;
@@ -2253,7 +2253,7 @@ public class UI : MonoBehaviour
     }
     #endregion
 
-    public static Speech CreateSpeech(int ID, int EXP, string LINE, string Name, int VOICE_ID)
+    public static Speech CreateSpeech(int ID, int EXP, string LINE, string Name = "", int VOICE_ID = 0)
     {
         return new Speech
         {
@@ -2266,7 +2266,7 @@ public class UI : MonoBehaviour
         };
     }
 
-    public static Speech Create_ANCIENT_Speech(int ID, int EXP, string LINE, string Name, int VOICE_ID)
+    public static Speech Create_ANCIENT_Speech(int ID, int EXP, string LINE, string Name = "", int VOICE_ID = 0)
     {
         Speech S = new Speech();
         S.SpeakerID = ID;

@@ -63,7 +63,7 @@ public class LILITH : MonoBehaviour
         NPCSettings.FacePlayer();
 
         //  Check if the player has not met LILITH before.
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.CLOSED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
             return;
@@ -251,7 +251,7 @@ public class LILITH : MonoBehaviour
 
         switch(Question)
         {
-            case NPC.QuestionState.Special:
+            case NPC.QuestionState.SPECIAL:
                 break;
         }
 

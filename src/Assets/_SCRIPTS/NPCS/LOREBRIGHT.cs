@@ -63,7 +63,7 @@ public class LOREBRIGHT : MonoBehaviour
         NPCSettings.FacePlayer();
 
         //  Check if the player has not met LOREBRIGHT before.
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.CLOSED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
             return;
@@ -192,7 +192,7 @@ public class LOREBRIGHT : MonoBehaviour
 
         switch(Question)
         {
-            case NPC.QuestionState.Special:
+            case NPC.QuestionState.SPECIAL:
                 break;
         }
 

@@ -20,7 +20,7 @@ public class CHEAT_BELL : MonoBehaviour
     public void CHECK_CODE()
     {
         SFX.clip = POINTLESS;
-        if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BALL)
+        if (GameMaster.GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
         {
             GameMaster.GM.PC.Ball.Return_Ball();
         }
@@ -140,7 +140,7 @@ public class CHEAT_BELL : MonoBehaviour
         else if (INPUT == "DDDD")
         {
             SFX.clip = BAD;
-            GameMaster.GM.Save.PlayerOptions.TXT = (SaveSystem.TextSpeed)0;
+            GameMaster.GM.Save.PlayerOptions.TXT = (int)(SaveSystem.TextSpeed)0;
             GameMaster.GM.UI.ApplyTextSpeed();
             GameMaster.GM.Save.OptionsSave();
         }

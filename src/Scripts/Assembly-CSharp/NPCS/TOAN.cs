@@ -44,7 +44,7 @@ public class TOAN : MonoBehaviour {
         switch (POS_STATE) {
             case STATUS.BRIDGE:
             default:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL) MEET();
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) MEET();
                 else {
                     if (!Greeted) {
                         DICE = UnityEngine.Random.Range(0, 100);
@@ -119,7 +119,7 @@ public class TOAN : MonoBehaviour {
     public void Reply(bool Yes) {
         Chatter.Clear();
         switch (Question) {
-            case NPC.QuestionState.Marriage:
+            case NPC.QuestionState.MARRIAGE:
             default:
                 if (Yes) QYes = true;
                 else QNo = true;

@@ -42,7 +42,7 @@ public class CLAIRE : MonoBehaviour
         {
             case STATUS.FLOAT:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
                     this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[4];
@@ -51,7 +51,7 @@ public class CLAIRE : MonoBehaviour
 
             case STATUS.FLIGHT:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
                     this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[2];
@@ -60,7 +60,7 @@ public class CLAIRE : MonoBehaviour
 
             case STATUS.WING:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
                     this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[2];
@@ -69,7 +69,7 @@ public class CLAIRE : MonoBehaviour
 
             case STATUS.FIRE:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
                     this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[0];
@@ -78,7 +78,7 @@ public class CLAIRE : MonoBehaviour
 
             case STATUS.GHOST:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
                     this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[6];
@@ -138,7 +138,7 @@ public class CLAIRE : MonoBehaviour
 
 
             default:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOTSTARTED) { Meet(); }
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) { Meet(); }
                 else if (INGREDIENT_CHECK() == true) { INGREDIENT_TURNIN(); }
                 else if (EventCheck() == true && Evented == false)
                 { 
@@ -281,7 +281,7 @@ public class CLAIRE : MonoBehaviour
     public bool EventCheck()
     {
         if (E_STATE == EVENT_STATUS.EVENTED) { return false; }
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[6] == SaveSystem.COLLECTABLE.NOTCOLLECTED) { return true; }
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[6] == SaveSystem.COLLECTABLE.UNCOLLECTED) { return true; }
 
         switch (GameMaster.GM.Save.Data.Quests[20])
         {
@@ -305,7 +305,7 @@ public class CLAIRE : MonoBehaviour
         switch (POS_STATE)
         {
             case STATUS.FLOAT:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOTSTARTED) { GameMaster.GM.Save.Data.Quests[ID] = SaveSystem.Quest.STAGE0; }
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) { GameMaster.GM.Save.Data.Quests[ID] = SaveSystem.Quest.STAGE0; }
                 Chatter.Add(UI.CreateSpeech(ID, 0, "I'VE GOT THE PERFECT IDEA*FOR A RECIPE TO HELP YOU.", NameString, 7));
                 Chatter.Add(UI.CreateSpeech(ID, 0, "I'M ONLY MISSING ONE*INGREDIENT THOUGH . . .", NameString, 7));
                 Chatter.Add(UI.CreateSpeech(ID, 0, "IF YOU BRING ME SOME*cloud flour I CAN WHIP*SOMETHING TOGETHER IN NO TIME!", NameString, 7));
@@ -343,18 +343,18 @@ public class CLAIRE : MonoBehaviour
 
     private bool INGREDIENT_CHECK()
     {
-        if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[0] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
-        else if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[2] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
-        else if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[4] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
-        else if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[6] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
-        else if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[8] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
+        if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[0] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
+        else if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[2] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
+        else if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[4] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
+        else if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[6] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
+        else if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[8] == SaveSystem.COLLECTABLE.COLLECTED) { return true; }
         else { return false; }
     }
 
 
     private void FLOUR()
     {
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NOTSTARTED) { GameMaster.GM.Save.Data.Quests[ID] = SaveSystem.Quest.STAGE0; }
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE) { GameMaster.GM.Save.Data.Quests[ID] = SaveSystem.Quest.STAGE0; }
         Chatter.Add(UI.CreateSpeech(ID, 0, "PERFECT!*THAT'S cloud flour!", NameString, 7));
         Chatter.Add(UI.CreateSpeech(ID, 0, "YOU DIDN'T FIND IT IN SOME*OLD CHEST, DID YOU?", NameString, 7));
         Chatter.Add(UI.CreateSpeech(ID, 0, "I'LL MAKE YOU skycakes*ANYTIME YOU WANT AS THANKS.", NameString, 7));
@@ -401,11 +401,11 @@ public class CLAIRE : MonoBehaviour
     {
         if (GameMaster.GM.Save.OverallData.ACHIEVEMENTS[35] != SaveSystem.ACHIEVEMENT.COMPLETED) { GameMaster.GM.GrantAchievement(35); }
         this.transform.GetChild(1).gameObject.SetActive(false);
-        if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[0] == SaveSystem.COLLECTABLE.COLLECTED) { PEPPER(); }
-        if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[2] == SaveSystem.COLLECTABLE.COLLECTED) { CHOCOLATE(); }
-        if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[4] == SaveSystem.COLLECTABLE.COLLECTED) { FLOUR(); }
-        if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[6] == SaveSystem.COLLECTABLE.COLLECTED) { FRUIT(); }
-        if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.NOTCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[8] == SaveSystem.COLLECTABLE.COLLECTED) { BEAN(); }
+        if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[0] == SaveSystem.COLLECTABLE.COLLECTED) { PEPPER(); }
+        if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[2] == SaveSystem.COLLECTABLE.COLLECTED) { CHOCOLATE(); }
+        if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[4] == SaveSystem.COLLECTABLE.COLLECTED) { FLOUR(); }
+        if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[6] == SaveSystem.COLLECTABLE.COLLECTED) { FRUIT(); }
+        if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[8] == SaveSystem.COLLECTABLE.COLLECTED) { BEAN(); }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         if (POS_STATE != STATUS.CITY)
         {
@@ -461,7 +461,7 @@ public class CLAIRE : MonoBehaviour
 
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[6] == SaveSystem.COLLECTABLE.NOTCOLLECTED)
+            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[6] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             {
                 E_STATE = EVENT_STATUS.EVENTED; GameMaster.GM.Save.Data.DATING_ADVICE[6] = SaveSystem.COLLECTABLE.COLLECTED; DATING_ADVICE();
             }

@@ -31,7 +31,7 @@ public class BED : MonoBehaviour
         switch(STATUS)
         {
             case SLEEP_STATE.JUMPING_TO:
-                if (FAKE_BELLE.STATE == CUTSCENE_MOVER.JUMP_STATE.STAYING)
+                if (FAKE_BELLE.STATE == CUTSCENE_MOVER.STATUS.IDLE)
                 {
                     GameMaster.GM.PC.PSTATUS = PlayerCharacter.STATUS.SLEEPING;
                     STATUS = SLEEP_STATE.SLEEPING;

@@ -339,7 +339,7 @@ public class LEVELCONTROL : MonoBehaviour
     {
         switch (GameMaster.GM.GMODE)
         {
-            case GameMaster.GAME_MODE.STORY:
+            case GameMaster.GAME_MODE.ADVENTURE:
                 if (TIME_TARGET >= TIME_TAKEN)
                 {
                     SPEED = true;

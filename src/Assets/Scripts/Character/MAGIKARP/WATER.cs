@@ -184,7 +184,7 @@ public class WATER : MonoBehaviour
     {
         if(E_STATE == EVENT_STATUS.EVENTED) { return false; }
 
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[3] == SaveSystem.COLLECTABLE.UNCLAIMED)
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[3] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             return true;
         }
@@ -210,7 +210,7 @@ public class WATER : MonoBehaviour
             transform.GetChild(0).gameObject.SetActive(false);
         }
 
-        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[3] == SaveSystem.COLLECTABLE.UNCLAIMED)
+        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[3] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             E_STATE = EVENT_STATUS.EVENTED;
             GameMaster.GM.Save.Data.DATING_ADVICE[3] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -366,7 +366,7 @@ public class WATER : MonoBehaviour
         }
 
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPING.OFF) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
 
         if (GameMaster.GM.Save.OverallData.ACHIEVEMENTS[7] != SaveSystem.ACHIEVEMENT.COMPLETED)
         {

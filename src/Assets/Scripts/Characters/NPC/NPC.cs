@@ -70,6 +70,12 @@ public class NPC : MonoBehaviour
         AURA,
         ALEXA
     }
+    // NPC ids as speaker ids and quest indices (NPCName above is no index: its BELLE is 55)
+    public enum NAME
+    {
+        BELLE = 1, // speaker id of every "BELLE" line (Belle.cs ID = 1)
+        IVAN = 17 // Quests[17], the dating advice quest every NPC checks at STAGE1 (BARAX.cs ID = 17)
+    }
     // TALK
     private SpriteRenderer SpriteRen;
 
@@ -103,6 +109,8 @@ public class NPC : MonoBehaviour
         MINIGAME,
         DODGEBALL,
         NORMAL,
+        SPECIAL,
+        MARRIAGE,
     }
 
     void Awake()
@@ -127,14 +135,14 @@ public class NPC : MonoBehaviour
                 }
                 break;
             case ACTION_STATE.PATROL_PAUSE:
-                if (GameMaster.GM.UI.Typer == TypeWriter.IDLE)
+                if (GameMaster.GM.UI.Typer == Keyboard.INACTIVE)
                 {
                     ACTION = ACTION_STATE.PATROLLING;
                     ANIM.SetBool("MOVING", true);
                 }
                 break;
             case ACTION_STATE.WALK_TO_PAUSE:
-                if (GameMaster.GM.UI.Typer == TypeWriter.IDLE)
+                if (GameMaster.GM.UI.Typer == Keyboard.INACTIVE)
                 {
                     ACTION = ACTION_STATE.WALKING_TO;
                     ANIM.SetBool("MOVING", true);
@@ -1402,7 +1410,7 @@ public class NPC : MonoBehaviour
                     break;
                 }
         }
-        if (GameMaster.GM.Save.PlayerOptions.QUEST_HELPER == false)
+        if (GameMaster.GM.Save.PlayerOptions.QUEST_HELPER == SaveSystem.TOGGLE.OFF)
         {
             QH.SetActive(false);
             return;

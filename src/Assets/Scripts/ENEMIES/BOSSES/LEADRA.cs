@@ -711,7 +711,7 @@ public class LEADRA : MonoBehaviour
     {
         switch (GameMaster.GM.PC.ACTIVE_CHARACTER)
         {
-            case PlayerCharacter.CHARACTER.BALL:
+            case PlayerCharacter.CHARACTER.BELLE:
                 if(GameMaster.GM.PC.HP < 3)
                 {
                     Instantiate(LEADRA_VITALITY, transform.position, transform.rotation).transform.parent = GameMaster.GM.ActiveRoom.ACTIVE_Obs.transform;
@@ -748,7 +748,7 @@ public class LEADRA : MonoBehaviour
     {
         foreach(TEDRA_BALL B in SPIKE_BALLS)
         {
-            if(B.STATUS != TEDRA_BALL.ELEMENT.ATTACHED)
+            if(B.STATUS != TEDRA_BALL.STATE.IDLE)
             {
                 return false;
             }

@@ -88,7 +88,7 @@ public class BGMControl : MonoBehaviour
             }
         }
     }
-    public void PLAY_FOOD(int ID, bool START)
+    public void PLAY_FOOD(int ID, bool START = false)
     {
         if(START)
         {

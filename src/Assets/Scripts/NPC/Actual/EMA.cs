@@ -56,7 +56,7 @@ public class EMA : MonoBehaviour
             default:
                 return;
             case STATUS.GREVENFEL:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.START)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -81,7 +81,7 @@ public class EMA : MonoBehaviour
                 }
                 break;
             case STATUS.CAMP:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.START)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -94,7 +94,7 @@ public class EMA : MonoBehaviour
                 CAMP_LOOP();
                 return;
             case STATUS.SCHOOL:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.START)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -265,7 +265,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0x01, 0x07, "HMMM.*PROMISE YOU TWO WON'T GET INTO*ANY TROUBLE?", "BELLE", 0x08));
         Chatter.Add(UI.CreateSpeech(ID, 0x02, "DUH!*THANKS BELLE!*COME ON CHIME LET'S GO!", NameString, 0x07));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPESTATE.NONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -276,7 +276,7 @@ public class EMA : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(0x2C, 0, "EW,*KEEP AWAY FROM ME FREAK.", "GUPPIE", 0x06));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPESTATE.NONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -295,7 +295,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0x2D, 0, "IS SHE CRYING?", "RUBY", 0x07));
         Chatter.Add(UI.CreateSpeech(0x2E, 0x01, "BETTER NOT CRY.*THE KNIGHTS DON'T TAKE*CRYBABIES.", "YSMERELDA", 0x07));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPESTATE.NONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -312,7 +312,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0x2C, 0, "DO YOU KNOW WHO YOU'RE*MESSING WITH?", "GUPPIE", 0x06));
         Chatter.Add(UI.CreateSpeech(0x2E, 0x01, "HUSH, GUPPIE.*WE'LL SEE YOU ON THE COURT,*UNGIFTED!", "YSMERELDA", 0x07));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPESTATE.NONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -332,7 +332,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(0x01, 0x07, "HMMM.*PROMISE YOU TWO WON'T GET INTO*ANY TROUBLE?", "BELLE", 0x08));
         Chatter.Add(UI.CreateSpeech(ID, 0x02, "DUH!*THANKS BELLE!*COME ON CHIME LET'S GO!", NameString, 0x07));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPESTATE.NONE)
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -354,7 +354,7 @@ public class EMA : MonoBehaviour
             case NPC.QuestionState.QUEST:
                 if (Yes)
                 {
-                    if (GameMaster.GM.Save.Data.CUTSCENE[30] == SaveSystem.Quest.START)
+                    if (GameMaster.GM.Save.Data.CUTSCENE[30] == SaveSystem.Quest.INACTIVE)
                     {
                         GameMaster.GM.Save.Data.CUTSCENE[30] = SaveSystem.Quest.QUESTCOMPLETE;
                         StartCoroutine(BULLIED());

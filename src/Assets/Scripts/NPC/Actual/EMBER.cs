@@ -46,7 +46,7 @@ public class EMBER : MonoBehaviour
     {
         Chatter.Clear();
         NPCSettings.FacePlayer();
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.START)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             MEET();
             return;

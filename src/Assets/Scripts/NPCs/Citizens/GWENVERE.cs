@@ -78,7 +78,7 @@ public class GWENVERE : MonoBehaviour
                 break;
             case STATUS.GREVENFEL:
                 NPCSettings.FacePlayer();
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.UNREACHABLE)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     MEET();
                     break;
@@ -179,7 +179,7 @@ public class GWENVERE : MonoBehaviour
         switch (E_STATE)
         {
             case EVENT_STATUS.OPEN:
-                if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[21] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+                if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[21] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     E_STATE = EVENT_STATUS.EVENTED;
                     GameMaster.GM.Save.Data.DATING_ADVICE[21] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -192,7 +192,7 @@ public class GWENVERE : MonoBehaviour
 
     public bool EventCheck()
     {
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[21] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[21] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             return true;
         return false;
     }

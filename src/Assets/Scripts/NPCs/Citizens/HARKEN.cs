@@ -56,7 +56,7 @@ public class HARKEN : MonoBehaviour
     {
         Chatter.Clear();
         NPCSettings.FacePlayer();
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.UNREACHABLE)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             MEET();
             return;

@@ -300,7 +300,7 @@ public class FIONE : MonoBehaviour
             return false;
         }
 
-        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[14] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[14] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             return true;
         }
@@ -378,7 +378,7 @@ public class FIONE : MonoBehaviour
         }
 
         //DATING ADVICE
-        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[14] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[14] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             GameMaster.GM.Save.Data.DATING_ADVICE[14] = SaveSystem.COLLECTABLE.COLLECTED;
             DATING_ADVICE();

@@ -229,7 +229,7 @@ public class MAGGIE : MonoBehaviour
                 break;
         }
 
-        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[(int)NPC.NAME.IVAN] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)SaveSystem.DATING.MAGGIE] == SaveSystem.COLLECTABLE.LOST)
+        if (E_STATE == EVENT_STATUS.OPEN && GameMaster.GM.Save.Data.Quests[(int)NPC.NAME.IVAN] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)SaveSystem.DATING.MAGGIE] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         {
             E_STATE = EVENT_STATUS.EVENTED;
             GameMaster.GM.Save.Data.DATING_ADVICE[(int)SaveSystem.DATING.MAGGIE] = SaveSystem.COLLECTABLE.COLLECTED;
@@ -239,7 +239,7 @@ public class MAGGIE : MonoBehaviour
 
     public bool EventCheck()
     {
-        if (GameMaster.GM.Save.Data.Quests[(int)NPC.NAME.IVAN] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)SaveSystem.DATING.MAGGIE] == SaveSystem.COLLECTABLE.LOST)
+        if (GameMaster.GM.Save.Data.Quests[(int)NPC.NAME.IVAN] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[(int)SaveSystem.DATING.MAGGIE] == SaveSystem.COLLECTABLE.UNCOLLECTED)
         { return true; }
         else
         { return false; }
@@ -255,7 +255,7 @@ public class MAGGIE : MonoBehaviour
 
     private IEnumerator TUTORIAL_START()
     {
-        while (GameMaster.GM.UI.Typer != UI.CharacterWriter.IDLE) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         GameMaster.GM.CUTSCENE(false);
         GameMaster.GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED);
         GameMaster.GM.UI.ScreenTransition(true);
@@ -274,7 +274,7 @@ public class MAGGIE : MonoBehaviour
 
     private IEnumerator ADVANCED_START()
     {
-        while (GameMaster.GM.UI.Typer != UI.CharacterWriter.IDLE) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.Keyboard.INACTIVE) { yield return null; }
         GameMaster.GM.CUTSCENE(false);
         GameMaster.GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED);
         GameMaster.GM.UI.ScreenTransition(true);

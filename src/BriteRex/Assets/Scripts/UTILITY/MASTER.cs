@@ -21,7 +21,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 9, "I. . .*I DON'T KNOW.*COLORGRAVE DID SOMETHING TO ME*BEFORE I WAS PUT IN HERE.", "BELLE", 8));
 
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -41,7 +41,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 9, "BE CAREFUL BONNIE. . .*IT'S COLORGRAVE.", "BELLE", 6));
         Chatter.Add(UI.CreateSpeech(2, 1, "I DON'T CARE IF IT'S ARMADEL.*I'LL BE RIGHT BEHIND YOU WITH*CHIME.", "BONNIE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -70,7 +70,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 0, "WHY ARE YOU ALL PANICKED?*I'M HERE TO DRAG YOU*HOME.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -80,7 +80,7 @@ public partial class GameMaster : MonoBehaviour
         GM.BGM.PLAY_LEAD_IN(69, 70);
         Chatter.Add(UI.CreateSpeech(68, 0, "I'M AFRAID THAT WON'T BE*HAPPENING. THIS LITTLE ONE AND*I HAVE TOO MUCH TO DISCUSS.", "COLORGRAVE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -93,7 +93,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 1, "LISTEN UP BLACK AND WHITE,*THE ONLY PERSON THAT GETS TO*MESS WITH BELLE AND CHIME IS*ME,*SO NEXT TIME YOU THINK ABOUT*TRYING. . .", "BONNIE", 6));
 
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -105,7 +105,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 3, "YOU GOTTA GO THROUGH ME*FIRST.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(68, 0, "IT SEEMS YOU,*MY DEAR,*NEED TO LEARN YOUR PLACE!", "COLORGRAVE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -130,7 +130,7 @@ public partial class GameMaster : MonoBehaviour
 
         Chatter.Add(UI.CreateSpeech(2, 0, "HOLD ON CHIME.*SEE YA LATER COLORLESS.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -144,7 +144,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 5, "THAT WASN'T WINNABLE.*I'M BEAT.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(1, 9, "WELL. . .*THINGS AREN'T MUCH BETTER*HERE. . .", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -154,7 +154,7 @@ public partial class GameMaster : MonoBehaviour
         GM.BGM.PlayTune(71);
         Chatter.Add(UI.CreateSpeech(62, 0, "WELCOME BACK,*BONNIE PHEL,*WE'VE BEEN WAITING FOR YOU.*YOU'LL BE COMING WITH US TO*HYRAIN.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -167,7 +167,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 1, "YOU'LL LET BELLE AND THE*REST OF THEM GO?", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(62, 0, "YOU HAVE MY WORD.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -175,7 +175,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(1, 9, "WAIT,*STOP!*I WON'T LET YOU TAKE HER.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -183,7 +183,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(62, 0, "DON'T MAKE THE SAME MISTAKE*AS YOUR MOTHER,*BELLE.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -199,7 +199,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 0, "YOU CAN NOW PLAY AS BONNIE*IN ADVENTURE AND*ARCADE MODE!", "BONNIE", 6));
         CG.INITIATE(138, Vector2.up * 24, CG_STATE.STAGE1);
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -213,7 +213,7 @@ public partial class GameMaster : MonoBehaviour
     {
         if (START)
         {
-            if(Save.Data.CUTSCENE[15] == SaveSystem.Quest.NULL)
+            if(Save.Data.CUTSCENE[15] == SaveSystem.Quest.INACTIVE)
             {
                 if(GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE)
                 {
@@ -390,7 +390,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(49, 1, "ARE YOU STILL ASLEEP!?*CLYDE IS WAITING FOR YOU!*GET DOWNSTAIRS AND GET OUT*HERE!", "MAGGIE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }
@@ -403,7 +403,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 0, "WE BETTER GET MOVING!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-        while (UI.Typer != UI.Type.OFF)
+        while (UI.Typer != UI.Keyboard.INACTIVE)
         {
             yield return null;
         }

@@ -189,7 +189,7 @@ public class LIBRARIAN : MonoBehaviour
             }
         }
         //If Gates already completed, give him the hint!
-        if (GameMaster.GM.Save.Data.LEVELS[(int)SaveSystem.AREAS.PIERCINGS].COMPLETIONSTATE != SaveSystem.LEVELSTATE.INACTIVE && GameMaster.GM.Save.Data.Quests[(int)SaveSystem.NPC_ID.VIVIAN] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.LEVELS[(int)SaveSystem.AREAS.PIERCINGS].COMPLETIONSTATE != SaveSystem.LEVEL.STATE.LOCKED && GameMaster.GM.Save.Data.Quests[(int)SaveSystem.NPC_ID.VIVIAN] == SaveSystem.Quest.LOCKED)
         {
             return true;
         }
@@ -250,7 +250,7 @@ public class LIBRARIAN : MonoBehaviour
             }
         }
 
-        if (GameMaster.GM.Save.Data.LEVELS[(int)SaveSystem.AREAS.PIERCINGS].COMPLETIONSTATE != SaveSystem.LEVELSTATE.INACTIVE && GameMaster.GM.Save.Data.Quests[(int)SaveSystem.NPC_ID.VIVIAN] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.LEVELS[(int)SaveSystem.AREAS.PIERCINGS].COMPLETIONSTATE != SaveSystem.LEVEL.STATE.LOCKED && GameMaster.GM.Save.Data.Quests[(int)SaveSystem.NPC_ID.VIVIAN] == SaveSystem.Quest.LOCKED)
         {
             E_STATE = EVENT_STATUS.EVENTED;
             VIVIAN_HINT();

@@ -265,7 +265,7 @@ public class URSYLA : MonoBehaviour
                     }
                 }
 
-                if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[19] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+                if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[19] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     return true;
                 }
@@ -312,7 +312,7 @@ public class URSYLA : MonoBehaviour
 
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[19] == SaveSystem.COLLECTABLE.NOT_COLLECTED)
+            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[19] == SaveSystem.COLLECTABLE.UNCOLLECTED)
             {
                 E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.DATING_ADVICE[19] = SaveSystem.COLLECTABLE.COLLECTED;

@@ -56,7 +56,7 @@ public class NPC_BASE : MonoBehaviour
             LEVEL_1();
             return;
         }
-        if (GameMaster.GM.Save.Data.Quests[ID] == Quest.NULL)
+        if (GameMaster.GM.Save.Data.Quests[ID] == Quest.INACTIVE)
         {
             Meet();
             return;

@@ -111,7 +111,7 @@ public class ASTRAL : MonoBehaviour {
         if (E_STATE == EVENT_STATUS.EVENTED) {
             return false;
         }
-        else if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[4] == SaveSystem.COLLECTABLE.NONE) {
+        else if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[4] == SaveSystem.COLLECTABLE.UNCOLLECTED) {
             return true;
         }
         else {
@@ -138,13 +138,13 @@ public class ASTRAL : MonoBehaviour {
         }
     }
     private void FireEvent() {  //Main event method for Astral Observatory Quest, controls Logic and progression through parts of the Overall quest.
-        if (GameMaster.GM.Save.PlayerOptions.QUEST_HELPER != SaveSystem.TOGGLE.NONE) {  //Check QUEST_HELPER enabled in settings
+        if (GameMaster.GM.Save.PlayerOptions.QUEST_HELPER != SaveSystem.TOGGLE.OFF) {  //Check QUEST_HELPER enabled in settings
             if (GameMaster.GM.Save.PlayerOptions.QUEST_HELPER == SaveSystem.TOGGLE.ON) {
                 transform.GetChild(0).gameObject.SetActive(false);
             }
         }
         if (E_STATE == EVENT_STATUS.OPEN) {
-            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[4] == SaveSystem.COLLECTABLE.NONE) {
+            if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1 && GameMaster.GM.Save.Data.DATING_ADVICE[4] == SaveSystem.COLLECTABLE.UNCOLLECTED) {
                 E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.DATING_ADVICE[4] = SaveSystem.COLLECTABLE.COLLECTED;
                 DATING_ADVICE();

@@ -55,7 +55,7 @@ public class CLYDE : MonoBehaviour
         Chatter.Clear();
         NPCSettings.FacePlayer();
 
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL || GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE || GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.LOCKED)
         {
             Meet();
         }
@@ -90,7 +90,7 @@ public class CLYDE : MonoBehaviour
 
     public void BONNIE_CHAT()
     {
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.NULL || GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE || GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.LOCKED)
         {
             Meet();
         }
@@ -412,7 +412,7 @@ public class CLYDE : MonoBehaviour
         {
             switch(GameMaster.GM.Save.Data.Quests[ID])
             {
-                case SaveSystem.Quest.NULL:
+                case SaveSystem.Quest.INACTIVE:
                     gameObject.SetActive(false);
                     break;
                 case SaveSystem.Quest.LOCKED:

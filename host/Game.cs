@@ -1,0 +1,473 @@
+// The host's part of the engine: it builds the first scene's persistent objects with the game's real classes,
+// fills the inspector values that the scripts read and nothing else sets, and plays the player's commands.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.InputSystem;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+    public static class Game
+    {
+        // The UI's letters, in the order of UI.PullSprite: Font[36] is the blank one.
+        const string LETTERS = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ .?!,'-abcdefghijklmnopqrstuvwxyz";
+        // How many blank entries an empty inspector list of art, sounds or renderers gets: more than the
+        // highest index the scripts use (HudSprites[115], SFXDatabase[107], OST[85]).
+        const int BLANKS = 128;
+        static readonly Assembly GAME = typeof(GameMaster).Assembly, ENGINE = typeof(Object).Assembly;
+        static readonly List<GameObject> pending = new List<GameObject>();
+        static GameObject inspector;
+        static InputManager input;
+
+        /// <summary>Sets up a fresh engine and the first scene, as Unity does on start.</summary>
+        public static void Boot(string saveFolder = null)
+        {
+            Engine.Reset();
+            pending.Clear();
+            GameMaster.GM = null;
+            MotherBrain.MB = null;
+            UnityEngine.Random.InitState(0);
+            Application.persistentDataPath = saveFolder ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
+            inspector = new GameObject("(inspector values)");
+            Object.DontDestroyOnLoad(inspector);
+
+            var gm = new GameObject("GameMaster");
+            gm.SetActive(false);
+            var save = Add<SaveSystem>(gm);
+            Add<AudioSource>(gm);
+            Add<COLOR_CONTROL>(gm);
+            var master = Add<GameMaster>(gm);
+            master.Save = save;
+            master.Mixer = new UnityEngine.Audio.AudioMixer();
+
+            var bgm = Child(gm, "BGM");
+            master.BGM = Add<BGMControl>(bgm);
+            Add<AudioSource>(bgm);
+
+            var camera = Child(gm, "Main Camera");
+            master.MainCamera = Add<CameraControl>(camera);
+            var ui = Child(camera, "UI");
+            Add<AudioSource>(ui);
+            var uiScript = master.UI = Add<UI>(ui);
+            uiScript.Font = uiScript.Font_DELTA = uiScript.AncientFont = uiScript.AncientFont_DELTA =
+                LETTERS.Select(c => Sprite.Blank(c.ToString())).ToArray();
+            var cg = ui.transform.GetChild(7).gameObject;
+            cg.name = "CG";
+            Add<CG_CONTROLLER>(cg);
+            Add<TOOLTIP_WINDOW>(ui.transform.GetChild(6).GetChild(4).gameObject);
+            Add<PORTRAIT_CONTROL>(ui.transform.GetChild(3).GetChild(0).gameObject);
+            Menus(ui.transform);
+
+            var brain = Child(gm, "MotherBrain");
+            Add<AudioSource>(brain);
+            var mb = Add<MotherBrain>(brain);
+            // The layers of stubs/UnityEngine's table: the plainest masks that let the casts find the level.
+            mb.GROUND = mb.AIGROUND = mb.GHOST_GROUND = LayerMask.GetMask("Ground", "Platform");
+            mb.CIELING = mb.WALL = mb.AIWALL = mb.PLAYER_WALL = LayerMask.GetMask("Ground", "Wall");
+            mb.HITABLES = LayerMask.GetMask("Interactable", "Enemy");
+            mb.PLAYERTRIGGERS = LayerMask.GetMask("Interactable", "Hazard", "Enemy", "PlayerTrigger");
+            mb.AIFLY = mb.VISION = LayerMask.GetMask("Ground", "Wall", "Player");
+            mb.CAMERA_BOUNDS = LayerMask.GetMask("CameraBounds");
+            mb.FIREBALL_HITS = LayerMask.GetMask("Ground", "Wall", "Enemy", "Interactable");
+
+            var im = Child(gm, "InputManager");
+            Add<PlayerInput>(im);
+            input = Add<InputManager>(im);
+
+            Player();
+            var spawner = Add<OBJ_SPAWNER>(Child(gm, "OBJ_SPAWNER"));
+            // The pools' prefabs are not in any file: one plain effect each (a sprite that PLAYER_FX moves and
+            // FADE_OUT fades, at speed 1), one copy a tag: the plainest pools that let the effects run.
+            foreach (string tag in new[] { "AIR", "A_I", "BIG_SPLASH", "BOOST", "CANNON_SMOKE", "DUST", "FLARE_TRAIL", "HEAL", "LAND_PUFF",
+                "MALICE_STONE", "MALICE_STONE_FLING", "MASK_BOOST", "RIOT_FLARE", "SNAKE", "SPARK", "SPLOOSH", "STAR1", "STAR2", "STAR3" })
+            {
+                var fx = Engine.RegisterPrefab("FX/" + tag, new GameObject(tag));
+                fx.AddComponent<SpriteRenderer>();
+                fx.AddComponent<PLAYER_FX>();
+                fx.AddComponent<FADE_OUT>().Speed = 1;
+                Child(fx, "SPRITE");
+                spawner.POOLS.Add(new OBJ_SPAWNER.POOL { TAG = tag, PREFAB = fx, COUNT = 1 });
+            }
+
+            gm.SetActive(true);
+        }
+
+        /// <summary>The player prefab that Resources.Load("PLAYER/JESTER") gives, with the children that
+        /// PlayerCharacter.Awake reads by place: 0 the ball (moved out in Awake), 1 the sounds and emotes, 3 the
+        /// held item's sprite, 4 the mask, 5 the camera target.</summary>
+        static void Player()
+        {
+            var jester = Engine.RegisterPrefab("PLAYER/JESTER", new GameObject("JESTER"));
+            jester.layer = LayerMask.NameToLayer("Player");
+            jester.AddComponent<BoxCollider2D>().size = new Vector2(8, 16);
+            Add<AFTER_IMAGE>(jester);
+            Add<PlayerCharacter>(jester);
+            var ball = Child(jester, "BALL");
+            ball.layer = LayerMask.NameToLayer("Ball");
+            ball.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
+            Add<JesterBall>(ball);
+            Child(jester, "SFX");
+            Child(jester, "BODY");
+            Child(Child(jester, "ITEM"), "ITEM ANIMATION");
+            var mask = Child(jester, "MASK");
+            mask.AddComponent<SpriteMask>();
+            Add<MASK_ANIMATOR>(mask);
+            Child(jester, "CAM_TAR");
+        }
+
+        /// <summary>The menus of the first scene, at the children's places that UI.cs reads, with the buttons
+        /// that the jobs press: laid out in columns on the UI layer, so that UI.MenuNav's casts find them.</summary>
+        static void Menus(Transform ui)
+        {
+            Transform menus = At(ui, 0, "MENUS").GetChild(1);
+            Transform title = At(menus, 0, "TITLE");
+            Press(title, 0, "SPLASH", UIButton.ButtonType.SPLASH, 0, 0, 0);
+
+            Transform saves = At(menus, 1, "SAVES");
+            saves.gameObject.SetActive(false);
+            for (int slot = 1; slot <= 3; slot++)
+            {
+                UIButton load = Press(saves, slot - 1, "SLOT " + slot, UIButton.ButtonType.LOAD, slot, 0, 60 - 20 * slot);
+                load.gameObject.AddComponent<SAVE_BUTTON>().SaveSlot = (SaveSystem.Slot)(slot - 1);
+                Fill(load.GetComponent<SAVE_BUTTON>());
+                Press(load.transform, 0, "DELETE " + slot, UIButton.ButtonType.DELETE, slot, 80, 0);
+            }
+            At(Press(saves, 3, "ARCADE", UIButton.ButtonType.ARCADE, 0, 0, -20).transform, 0, "LOCK");
+            Nav(Press(saves, 4, "OPTIONS", UIButton.ButtonType.MENU_NAV, 0, 0, -40), MENU_NAV.MENU.MAIN_OPTIONS);
+            Nav(Press(saves, 5, "FEATS", UIButton.ButtonType.MENU_NAV, 0, 0, -60), MENU_NAV.MENU.FEATS);
+            Press(saves, 6, "EXIT", UIButton.ButtonType.EXIT, 0, 0, -80);
+
+            Transform options = At(menus, 2, "OPTIONS");
+            options.gameObject.SetActive(false);
+            Nav(Press(options, 0, "BACK", UIButton.ButtonType.MENU_NAV, 0, 0, 60), MENU_NAV.MENU.SAVES);
+            OptionPage(At(options, 1, "PAGE 1"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL,
+                OPTION_BUTTON.OPTION.TXT, OPTION_BUTTON.OPTION.DEATH_RESET, OPTION_BUTTON.OPTION.TIMER);
+            OptionPage(At(options, 2, "PAGE 2"), OPTION_BUTTON.OPTION.VSYNC, OPTION_BUTTON.OPTION.CAMERA, OPTION_BUTTON.OPTION.QUEST_HELPER,
+                OPTION_BUTTON.OPTION.GUESTS, OPTION_BUTTON.OPTION.RESO, OPTION_BUTTON.OPTION.WINDOW);
+            options.GetChild(2).gameObject.SetActive(false);
+
+            Transform modes = At(menus, 6, "MODE SELECT");
+            modes.gameObject.SetActive(false);
+            Press(modes, 4, "BELLE", UIButton.ButtonType.MODE_SELECT, 0, 0, 0);
+            Press(modes, 5, "BONNIE", UIButton.ButtonType.MODE_SELECT, 1, 40, 0);
+
+            Transform yesNo = At(ui, 4, "YES NO");
+            yesNo.gameObject.SetActive(false);
+            Press(yesNo, 0, "YES", UIButton.ButtonType.YES, 0, 0, 0);
+            Press(yesNo, 1, "NO", UIButton.ButtonType.NO, 0, 40, 0);
+
+            Transform pause = At(ui, 6, "PAUSE");
+            pause.gameObject.SetActive(false);
+            Transform pauseBase = At(pause, 2, "BASE");
+            Press(pauseBase, 0, "RETURN", UIButton.ButtonType.RETURN, 0, 0, 20);
+            Press(pauseBase, 1, "EXIT", UIButton.ButtonType.EXIT, 0, 0, 0);
+            Nav(Press(pauseBase, 2, "OPTIONS", UIButton.ButtonType.MENU_NAV, 0, 0, -20), MENU_NAV.MENU.OPT_TOGGLE);
+            OptionPage(At(pause, 5, "OPTIONS"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL, OPTION_BUTTON.OPTION.TXT);
+            pause.GetChild(5).gameObject.SetActive(false);
+        }
+
+        /// <summary>A page of options: child 1 a toggle (the page's first button), then a row for each setting with
+        /// its bar (child 0), down (1) and up (2) buttons, toggles with their check mark; last, the page switch.</summary>
+        static void OptionPage(Transform page, OPTION_BUTTON.OPTION toggle, params OPTION_BUTTON.OPTION[] settings)
+        {
+            At(page, 0, "TITLE");
+            Option(Press(page, 1, toggle.ToString(), UIButton.ButtonType.OPTIONS_UP, 0, 0, 40), toggle);
+            int i = 2;
+            foreach (OPTION_BUTTON.OPTION setting in settings)
+            {
+                Transform row = At(page, i, setting.ToString());
+                row.localPosition = new Vector3(0, 60 - 20 * i, 0);
+                At(row, 0, "BAR");
+                Option(Press(row, 1, "DOWN", UIButton.ButtonType.OPTIONS_DOWN, 0, -20, 0), setting);
+                Option(Press(row, 2, "UP", UIButton.ButtonType.OPTIONS_UP, 0, 20, 0), setting);
+                i++;
+            }
+            Nav(Press(page, i, "NEXT PAGE", UIButton.ButtonType.MENU_NAV, 0, 0, 60 - 20 * i), MENU_NAV.MENU.OPT_TOGGLE);
+        }
+
+        static void Option(UIButton button, OPTION_BUTTON.OPTION setting)
+        {
+            button.gameObject.AddComponent<OPTION_BUTTON>().SETTING = setting;
+            At(button.transform, 0, "CHECK");
+        }
+
+        static void Nav(UIButton button, MENU_NAV.MENU destination) => button.gameObject.AddComponent<MENU_NAV>().DESTINATION = destination;
+
+        static UIButton Press(Transform parent, int index, string name, UIButton.ButtonType type, int id, float x, float y)
+        {
+            Transform t = At(parent, index, name);
+            t.localPosition = new Vector3(x, y, 0);
+            t.gameObject.layer = LayerMask.NameToLayer("UI");
+            t.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
+            var button = Add<UIButton>(t.gameObject);
+            button.BT = type;
+            button.ID = id;
+            return button;
+        }
+
+        static Transform At(Transform parent, int index, string name)
+        {
+            Transform t = parent.GetChild(index);
+            t.name = name;
+            return t;
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        static T Add<T>(GameObject go) where T : Component
+        {
+            var c = go.GetComponent<T>() ?? go.AddComponent<T>();
+            Fill(c);
+            return c;
+        }
+
+        /// <summary>The inspector values that the scene held and no file says: blank art, sounds, objects
+        /// and renderers named after their field, for each engine-typed field left empty.</summary>
+        static void Fill(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly == GAME; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    object value = f.GetValue(c);
+                    if (ft.IsArray && Blankable(ft.GetElementType()) && ((Array)value).Length == 0)
+                    {
+                        var array = Array.CreateInstance(ft.GetElementType(), BLANKS);
+                        Transform holder = Holder(f.Name);
+                        for (int i = 0; i < BLANKS; i++) array.SetValue(Blank(ft.GetElementType(), f.Name + " " + i, holder), i);
+                        f.SetValue(c, array);
+                    }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && Blankable(ft.GetGenericArguments()[0]) && ((IList)value).Count == 0)
+                    {
+                        Transform holder = Holder(f.Name);
+                        for (int i = 0; i < BLANKS; i++) ((IList)value).Add(Blank(ft.GetGenericArguments()[0], f.Name + " " + i, holder));
+                    }
+                    else if (Blankable(ft) && ft != typeof(Transform) && (Object)value == null)
+                        f.SetValue(c, Blank(ft, f.Name, inspector.transform));
+                }
+        }
+
+        static bool Blankable(Type t) => t.Assembly == ENGINE && typeof(Object).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(Object)
+            && t != typeof(MonoBehaviour) && t.Namespace != "UnityEngine.InputSystem";
+
+        // The blanks of one list share a parent of their own, as a scene's rows of renderers do.
+        static Transform Holder(string name)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(inspector.transform, false);
+            return go.transform;
+        }
+
+        static Object Blank(Type t, string name, Transform parent)
+        {
+            if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+            {
+                var go = new GameObject(name);
+                go.transform.SetParent(parent, false);
+                return t == typeof(GameObject) ? go : t == typeof(Transform) ? go.transform : go.AddComponent(t);
+            }
+            if (t == typeof(Material)) return new Material(name);
+            var o = (Object)Activator.CreateInstance(t, true);
+            o.name = name;
+            return o;
+        }
+
+        /// <summary>Runs one command line and gives back what it prints.</summary>
+        public static string Run(string line)
+        {
+            int hash = line.IndexOf('#');
+            if (hash >= 0) line = line.Substring(0, hash);
+            string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return "";
+            try
+            {
+                switch (w[0])
+                {
+                    case "frames":
+                        Frames(int.Parse(w[1]));
+                        return Status();
+                    case "press":
+                        Button(w[1], true);
+                        return "";
+                    case "release":
+                        Button(w[1], false);
+                        return "";
+                    case "move":
+                        input.OnMove(new InputAction.CallbackContext(InputActionPhase.Performed, new Vector2(Number(w[1]), Number(w[2]))));
+                        return "";
+                    case "spawn":
+                        return Spawn(w);
+                    case "set":
+                        return Set(w[1], string.Join(" ", w.Skip(2)));
+                    case "call":
+                        return Call(w[1], w.Skip(2).ToArray());
+                    case "show":
+                        return Show(w[1]);
+                    default:
+                        return "unknown command: " + w[0] + "\n";
+                }
+            }
+            catch (Exception e) when (!(e is OutOfMemoryException))
+            {
+                return "error: " + (e is TargetInvocationException t ? t.InnerException : e) + "\n";
+            }
+        }
+
+        /// <summary>Runs N frames; objects spawned since the last frames are activated first.</summary>
+        public static void Frames(int n)
+        {
+            foreach (GameObject go in pending)
+                if (go) go.SetActive(true);
+            pending.Clear();
+            for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Step();
+        }
+
+        /// <summary>What the player does with a button: PlayerInput calls Started and Performed on a press,
+        /// Canceled on a release.</summary>
+        public static void Button(string name, bool down)
+        {
+            MethodInfo handler = typeof(InputManager).GetMethod("On" + name.ToUpperInvariant() + "Input") ?? throw new ArgumentException("no button " + name);
+            foreach (InputActionPhase phase in down ? new[] { InputActionPhase.Started, InputActionPhase.Performed } : new[] { InputActionPhase.Canceled })
+                handler.Invoke(input, new object[] { new InputAction.CallbackContext(phase, null) });
+        }
+
+        static string Status()
+        {
+            var s = new StringBuilder();
+            s.Append("frame ").Append(Time.frameCount).Append(" state ").Append(GameMaster.GM.GAMESTATE);
+            PlayerCharacter pc = GameMaster.GM.PC;
+            if (pc) s.Append(" player ").Append(pc.transform.position).Append(' ').Append(pc.MSTATUS);
+            string chat = Chat();
+            if (chat.Length > 0) s.Append(" chat \"").Append(chat).Append('"');
+            return s.Append('\n').ToString();
+        }
+
+        /// <summary>The text that the chat window shows: the names of the letter sprites on screen.</summary>
+        public static string Chat()
+        {
+            UI ui = GameMaster.GM.UI;
+            if (!ui || !ui.transform.GetChild(3).gameObject.activeInHierarchy) return "";
+            var s = new StringBuilder();
+            foreach (SpriteRenderer r in ui.CHAT_Text)
+                s.Append(r.sprite != null && r.sprite.name.Length == 1 ? r.sprite.name : " ");
+            return string.Join(" ", s.ToString().Split(' ', StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        static string Spawn(string[] w)
+        {
+            var go = new GameObject(w[1]);
+            go.SetActive(false);
+            for (int i = 3; i < w.Length; i += 3)
+                if (w[i] == "at") go.transform.position = new Vector3(Number(w[i + 1]), Number(w[i + 2]), 0f);
+                else if (w[i] == "under")
+                {
+                    go.transform.SetParent(Find(w[i + 1]).transform, false);
+                    i--;
+                }
+            foreach (string name in w[2].Split(','))
+                go.AddComponent(TypeNamed(name));
+            pending.Add(go);
+            return "";
+        }
+
+        static string Set(string path, string text)
+        {
+            (object target, FieldInfo field) = Field(path);
+            field.SetValue(target, Value(field.FieldType, text));
+            return "";
+        }
+
+        static string Call(string path, string[] args)
+        {
+            string[] p = path.Split('.');
+            Component c = ComponentOf(Find(p[0]), p[1]);
+            MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(x => x.Name == p[2] && x.GetParameters().Count(a => !a.HasDefaultValue) <= args.Length && x.GetParameters().Length >= args.Length);
+            ParameterInfo[] ps = m.GetParameters();
+            object[] values = ps.Select((a, i) => i < args.Length ? Value(a.ParameterType, args[i]) : a.DefaultValue).ToArray();
+            object result = m.Invoke(c, values);
+            if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
+            return result == null || result is IEnumerator ? "" : result + "\n";
+        }
+
+        static string Show(string path)
+        {
+            if (path.Contains('.'))
+            {
+                (object target, FieldInfo field) = Field(path);
+                return path + " = " + Text(field.GetValue(target)) + "\n";
+            }
+            GameObject go = Find(path);
+            return go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " layer " + go.layer
+                + " [" + string.Join(", ", go.GetComponents<Component>().Select(c => c.GetType().Name)) + "]\n";
+        }
+
+        static string Text(object value) => value is IEnumerable list && !(value is string)
+            ? "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]"
+            : value is Object o ? (o ? o.name : "null") : value?.ToString() ?? "null";
+
+        static (object, FieldInfo) Field(string path)
+        {
+            string[] p = path.Split('.');
+            object target = ComponentOf(Find(p[0]), p[1]);
+            FieldInfo f = null;
+            for (int i = 2; i < p.Length; i++)
+            {
+                if (i > 2) target = f.GetValue(target);
+                f = Member(target.GetType(), p[i]);
+            }
+            return (target, f);
+        }
+
+        static FieldInfo Member(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            throw new ArgumentException("no field " + name);
+        }
+
+        static Component ComponentOf(GameObject go, string type) =>
+            go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == type) ?? throw new ArgumentException(go.name + " has no " + type);
+
+        static GameObject Find(string name) =>
+            Engine.Objects.Concat(pending).FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
+
+        static Type TypeNamed(string name) =>
+            GAME.GetType(name) ?? ENGINE.GetTypes().FirstOrDefault(t => t.Name == name) ?? throw new ArgumentException("no class " + name);
+
+        static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
+        static object Value(Type type, string text)
+        {
+            if (text.StartsWith("@"))
+            {
+                GameObject go = Find(text.Substring(1));
+                return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+            }
+            if (type.IsEnum) return Enum.Parse(type, text);
+            if (type == typeof(string)) return text;
+            if (type == typeof(Vector3) || type == typeof(Vector2))
+            {
+                float[] v = text.Split(',').Select(Number).ToArray();
+                var vector = new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0f);
+                return type == typeof(Vector3) ? vector : (object)(Vector2)vector;
+            }
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+    }
+}
