@@ -53,16 +53,30 @@ namespace Host
 
             var camera = Child(gm, "Main Camera");
             master.MainCamera = Add<CameraControl>(camera);
+            master.MainCamera.BOUNDS = master.MainCamera.HARD_BOUNDS = LayerMask.GetMask("CameraBounds");
             var ui = Child(camera, "UI");
             Add<AudioSource>(ui);
             var uiScript = master.UI = Add<UI>(ui);
             uiScript.Font = uiScript.Font_DELTA = uiScript.AncientFont = uiScript.AncientFont_DELTA =
                 LETTERS.Select(c => Sprite.Blank(c.ToString())).ToArray();
+            master.MainCamera.BG_PARALAX = Add<PARALAX>(Child(camera, "BACKGROUND"));
             var cg = ui.transform.GetChild(7).gameObject;
             cg.name = "CG";
             Add<CG_CONTROLLER>(cg);
             Add<TOOLTIP_WINDOW>(ui.transform.GetChild(6).GetChild(4).gameObject);
-            Add<PORTRAIT_CONTROL>(ui.transform.GetChild(3).GetChild(0).gameObject);
+            // The speakers' faces are art no file holds: blank ones for each speaker id and expression that
+            // UI.CreateSpeech callers pass (up to 74 and 11).
+            Add<PORTRAIT_CONTROL>(ui.transform.GetChild(3).GetChild(0).gameObject).CHARACTERS = Enumerable.Range(0, BLANKS)
+                .Select(id => new PORTRAIT_CONTROL.CHARACTER_FACES
+                {
+                    EXPRESSIONS = Enumerable.Range(0, 16).Select(e => new PORTRAIT_CONTROL.EXPRESSION
+                    {
+                        OPEN_BLINK = Sprite.Blank("face " + id + " " + e),
+                        CLOSED_BLINK = Sprite.Blank("face " + id + " " + e),
+                        OPEN_MOUTH = Sprite.Blank("face " + id + " " + e),
+                        CLOSED_MOUTH = Sprite.Blank("face " + id + " " + e),
+                    }).ToArray(),
+                }).ToArray();
             Menus(ui.transform);
 
             var brain = Child(gm, "MotherBrain");
@@ -108,7 +122,8 @@ namespace Host
             jester.layer = LayerMask.NameToLayer("Player");
             jester.AddComponent<BoxCollider2D>().size = new Vector2(8, 16);
             Add<AFTER_IMAGE>(jester);
-            Add<PlayerCharacter>(jester);
+            // The prefab is Belle's (its file's initial value is RIOT, which only Bonnie turns into).
+            Add<PlayerCharacter>(jester).ACTIVE_CHARACTER = PlayerCharacter.CHARACTER.BELLE;
             var ball = Child(jester, "BALL");
             ball.layer = LayerMask.NameToLayer("Ball");
             ball.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
@@ -254,7 +269,7 @@ namespace Host
                         Transform holder = Holder(f.Name);
                         for (int i = 0; i < BLANKS; i++) ((IList)value).Add(Blank(ft.GetGenericArguments()[0], f.Name + " " + i, holder));
                     }
-                    else if (Blankable(ft) && ft != typeof(Transform) && (Object)value == null)
+                    else if (Blankable(ft) && (Object)value == null)
                         f.SetValue(c, Blank(ft, f.Name, inspector.transform));
                 }
         }

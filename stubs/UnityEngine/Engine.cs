@@ -10,6 +10,8 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+        internal static readonly List<BoxCollider2D> colliders = new List<BoxCollider2D>();
         static readonly List<(Object target, float at)> doomed = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly Dictionary<Type, FieldInfo[]> fieldsOf = new Dictionary<Type, FieldInfo[]>();
@@ -46,6 +48,8 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear();
+            scripts.Clear();
+            colliders.Clear();
             doomed.Clear();
             assets.Clear();
             Scenes.Clear();
@@ -59,10 +63,8 @@ namespace UnityEngine
         {
             Time.Advance();
             var live = new List<Behaviour>();
-            foreach (GameObject go in objects.ToArray())
-                if (go.activeInHierarchy)
-                    foreach (Component c in go.components.ToArray())
-                        if (c is Behaviour b && b.awoken) live.Add(b);
+            foreach (MonoBehaviour b in scripts.ToArray())
+                if (b.awoken && b.gameObject.activeInHierarchy) live.Add(b);
             foreach (Behaviour b in live)
                 if (!b.started && Runs(b))
                 {
@@ -195,8 +197,16 @@ namespace UnityEngine
             else obj.destroyed = true;
         }
 
+        internal static void Added(Component c)
+        {
+            if (c is MonoBehaviour m) scripts.Add(m);
+            else if (c is BoxCollider2D box) colliders.Add(box);
+        }
+
         static void Gone(Component c)
         {
+            if (c is MonoBehaviour mb) scripts.Remove(mb);
+            else if (c is BoxCollider2D box) colliders.Remove(box);
             if (c is MonoBehaviour m) m.StopAllCoroutines();
             if (c is Behaviour b && b.awoken) Call(b, "OnDestroy");
             c.destroyed = true;
@@ -238,6 +248,7 @@ namespace UnityEngine
                 if (clone is MonoBehaviour m) m.coroutines = new List<Coroutine>();
                 clone.Cloned();
                 copy.components.Add(clone);
+                Added(clone);
                 map[c] = clone;
             }
             foreach (Transform child in source.transform.children)

@@ -101,6 +101,7 @@ namespace UnityEngine
             c.gameObject = this;
             Engine.Serialized(c, 0);
             components.Add(c);
+            Engine.Added(c);
             if (activeInHierarchy) Engine.Wake(c);
             return c;
         }

@@ -90,12 +90,11 @@ namespace UnityEngine
         {
             var hits = new List<RaycastHit2D>();
             Vector2 dir = direction.normalized;
-            foreach (GameObject go in Engine.objects.ToArray())
+            foreach (BoxCollider2D box in Engine.colliders)
             {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-                foreach (Component c in go.components)
+                GameObject go = box.gameObject;
+                if (!box.enabled || (layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy) continue;
                 {
-                    if (!(c is BoxCollider2D box) || !box.enabled || box.destroyed) continue;
                     Bounds b = box.bounds;
                     Vector2 min = (Vector2)b.min - half, max = (Vector2)b.max + half;
                     if (!Enter(origin, dir, min, max, out float t, out Vector2 normal) || t > distance) continue;
