@@ -35,7 +35,7 @@ namespace Host
             MotherBrain.MB = null;
             UnityEngine.Random.InitState(0);
             Application.persistentDataPath = saveFolder ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
-            inspector = new GameObject("(inspector values)");
+            inspector = new GameObject("INSPECTOR_VALUES");
             Object.DontDestroyOnLoad(inspector);
 
             var gm = new GameObject("GameMaster");
@@ -130,7 +130,7 @@ namespace Host
             Add<JesterBall>(ball);
             Child(jester, "SFX");
             Child(jester, "BODY");
-            Child(Child(jester, "ITEM"), "ITEM ANIMATION");
+            Child(Child(jester, "ITEM"), "ITEM_ANIMATION");
             var mask = Child(jester, "MASK");
             mask.AddComponent<SpriteMask>();
             Add<MASK_ANIMATOR>(mask);
@@ -149,10 +149,10 @@ namespace Host
             saves.gameObject.SetActive(false);
             for (int slot = 1; slot <= 3; slot++)
             {
-                UIButton load = Press(saves, slot - 1, "SLOT " + slot, UIButton.ButtonType.LOAD, slot, 0, 60 - 20 * slot);
-                load.gameObject.AddComponent<SAVE_BUTTON>().SaveSlot = (SaveSystem.Slot)(slot - 1);
+                UIButton load = Press(saves, slot - 1, "SLOT" + slot, UIButton.ButtonType.LOAD, slot, 0, 60 - 20 * slot);
+                load.gameObject.AddComponent<SAVE_BUTTON>().SaveSlot = (SaveSystem.Slot)Enum.Parse(typeof(SaveSystem.Slot), "Slot" + slot);
                 Fill(load.GetComponent<SAVE_BUTTON>());
-                Press(load.transform, 0, "DELETE " + slot, UIButton.ButtonType.DELETE, slot, 80, 0);
+                Press(load.transform, 0, "DELETE" + slot, UIButton.ButtonType.DELETE, slot, 80, 0);
             }
             At(Press(saves, 3, "ARCADE", UIButton.ButtonType.ARCADE, 0, 0, -20).transform, 0, "LOCK");
             Nav(Press(saves, 4, "OPTIONS", UIButton.ButtonType.MENU_NAV, 0, 0, -40), MENU_NAV.MENU.MAIN_OPTIONS);
@@ -162,23 +162,25 @@ namespace Host
             Transform options = At(menus, 2, "OPTIONS");
             options.gameObject.SetActive(false);
             Nav(Press(options, 0, "BACK", UIButton.ButtonType.MENU_NAV, 0, 0, 60), MENU_NAV.MENU.SAVES);
-            OptionPage(At(options, 1, "PAGE 1"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL,
+            OptionPage(At(options, 1, "PAGE1"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL,
                 OPTION_BUTTON.OPTION.TXT, OPTION_BUTTON.OPTION.DEATH_RESET, OPTION_BUTTON.OPTION.TIMER);
-            OptionPage(At(options, 2, "PAGE 2"), OPTION_BUTTON.OPTION.VSYNC, OPTION_BUTTON.OPTION.CAMERA, OPTION_BUTTON.OPTION.QUEST_HELPER,
+            OptionPage(At(options, 2, "PAGE2"), OPTION_BUTTON.OPTION.VSYNC, OPTION_BUTTON.OPTION.CAMERA, OPTION_BUTTON.OPTION.QUEST_HELPER,
                 OPTION_BUTTON.OPTION.GUESTS, OPTION_BUTTON.OPTION.RESO, OPTION_BUTTON.OPTION.WINDOW);
             options.GetChild(2).gameObject.SetActive(false);
 
-            Transform modes = At(menus, 6, "MODE SELECT");
+            Transform modes = At(menus, 6, "MODE_SELECT");
             modes.gameObject.SetActive(false);
             Press(modes, 4, "BELLE", UIButton.ButtonType.MODE_SELECT, 0, 0, 0);
             Press(modes, 5, "BONNIE", UIButton.ButtonType.MODE_SELECT, 1, 40, 0);
 
-            Transform yesNo = At(ui, 4, "YES NO");
+            Transform yesNo = At(ui, 4, "YES_NO");
+            yesNo.localPosition = new Vector3(200, 0, 0);
             yesNo.gameObject.SetActive(false);
             Press(yesNo, 0, "YES", UIButton.ButtonType.YES, 0, 0, 0);
             Press(yesNo, 1, "NO", UIButton.ButtonType.NO, 0, 40, 0);
 
             Transform pause = At(ui, 6, "PAUSE");
+            pause.localPosition = new Vector3(-200, 0, 0);
             pause.gameObject.SetActive(false);
             Transform pauseBase = At(pause, 2, "BASE");
             Press(pauseBase, 0, "RETURN", UIButton.ButtonType.RETURN, 0, 0, 20);
@@ -189,7 +191,8 @@ namespace Host
         }
 
         /// <summary>A page of options: child 1 a toggle (the page's first button), then a row for each setting with
-        /// its bar (child 0), down (1) and up (2) buttons, toggles with their check mark; last, the page switch.</summary>
+        /// its bar (child 0), down (1) and, to its right, up (2) buttons, toggles with their check mark; last, the
+        /// page switch.</summary>
         static void OptionPage(Transform page, OPTION_BUTTON.OPTION toggle, params OPTION_BUTTON.OPTION[] settings)
         {
             At(page, 0, "TITLE");
@@ -200,11 +203,11 @@ namespace Host
                 Transform row = At(page, i, setting.ToString());
                 row.localPosition = new Vector3(0, 60 - 20 * i, 0);
                 At(row, 0, "BAR");
-                Option(Press(row, 1, "DOWN", UIButton.ButtonType.OPTIONS_DOWN, 0, -20, 0), setting);
+                Option(Press(row, 1, "DOWN", UIButton.ButtonType.OPTIONS_DOWN, 0, 0, 0), setting);
                 Option(Press(row, 2, "UP", UIButton.ButtonType.OPTIONS_UP, 0, 20, 0), setting);
                 i++;
             }
-            Nav(Press(page, i, "NEXT PAGE", UIButton.ButtonType.MENU_NAV, 0, 0, 60 - 20 * i), MENU_NAV.MENU.OPT_TOGGLE);
+            Nav(Press(page, i, "NEXT_PAGE", UIButton.ButtonType.MENU_NAV, 0, 0, 60 - 20 * i), MENU_NAV.MENU.OPT_TOGGLE);
         }
 
         static void Option(UIButton button, OPTION_BUTTON.OPTION setting)
@@ -366,6 +369,8 @@ namespace Host
             if (pc) s.Append(" player ").Append(pc.transform.position).Append(' ').Append(pc.MSTATUS);
             string chat = Chat();
             if (chat.Length > 0) s.Append(" chat \"").Append(chat).Append('"');
+            string text = Letters(GameMaster.GM.UI.Text);
+            if (text.Length > 0) s.Append(" text \"").Append(text).Append('"');
             return s.Append('\n').ToString();
         }
 
@@ -374,9 +379,15 @@ namespace Host
         {
             UI ui = GameMaster.GM.UI;
             if (!ui || !ui.transform.GetChild(3).gameObject.activeInHierarchy) return "";
+            return Letters(ui.CHAT_Text);
+        }
+
+        /// <summary>The letters that a row of the UI's renderers shows, blanks folded.</summary>
+        public static string Letters(SpriteRenderer[] row)
+        {
             var s = new StringBuilder();
-            foreach (SpriteRenderer r in ui.CHAT_Text)
-                s.Append(r.sprite != null && r.sprite.name.Length == 1 ? r.sprite.name : " ");
+            foreach (SpriteRenderer r in row)
+                s.Append(r.enabled && r.gameObject.activeInHierarchy && r.sprite != null && r.sprite.name.Length == 1 ? r.sprite.name : " ");
             return string.Join(" ", s.ToString().Split(' ', StringSplitOptions.RemoveEmptyEntries));
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -9,13 +10,55 @@ using Xunit;
 // The start (issue D): boot, menus, save slots, options, pause and exit, played through the host.
 public class StartTests : IDisposable
 {
-    readonly string saves = Path.Combine(Path.GetTempPath(), "platformer-tests-" + Guid.NewGuid().ToString("N"));
+    protected readonly string saves = Path.Combine(Path.GetTempPath(), "platformer-tests-" + Guid.NewGuid().ToString("N"));
 
     public StartTests() => Game.Boot(saves);
 
-    public void Dispose() => Directory.Delete(saves, true);
+    public void Dispose()
+    {
+        Time.timeScale = 1f;
+        Directory.Delete(saves, true);
+    }
 
-    static UI Ui => GameMaster.GM.UI;
+    protected static UI Ui => GameMaster.GM.UI;
+
+    protected static string Selected => Ui.SelectedButton ? Ui.SelectedButton.name : "";
+
+    /// <summary>A press and release of a button, then the frames its flash takes.</summary>
+    protected static void Press(string button, int frames = 60)
+    {
+        Game.Button(button, true);
+        Game.Button(button, false);
+        Game.Frames(frames);
+    }
+
+    /// <summary>A tap of the stick, as a player moves a menu's cursor.</summary>
+    protected static void Tap(float x, float y)
+    {
+        Game.Run(FormattableString.Invariant($"move {x} {y}"));
+        Game.Frames(3);
+        Game.Run("move 0 0");
+        Game.Frames(20);
+    }
+
+    /// <summary>Boot to the title, then A on the splash: the save-slot screen.</summary>
+    protected static void ToSaves()
+    {
+        Game.Frames(300);
+        Press("A", 200);
+    }
+
+    /// <summary>A new adventure in slot 1, its opening skipped: the player in the first level.</summary>
+    protected static void NewAdventure()
+    {
+        ToSaves();
+        Press("A", 300);
+        Press("START", 30);
+        Press("A", 600);
+        for (int i = 0; i < 20 && GameMaster.GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 150);
+    }
+
+    string Slot(int n) => Path.Combine(saves, "PS" + n + ".syr");
 
     [Fact]
     public void BootShowsTheTitleWithItsTunePlaying()
@@ -24,8 +67,135 @@ public class StartTests : IDisposable
         Assert.True(File.Exists(Path.Combine(saves, "POV.syr")));
         Assert.True(File.Exists(Path.Combine(saves, "POPT.syr")));
         Assert.Equal(GameMaster.STATE.UI, GameMaster.GM.GAMESTATE);
-        Assert.Equal("SPLASH", Ui.SelectedButton.name);
-        AudioSource bgm = GameMaster.GM.BGM.GetComponent<AudioSource>();
-        Assert.Equal("OST 0", bgm.clip.name);
+        Assert.Equal("SPLASH", Selected);
+        Assert.Equal("OST 0", GameMaster.GM.BGM.GetComponent<AudioSource>().clip.name);
+    }
+
+    [Fact]
+    public void TheStickMovesTheCursorAndAOpensTheSaveSlots()
+    {
+        ToSaves();
+        Assert.Equal(UI.MenuScreen.SAVES, Ui.ActiveScreen);
+        Assert.Equal("SLOT1", Selected);
+        Tap(0, -1);
+        Assert.Equal("SLOT2", Selected);
+        Tap(0, 1);
+        Assert.Equal("SLOT1", Selected);
+    }
+
+    [Fact]
+    public void AnEmptySlotStartsANewSaveAndDeletingAsksFirst()
+    {
+        ToSaves();
+        Assert.False(GameObject.Find("DELETE1"));
+        Press("A", 300);
+        Assert.Equal(GameMaster.STATE.OPENER_CUTSCENE, GameMaster.GM.GAMESTATE);
+        Press("START", 30);
+        Press("A", 600);
+        Assert.True(File.Exists(Slot(1)));
+
+        Game.Boot(saves);
+        ToSaves();
+        Assert.True(GameObject.Find("DELETE1"));
+        Assert.False(GameObject.Find("DELETE2"));
+        Tap(1, 0);
+        Assert.Equal("DELETE1", Selected);
+        Press("A");
+        Assert.Equal("YES", Selected);
+        Tap(1, 0);
+        Press("A");
+        Assert.True(File.Exists(Slot(1)));
+        Press("A");
+        Press("A");
+        Assert.False(File.Exists(Slot(1)));
+        Assert.Equal("SLOT1", Selected);
+    }
+
+    [Fact]
+    public void ASaveIsReadBackAndAnOlderShorterOneIsPadded()
+    {
+        Game.Frames(300);
+        SaveSystem save = GameMaster.GM.Save;
+        save.CreateSave(SaveSystem.Slot.Slot2);
+        save.Data.COINS = 123;
+        save.Data.TICKETS.RemoveRange(2, save.Data.TICKETS.Count - 2);
+        save.Save();
+
+        Game.Boot(saves);
+        Game.Frames(300);
+        GameMaster.GM.Save.Load(SaveSystem.Slot.Slot2);
+        Assert.Equal(123, GameMaster.GM.Save.Data.COINS);
+        Assert.Equal(13, GameMaster.GM.Save.Data.TICKETS.Count);
+        Game.Frames(200);
+        Assert.Equal(2, Engine.ActiveScene);
+    }
+
+    /// <summary>From the save slots down to OPTIONS, A, then to the sound effects' up button.</summary>
+    static void ToSoundUp()
+    {
+        ToSaves();
+        for (int i = 0; i < 4; i++) Tap(0, -1);
+        Assert.Equal("OPTIONS", Selected);
+        Press("A");
+        Assert.Equal(UI.MenuScreen.OPTIONS_MAIN, Ui.ActiveScreen);
+        Tap(0, -1);
+        Tap(0, -1);
+        Tap(1, 0);
+        Assert.Equal("UP", Selected);
+        Assert.Equal("SFX", Ui.SelectedButton.transform.parent.name);
+    }
+
+    [Fact]
+    public void AnOptionChangesIsSavedAndStopsAtItsEnd()
+    {
+        ToSoundUp();
+        Assert.Equal(-30, GameMaster.GM.Save.PlayerOptions.SFX);
+        Press("A");
+        Assert.Equal(-26, GameMaster.GM.Save.PlayerOptions.SFX);
+        GameMaster.GM.Mixer.GetFloat("SFXVol", out float volume);
+        Assert.Equal(-26f, volume);
+
+        Game.Boot(saves);
+        ToSoundUp();
+        Assert.Equal(-26, GameMaster.GM.Save.PlayerOptions.SFX);
+        for (int i = 0; i < 8; i++) Press("A");
+        Assert.Equal(0, GameMaster.GM.Save.PlayerOptions.SFX);
+    }
+
+    [Fact]
+    public void PauseStopsTheGameAndExitReturnsToTheMap()
+    {
+        NewAdventure();
+        Assert.Equal(GameMaster.STATE.INGAME, GameMaster.GM.GAMESTATE);
+        Transform player = GameMaster.GM.PC.transform;
+        Press("START", 30);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal("RETURN", Selected);
+        Vector3 held = player.position;
+        Game.Frames(30);
+        Assert.Equal(held, player.position);
+        Press("A");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotEqual(held, player.position);
+
+        Press("START", 30);
+        Tap(0, -1);
+        Assert.Equal("EXIT", Selected);
+        Press("A");
+        Assert.Contains("RETURN TO THE WORLD MAP?", Game.Run("frames 1"));
+        Press("A", 200);
+        Assert.Equal(2, Engine.ActiveScene);
+        Assert.Equal(GameMaster.STATE.OVERWORLD, GameMaster.GM.GAMESTATE);
+    }
+
+    [Fact]
+    public void ExitOnTheTitleQuitsTheGame()
+    {
+        ToSaves();
+        for (int i = 0; i < 6; i++) Tap(0, -1);
+        Assert.Equal("EXIT", Selected);
+        Assert.False(Engine.QuitRequested);
+        Press("A", 600);
+        Assert.True(Engine.QuitRequested);
     }
 }
