@@ -31,6 +31,7 @@ namespace Host
         {
             Engine.Reset();
             pending.Clear();
+            held.Clear();
             GameMaster.GM = null;
             MotherBrain.MB = null;
             UnityEngine.Random.InitState(0);
@@ -349,16 +350,36 @@ namespace Host
             foreach (GameObject go in pending)
                 if (go) go.SetActive(true);
             pending.Clear();
-            for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Step();
+            for (int i = 0; i < n && !Engine.QuitRequested; i++)
+            {
+                Engine.Step();
+                foreach (var press in held.ToArray())
+                    if (Time.unscaledTime - press.Value >= HOLD)
+                    {
+                        held.Remove(press.Key);
+                        Handle(press.Key, InputActionPhase.Performed);
+                    }
+            }
         }
 
-        /// <summary>What the player does with a button: PlayerInput calls Started and Performed on a press,
-        /// Canceled on a release.</summary>
+        // The buttons' actions hold: Started on the press, Performed once held for the Input System's default hold
+        // time, Canceled on the release (InputManager reads Performed as the end of a held press: a full jump).
+        const float HOLD = 0.4f;
+        static readonly Dictionary<string, float> held = new Dictionary<string, float>();
+
+        /// <summary>What the player does with a button, as PlayerInput calls the InputManager handler.</summary>
         public static void Button(string name, bool down)
         {
-            MethodInfo handler = typeof(InputManager).GetMethod("On" + name.ToUpperInvariant() + "Input") ?? throw new ArgumentException("no button " + name);
-            foreach (InputActionPhase phase in down ? new[] { InputActionPhase.Started, InputActionPhase.Performed } : new[] { InputActionPhase.Canceled })
-                handler.Invoke(input, new object[] { new InputAction.CallbackContext(phase, null) });
+            name = name.ToUpperInvariant();
+            if (down) held[name] = Time.unscaledTime;
+            else held.Remove(name);
+            Handle(name, down ? InputActionPhase.Started : InputActionPhase.Canceled);
+        }
+
+        static void Handle(string name, InputActionPhase phase)
+        {
+            MethodInfo handler = typeof(InputManager).GetMethod("On" + name + "Input") ?? throw new ArgumentException("no button " + name);
+            handler.Invoke(input, new object[] { new InputAction.CallbackContext(phase, null) });
         }
 
         static string Status()
@@ -411,14 +432,16 @@ namespace Host
         static string Set(string path, string text)
         {
             (object target, FieldInfo field) = Field(path);
-            field.SetValue(target, Value(field.FieldType, text));
+            // A layer by its name in the stand-in's table, or by number.
+            bool layerName = field.Name == "layer" && !char.IsDigit(text[0]);
+            field.SetValue(target, layerName ? LayerMask.NameToLayer(text) : Value(field.FieldType, text));
             return "";
         }
 
         static string Call(string path, string[] args)
         {
             string[] p = path.Split('.');
-            Component c = ComponentOf(Find(p[0]), p[1]);
+            object c = ComponentOf(Find(p[0]), p[1]);
             MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .First(x => x.Name == p[2] && x.GetParameters().Count(a => !a.HasDefaultValue) <= args.Length && x.GetParameters().Length >= args.Length);
             ParameterInfo[] ps = m.GetParameters();
@@ -467,7 +490,7 @@ namespace Host
             throw new ArgumentException("no field " + name);
         }
 
-        static Component ComponentOf(GameObject go, string type) =>
+        static object ComponentOf(GameObject go, string type) => type == "GameObject" ? go :
             go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == type) ?? throw new ArgumentException(go.name + " has no " + type);
 
         static GameObject Find(string name) =>
