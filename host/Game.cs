@@ -123,8 +123,10 @@ namespace Host
             jester.layer = LayerMask.NameToLayer("Player");
             jester.AddComponent<BoxCollider2D>().size = new Vector2(8, 16);
             Add<AFTER_IMAGE>(jester);
-            // The prefab is Belle's (its file's initial value is RIOT, which only Bonnie turns into).
-            Add<PlayerCharacter>(jester).ACTIVE_CHARACTER = PlayerCharacter.CHARACTER.BELLE;
+            // The prefab is Belle's (its file's initial value is RIOT, which only Bonnie turns into), facing right.
+            var pc = Add<PlayerCharacter>(jester);
+            pc.ACTIVE_CHARACTER = PlayerCharacter.CHARACTER.BELLE;
+            pc.FACING = MotherBrain.DIRECTION.RIGHT;
             var ball = Child(jester, "BALL");
             ball.layer = LayerMask.NameToLayer("Ball");
             ball.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
@@ -493,8 +495,11 @@ namespace Host
         static object ComponentOf(GameObject go, string type) => type == "GameObject" ? go :
             go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == type) ?? throw new ArgumentException(go.name + " has no " + type);
 
+        // The object of that name, an active one first (prefabs' parts and objects spawned since the last frames
+        // are inactive).
         static GameObject Find(string name) =>
-            Engine.Objects.Concat(pending).FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
+            Engine.Objects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault()
+                ?? throw new ArgumentException("no object " + name);
 
         static Type TypeNamed(string name) =>
             GAME.GetType(name) ?? ENGINE.GetTypes().FirstOrDefault(t => t.Name == name) ?? throw new ArgumentException("no class " + name);

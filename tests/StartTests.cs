@@ -1,63 +1,11 @@
-using System;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using Host;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // The start (issue D): boot, menus, save slots, options, pause and exit, played through the host.
-public class StartTests : IDisposable
+public class StartTests : Play
 {
-    protected readonly string saves = Path.Combine(Path.GetTempPath(), "platformer-tests-" + Guid.NewGuid().ToString("N"));
-
-    public StartTests() => Game.Boot(saves);
-
-    public void Dispose()
-    {
-        Time.timeScale = 1f;
-        Directory.Delete(saves, true);
-    }
-
-    protected static UI Ui => GameMaster.GM.UI;
-
-    protected static string Selected => Ui.SelectedButton ? Ui.SelectedButton.name : "";
-
-    /// <summary>A press and release of a button, then the frames its flash takes.</summary>
-    protected static void Press(string button, int frames = 60)
-    {
-        Game.Button(button, true);
-        Game.Button(button, false);
-        Game.Frames(frames);
-    }
-
-    /// <summary>A tap of the stick, as a player moves a menu's cursor.</summary>
-    protected static void Tap(float x, float y)
-    {
-        Game.Run(FormattableString.Invariant($"move {x} {y}"));
-        Game.Frames(3);
-        Game.Run("move 0 0");
-        Game.Frames(20);
-    }
-
-    /// <summary>Boot to the title, then A on the splash: the save-slot screen.</summary>
-    protected static void ToSaves()
-    {
-        Game.Frames(300);
-        Press("A", 200);
-    }
-
-    /// <summary>A new adventure in slot 1, its opening skipped: the player in the first level.</summary>
-    protected static void NewAdventure()
-    {
-        ToSaves();
-        Press("A", 300);
-        Press("START", 30);
-        Press("A", 600);
-        for (int i = 0; i < 20 && GameMaster.GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 150);
-    }
-
     string Slot(int n) => Path.Combine(saves, "PS" + n + ".syr");
 
     [Fact]
