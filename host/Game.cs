@@ -187,8 +187,20 @@ namespace Host
             pause.gameObject.SetActive(false);
             Transform pauseBase = At(pause, 2, "BASE");
             Press(pauseBase, 0, "RETURN", UIButton.ButtonType.RETURN, 0, 0, 20);
-            Press(pauseBase, 1, "EXIT", UIButton.ButtonType.EXIT, 0, 0, 0);
+            Transform exit = Press(pauseBase, 1, "EXIT", UIButton.ButtonType.EXIT, 0, 0, 0).transform;
+            exit.gameObject.AddComponent<UI_EXIT>();
+            At(exit, 0, "MAP_LABEL");
+            At(exit, 1, "LEVEL_LABEL");
             Nav(Press(pauseBase, 2, "OPTIONS", UIButton.ButtonType.MENU_NAV, 0, 0, -20), MENU_NAV.MENU.OPT_TOGGLE);
+            Transform pocket = Press(pauseBase, 3, "POCKET", UIButton.ButtonType.POCKET_TOOLTIP, 0, 0, -40).transform;
+            pocket.gameObject.AddComponent<TOOLTIP_BUTTON>().TYPE = TOOLTIP_BUTTON.TOOLTIP_TYPE.POCKET_SLOT;
+            At(pocket, 0, "ICON");
+            Transform tooltip = At(pause, 4, "TOOLTIP");
+            var window = tooltip.GetComponent<TOOLTIP_WINDOW>();
+            // The tooltips' titles and texts are in no file: empty ones, the plainest that let the window open.
+            window.TOOLTIP_DATABASE = Enumerable.Range(0, 30).Select(i => new TOOLTIP_WINDOW.TOOLTIP_DATA { TITLE = "", ABOUT = "" }).ToList();
+            window.BACK_BUTTON = Press(tooltip, 0, "BACK", UIButton.ButtonType.MENU_NAV, 0, 0, 60);
+            Nav(window.BACK_BUTTON, MENU_NAV.MENU.CLOSE_PAUSE_TOOLTIP);
             OptionPage(At(pause, 5, "OPTIONS"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL, OPTION_BUTTON.OPTION.TXT);
             pause.GetChild(5).gameObject.SetActive(false);
         }

@@ -127,8 +127,19 @@ public class StartTests : Play
         Assert.NotEqual(held, player.position);
 
         Press("START", 30);
-        Tap(0, -1);
+        for (int i = 0; i < 3; i++) Tap(0, -1);
+        Assert.Equal("POCKET", Selected);
+        Press("A");
+        Assert.True(Ui.TTW.gameObject.activeSelf);
+        Assert.Equal("BACK", Selected);
+        Press("A");
+        Assert.False(Ui.TTW.gameObject.activeSelf);
+        Assert.Equal("POCKET", Selected);
+        Tap(0, 1);
+        Tap(0, 1);
         Assert.Equal("EXIT", Selected);
+        Assert.True(GameObject.Find("LEVEL_LABEL"));
+        Assert.False(GameObject.Find("MAP_LABEL"));
         Press("A");
         Assert.Contains("RETURN TO THE WORLD MAP?", Game.Run("frames 1"));
         Press("A", 200);
