@@ -19,8 +19,8 @@ namespace Host
         // The UI's letters, in the order of UI.PullSprite: Font[36] is the blank one.
         const string LETTERS = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ .?!,'-abcdefghijklmnopqrstuvwxyz";
         // How many blank entries an empty inspector list of art, sounds or renderers gets: more than the
-        // highest index the scripts use (HudSprites[115], SFXDatabase[107], OST[85]).
-        const int BLANKS = 128;
+        // highest index the scripts use (HudSprites[115], SFXDatabase[107], OST[85], the CG's MOVER_SPRITES[138]).
+        const int BLANKS = 140;
         static readonly Assembly GAME = typeof(GameMaster).Assembly, ENGINE = typeof(Object).Assembly;
         static readonly List<GameObject> pending = new List<GameObject>();
         static GameObject inspector;
@@ -50,7 +50,8 @@ namespace Host
 
             var bgm = Child(gm, "BGM");
             master.BGM = Add<BGMControl>(bgm);
-            Add<AudioSource>(bgm);
+            // The tune loops, as BGMControl sets it back after a jingle: the plainest value.
+            Add<AudioSource>(bgm).loop = true;
 
             var camera = Child(gm, "Main Camera");
             master.MainCamera = Add<CameraControl>(camera);
@@ -79,6 +80,12 @@ namespace Host
                     }).ToArray(),
                 }).ToArray();
             Menus(ui.transform);
+            Cards(uiScript);
+            // The game-over screen that UI.GO_SCREEN holds, hidden (quitting to the title hides it): the plainest one, its
+            // art blank; its buttons are for a game over to add.
+            var gameOver = Child(ui, "GAME_OVER");
+            gameOver.SetActive(false);
+            uiScript.GO_SCREEN = Add<GAMEOVER_SCREEN>(gameOver);
 
             var brain = Child(gm, "MotherBrain");
             Add<AudioSource>(brain);
@@ -97,6 +104,16 @@ namespace Host
             input = Add<InputManager>(im);
 
             Player();
+            ArcadeOpening();
+            // The coin-recovery prefab that every LEVELCONTROL.Awake loads and hides: the plainest one, an
+            // Interactable of its kind with its collider.
+            var winston = Engine.RegisterPrefab("INTS/WINSTON", new GameObject("WINSTON"));
+            winston.AddComponent<BoxCollider2D>();
+            winston.AddComponent<Interactable>().Type = Interactable.Int.WINSTON;
+            MedalRing();
+            // The combo counter that an arcade LEVELCONTROL loads: a MULTIPLIER with its clips (blank ones, named
+            // after the field): the plainest that lets a combo count.
+            Add<MULTIPLIER>(Engine.RegisterPrefab("LEVELOBJECTS/MULTIPLIER", new GameObject("MULTIPLIER")));
             var spawner = Add<OBJ_SPAWNER>(Child(gm, "OBJ_SPAWNER"));
             // The pools' prefabs are not in any file: one plain effect each (a sprite that PLAYER_FX moves and
             // FADE_OUT fades, at speed 1), one copy a tag: the plainest pools that let the effects run.
@@ -140,6 +157,29 @@ namespace Host
             Child(jester, "CAM_TAR");
         }
 
+        /// <summary>The ring that a finished level shows (GameMaster.CompleteSequence): MEDAL_RING with a medal for
+        /// each of its fields, each with its sprite (child 0) and the sprite's shine (its child 0): the plainest.</summary>
+        static void MedalRing()
+        {
+            var ring = Engine.RegisterPrefab("LEVELOBJECTS/MEDAL_RING", new GameObject("MEDAL_RING"));
+            var medals = ring.AddComponent<MEDAL_RING>();
+            Transform Medal(string name) => Child(Child(Child(ring, name), "SPRITE"), "SHINE").transform.parent.parent;
+            medals.SPEED = Medal("SPEED");
+            medals.TARGET = Medal("TARGET");
+            medals.LONG = Medal("LONG");
+            medals.UNTOUCHABLE = Medal("UNTOUCHABLE");
+            medals.COIN = Medal("COIN");
+        }
+
+        /// <summary>The prefabs that the arcade's opening (GameMaster.GAME_START) loads: the two movers that
+        /// CUTSCENE_MOVER walks and the flowers, a plain projectile; no file holds their art: the plainest that run.</summary>
+        static void ArcadeOpening()
+        {
+            foreach (string path in new[] { "CUTSCENE/CUTSCENE_BONNIE", "CUTSCENE/BONNIE_CUT" })
+                Add<CUTSCENE_MOVER>(Engine.RegisterPrefab(path, new GameObject(path.Substring(9))));
+            Add<Projectile>(Engine.RegisterPrefab("CUTSCENE/FLOWERS", new GameObject("FLOWERS")));
+        }
+
         /// <summary>The menus of the first scene, at the children's places that UI.cs reads, with the buttons
         /// that the jobs press: laid out in columns on the UI layer, so that UI.MenuNav's casts find them.</summary>
         static void Menus(Transform ui)
@@ -170,6 +210,25 @@ namespace Host
             OptionPage(At(options, 2, "PAGE2"), OPTION_BUTTON.OPTION.VSYNC, OPTION_BUTTON.OPTION.CAMERA, OPTION_BUTTON.OPTION.QUEST_HELPER,
                 OPTION_BUTTON.OPTION.GUESTS, OPTION_BUTTON.OPTION.RESO, OPTION_BUTTON.OPTION.WINDOW);
             options.GetChild(2).gameObject.SetActive(false);
+
+            // The feats: the page switch (selected on opening), the two pages that it swaps, with the feat buttons in
+            // rows of five (ID0-ID19, then the rest), and the way back; the feat window: back, the title background
+            // reward (child 1), the feat's icon (2) and the palette reward (4). The plainest layout that runs.
+            Transform feats = At(menus, 3, "FEATS");
+            feats.gameObject.SetActive(false);
+            Nav(Press(feats, 0, "NEXT_PAGE", UIButton.ButtonType.MENU_NAV, 0, 0, 60), MENU_NAV.MENU.FEAT_TOGGLE);
+            for (int i = 0; i < 40; i++)
+                Press(At(feats, 1 + i / 20, "PAGE" + (1 + i / 20)), i % 20, ((FEAT_BUTTON.ID_NUM)i).ToString(), UIButton.ButtonType.FEATTOOLTIP, 0,
+                    20 * (i % 5), 40 - 20 * (i % 20 / 5)).gameObject.AddComponent<FEAT_BUTTON>().ID = (FEAT_BUTTON.ID_NUM)i;
+            feats.GetChild(2).gameObject.SetActive(false);
+            Nav(Press(feats, 3, "BACK", UIButton.ButtonType.MENU_NAV, 0, 0, -60), MENU_NAV.MENU.CLOSE_FEATS);
+            Transform featWindow = At(menus, 4, "FEAT_WINDOW");
+            featWindow.gameObject.SetActive(false);
+            Nav(Press(featWindow, 0, "BACK", UIButton.ButtonType.MENU_NAV, 0, 0, 20), MENU_NAV.MENU.FEATS);
+            Press(featWindow, 1, "BACKGROUND", UIButton.ButtonType.REWARD_MENU, 0, 0, 0);
+            At(featWindow, 2, "ICON");
+            Press(featWindow, 4, "PALETTE", UIButton.ButtonType.REWARD_COLOR, 0, 0, -20);
+            Add<FEAT_WINDOW>(featWindow.gameObject);
 
             Transform modes = At(menus, 6, "MODE_SELECT");
             modes.gameObject.SetActive(false);
@@ -203,6 +262,35 @@ namespace Host
             Nav(window.BACK_BUTTON, MENU_NAV.MENU.CLOSE_PAUSE_TOOLTIP);
             OptionPage(At(pause, 5, "OPTIONS"), OPTION_BUTTON.OPTION.RUN_TOGGLE, OPTION_BUTTON.OPTION.SFX, OPTION_BUTTON.OPTION.VOL, OPTION_BUTTON.OPTION.TXT);
             pause.GetChild(5).gameObject.SetActive(false);
+        }
+
+        /// <summary>The card table that UI.CARDS holds (CARD_GAME, the UI's child 11, past those that UI.cs reads):
+        /// its board, shown while a game is on, with the six cards of each hand, the player's as CARD buttons on the UI
+        /// layer in a row that PLAYER_TURN's ray (from the table's place + (-95, -64), to the right) and the stick reach,
+        /// an EXIT button left of the first card (past the ray's start); the five places the cards move to (0 the
+        /// enemy's play, 1 the player's, 2 the enemy's pile, 3 the player's, 4 the shuffle); the two faces and the two
+        /// scores. Places and spacing are the plainest that let it run.</summary>
+        static void Cards(UI ui)
+        {
+            var game = ui.CARDS = Add<CARD_GAME>(At(ui.transform, 11, "CARDS").gameObject);
+            Transform board = (game.BOARD = Child(game.gameObject, "BOARD")).transform;
+            for (int i = 0; i < 6; i++)
+            {
+                Transform enemy = At(board, i, "ENEMY_CARD" + i);
+                enemy.localPosition = new Vector3(-80 + 20 * i, 64, 0);
+                game.ENEMY_HAND.Add(Add<ELEMENTAL_CARD>(enemy.gameObject));
+                game.PLAYER_HAND.Add(Add<ELEMENTAL_CARD>(Press(board, 6 + i, "CARD" + i, UIButton.ButtonType.CARD, i, -80 + 20 * i, -64).gameObject));
+            }
+            Press(board, 12, "EXIT", UIButton.ButtonType.EXIT, 0, -100, -64);
+            string[] places = { "ENEMY_PLAY", "PLAYER_PLAY", "ENEMY_PILE", "PLAYER_PILE", "SHUFFLE" };
+            Vector3[] at = { new Vector3(0, 24, 0), new Vector3(0, -24, 0), new Vector3(100, 64, 0), new Vector3(100, -64, 0), Vector3.zero };
+            for (int i = 0; i < places.Length; i++)
+            {
+                game.POSITIONS.Add(At(board, 13 + i, places[i]));
+                game.POSITIONS[i].localPosition = at[i];
+            }
+            game.ENEMY = Add<FAKE_PORTRAIT>(At(board, 18, "ENEMY_FACE").gameObject);
+            game.PLAYER = Add<FAKE_PORTRAIT>(At(board, 19, "PLAYER_FACE").gameObject);
         }
 
         /// <summary>A page of options: child 1 a toggle (the page's first button), then a row for each setting with
@@ -520,6 +608,22 @@ namespace Host
 
         static object Value(Type type, string text)
         {
+            // A list or an array: its items, separated by spaces.
+            Type item = type.IsArray ? type.GetElementType()
+                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (item != null)
+            {
+                var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(item));
+                foreach (string w in text.Split(' ', StringSplitOptions.RemoveEmptyEntries)) list.Add(Value(item, w));
+                if (!type.IsArray) return list;
+                Array array = Array.CreateInstance(item, list.Count);
+                list.CopyTo(array, 0);
+                return array;
+            }
+            // Art that no file holds: a blank sprite of that name.
+            if (type == typeof(Sprite)) return Sprite.Blank(text);
+            // A material by its Resources path, the asset that Resources.Load gives too.
+            if (type == typeof(Material)) return Resources.Load<Material>(text);
             if (text.StartsWith("@"))
             {
                 GameObject go = Find(text.Substring(1));

@@ -49,7 +49,7 @@ public class LOOT_BOX : MonoBehaviour {
 
                 break;
             case STATUS.CHAT_WAIT:
-                if (GameMaster.GM.UI.Typer == UI.Keyboard.WAITING)
+                if (GameMaster.GM.UI.Typer == UI.Keyboard.INACTIVE) // the prize's chat is over (WAITING is only a full page's pause)
                 {
                     GameMaster.GM.BGM.UNPAUSE();
                     STATE = STATUS.WAITING;

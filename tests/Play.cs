@@ -74,5 +74,16 @@ public abstract class Play : IDisposable
         Game.Frames(100);
     }
 
+    /// <summary>The level's LEVELCONTROL with its start and first checkpoint, as a level scene holds them.</summary>
+    protected static void Level()
+    {
+        Host("spawn START SpriteRenderer");
+        Host("spawn CHECKPOINT CheckPoint");
+        Host("spawn LEVEL AudioSource,LEVELCONTROL");
+        Host("set LEVEL.LEVELCONTROL.FIRST_CHECKPOINT @CHECKPOINT");
+        Host("set LEVEL.LEVELCONTROL.START @START");
+        Game.Frames(10);
+    }
+
     protected static PlayerCharacter Player => GameMaster.GM.PC;
 }

@@ -66,4 +66,108 @@ public class PlayerTests : Play
         Press("Y", 100);
         Assert.Equal(JesterBall.STATE.IDLE, ball.STATUS);
     }
+
+    /// <summary>A new adventure as Bonnie: the mode select's second button, which elite feat 1 unlocks.</summary>
+    static void BonnieAdventure()
+    {
+        Game.Frames(1);
+        GameMaster.GM.Save.OverallData.ELITE_FEATS[1] = SaveSystem.ACHIEVEMENT.COMPLETED;
+        ToSaves();
+        Press("A", 100);
+        Assert.Equal("BELLE", Selected);
+        Tap(1, 0);
+        Assert.Equal("BONNIE", Selected);
+        Press("A", 300);
+        Assert.Equal(3, Engine.ActiveScene);
+        Floor();
+        Level();
+        Assert.Equal(PlayerCharacter.CHARACTER.BONNIE, Player.ACTIVE_CHARACTER);
+    }
+
+    [Fact]
+    public void BonnieRiotsForAHundredCoins()
+    {
+        BonnieAdventure();
+        GameMaster.GM.Save.Data.COINS = 150;
+        Press("Y", 1);
+        Assert.Equal(50, GameMaster.GM.Save.Data.COINS);
+        Game.Frames(80);
+        Assert.Equal(PlayerCharacter.CHARACTER.RIOT, Player.ACTIVE_CHARACTER);
+        Assert.Equal("PLAYER/RIOT", Player.GetComponent<Animator>().runtimeAnimatorController.name);
+        Assert.True(GameMaster.GM.Save.Data.COINS < 50, "RIOT's puffs cost a coin every 30 frames");
+    }
+
+    [Fact]
+    public void RiotNeedsMoreThanAHundredCoins()
+    {
+        BonnieAdventure();
+        GameMaster.GM.Save.Data.COINS = 100;
+        Press("Y", 80);
+        Assert.Equal(100, GameMaster.GM.Save.Data.COINS);
+        Assert.Equal(PlayerCharacter.CHARACTER.BONNIE, Player.ACTIVE_CHARACTER);
+    }
+
+    /// <summary>A level's room, a checkpoint at x 60 and a spike at x 150, as the scene would hold them.</summary>
+    static void Hazards()
+    {
+        NewAdventure();
+        Floor();
+        Level();
+        foreach (string line in new[]
+        {
+            "spawn ROOM BoxCollider2D,Interactable,Room at 0 0", "set ROOM.Interactable.Type ROOM", "set ROOM.BoxCollider2D.size 600,200",
+            "spawn CHECK2 BoxCollider2D,Interactable,CheckPoint at 60 -16", "set CHECK2.Interactable.Type CHECKPOINT", "set CHECK2.CheckPoint.PLACE IN",
+            "spawn SPIKE BoxCollider2D,Hazard at 150 -24", "set SPIKE.Hazard.Type DAMAGE", "set SPIKE.GameObject.tag HAZARD",
+        })
+            Host(line);
+        foreach (string name in new[] { "ROOM", "CHECK2" })
+        {
+            Host("set " + name + ".GameObject.tag INT");
+            Host("set " + name + ".GameObject.layer Interactable");
+        }
+        Host("set SPIKE.GameObject.layer Hazard");
+        Host("set CHECK2.BoxCollider2D.size 16,16");
+        Host("set SPIKE.BoxCollider2D.size 16,16");
+        Game.Frames(10);
+    }
+
+    /// <summary>Down to one HP, then into the spike: the death, and the frames until the player is back.</summary>
+    static void DieOnTheSpike()
+    {
+        Player.HP = 1;
+        Game.Frames(120);
+        Host("set JESTER(Clone).Transform.localPosition 130,-8");
+        Host("move 1 0");
+        Game.Frames(20);
+        Host("move 0 0");
+        Assert.Equal(GameMaster.STATE.CUTSCENE, GameMaster.GM.GAMESTATE);
+        Game.Frames(300);
+        Assert.Equal(GameMaster.STATE.INGAME, GameMaster.GM.GAMESTATE);
+        Assert.Equal(3, Player.HP);
+    }
+
+    [Fact]
+    public void ASpikeHurtsAndDeathRespawnsAtTheLastCheckpoint()
+    {
+        Hazards();
+        Host("move 1 0");
+        Game.Frames(90);
+        Host("move 0 0");
+        Assert.Equal(2, Player.HP);
+        Assert.Same(GameObject.Find("CHECK2").GetComponent<CheckPoint>(), GameMaster.GM.LEVEL.CurrentCheckpoint);
+        DieOnTheSpike();
+        Assert.Equal(new Vector3(60, -8, 0), Player.transform.position);
+    }
+
+    [Fact]
+    public void WithTheDeathResetOptionTheLevelRestartsAtItsFirstCheckpoint()
+    {
+        Hazards();
+        GameMaster.GM.Save.PlayerOptions.DEATH_RESET = SaveSystem.TOGGLE.ON;
+        Host("set JESTER(Clone).Transform.localPosition 60,-8");
+        Game.Frames(5);
+        Assert.Same(GameObject.Find("CHECK2").GetComponent<CheckPoint>(), GameMaster.GM.LEVEL.CurrentCheckpoint);
+        DieOnTheSpike();
+        Assert.Equal(new Vector3(0, -8, 0), Player.transform.position);
+    }
 }

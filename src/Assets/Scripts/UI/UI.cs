@@ -2191,7 +2191,6 @@ public class UI : MonoBehaviour
                         CUR_LINE++;
                         if (CUR_LINE > KEY_LINES) //Hits 4
                         {
-                            Key_ID++;
                             TEXT_WAIT();
                         }
                         else

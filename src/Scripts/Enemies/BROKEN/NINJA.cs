@@ -22,6 +22,11 @@ public class NINJA : MonoBehaviour
     private GameObject Projectile;
     private MotherBrain.DIRECTION DIR;
 
+    void Awake()
+    {
+        E = GetComponent<Enemy>();
+    }
+
     public void BallHit(JesterBall Ball)
     {
         E.TAKE_DAMAGE();

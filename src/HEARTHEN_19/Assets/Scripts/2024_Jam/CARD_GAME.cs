@@ -64,6 +64,7 @@ public class CARD_GAME : MonoBehaviour
         }
         Chatter.Clear();
         GAMER = G;
+        GameMaster.GM.UI.ACTIVITY = UI.GAME_ACTIVITY.CARDS; // the activity that the EXIT button reads and QUIT ends
         GameMaster.GM.UI.STATUS = UISTATE.ARCADE_LOCK;
         GameMaster.GM.GAME_STATE_CHANGE( GameMaster.STATE.LOCKED );
         foreach (ELEMENTAL_CARD CARD in ENEMY_HAND)

@@ -1447,6 +1447,11 @@ public class Interactable : MonoBehaviour
                     CD();
                     break;
                 }
+            case Int.CARD_GAME: /*Interact holds the card players' RIOT branch, which only RIOT reaches*/
+                {
+                    Interact(PC);
+                    break;
+                }
         }
     }
     public void Interact(PlayerCharacter PC)
