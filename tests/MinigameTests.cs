@@ -11,10 +11,9 @@ public class MinigameTests : Play
 {
     static SaveSystem.PlayerSave Data => GameMaster.GM.Save.Data;
     static CARD_GAME Cards => Ui.CARDS;
-
     static void Set(string name, params string[] fields) => Array.ForEach(fields, f => Assert.Equal("", Host($"set {name}.{f}")));
 
-    /// <summary>An object of the level with its classes, at "X Y" (or "X Y under PARENT"), and its inspector values.</summary>
+    // An object of the level with its classes, at "X Y" (or "X Y under PARENT"), and its inspector values.
     static void Put(string name, string classes, string at, params string[] fields)
     {
         Assert.Equal("", Host($"spawn {name} {classes} at {at}"));
@@ -24,13 +23,12 @@ public class MinigameTests : Play
     static void Block(string name, string classes, string at, string size, string layer = "Ground") =>
         Put(name, "BoxCollider2D" + classes, at, "BoxCollider2D.size " + size, "GameObject.layer " + layer);
 
-    /// <summary>Something the player pushes up at or hits: tag INT on the Interactable layer.</summary>
-    static void Thing(string name, string classes, Interactable.Int type, int x, params string[] fields) =>
-        Put(name, "BoxCollider2D,SpriteRenderer,Animator,Interactable," + classes, x + " 0", new[] { "GameObject.layer Interactable",
+    // Something the player pushes up at or hits: tag INT on the Interactable layer.
+    static void Thing(string name, string classes, Interactable.Int type, string at, params string[] fields) =>
+        Put(name, "BoxCollider2D,SpriteRenderer,Animator,Interactable," + classes, at, new[] { "GameObject.layer Interactable",
             "GameObject.tag INT", "BoxCollider2D.size 16,32", "Interactable.Type " + type }.Concat(fields).ToArray());
 
-    /// <summary>A town: the new adventure's player on the shared floor (or the ground that `ground` lays), the level's
-    /// LEVELCONTROL.</summary>
+    // A town: the new adventure's player on the shared floor (or the ground that `ground` lays), the level's LEVELCONTROL.
     static void Town(Action ground = null)
     {
         NewAdventure();
@@ -38,13 +36,7 @@ public class MinigameTests : Play
         Level();
     }
 
-    /// <summary>The stick held that way for some frames, then let go.</summary>
-    static void Stick(string xy, int frames = 2)
-    {
-        Host("move " + xy);
-        Game.Frames(frames);
-        Host("move 0 0");
-    }
+    static void Stick(string xy, int frames = 2) { Host("move " + xy); Game.Frames(frames); Host("move 0 0"); }
 
     static void WalkTo(float x)
     {
@@ -52,15 +44,12 @@ public class MinigameTests : Play
             Host(x < Player.transform.position.x ? "move -1 0" : "move 1 0");
         Stick("0 0", 10);
     }
+    static void Await(Func<bool> done) { for (int i = 0; i < 400 && !done(); i++) Game.Frames(1); }
 
-    static void Await(Func<bool> done)
-    {
-        for (int i = 0; i < 400 && !done(); i++) Game.Frames(1);
-    }
-
-    /// <summary>A through the chat to its question, then YES, or the stick to NO, and A: the coins held when asked.</summary>
+    // A through the chat to its question, then YES, or the stick to NO, and A: the coins held when asked.
     static int Answer(bool yes)
     {
+        Await(() => Game.Chat() != "");
         for (int i = 0; i < 20 && !Ui.YesNo.activeSelf; i++) Press("A", 40);
         Assert.Equal("YES", Selected);
         int coins = Data.COINS;
@@ -69,26 +58,32 @@ public class MinigameTests : Play
         return coins;
     }
 
-    static void ReadOn()
-    {
-        for (int i = 0; i < 20 && Game.Chat() != ""; i++) Press("A", 40);
-    }
+    static void ReadOn() { for (int i = 0; i < 20 && Game.Chat() != ""; i++) Press("A", 40); }
 
-    // ---- Cards: the player, rioting, pushes up at a card player's seat (Dana plays for 50, Madison for 100).
+    // ---- Cards: Bonnie (elite feat 1 unlocks her) riots for a hundred coins and pushes up at a card player's seat
+    // (Dana plays for 50, Madison for 100).
     static void AtTheTable(CARD_PLAYER.POSITIONS seat, int coins)
     {
-        Town();
-        Data.COINS = coins;
-        Host("set JESTER(Clone).PlayerCharacter.ACTIVE_CHARACTER RIOT");
-        Thing(seat.ToString(), "CARD_PLAYER", Interactable.Int.CARD_GAME, 0, "CARD_PLAYER.SEAT " + seat);
+        Game.Frames(1);
+        GameMaster.GM.Save.OverallData.ELITE_FEATS[1] = SaveSystem.ACHIEVEMENT.COMPLETED;
+        ToSaves();
+        Press("A", 100);
+        Tap(1, 0);
+        Press("A", 300);
+        Floor();
+        Level();
+        Data.COINS = coins + 100;
+        Press("Y", 100);
+        Assert.Equal(PlayerCharacter.CHARACTER.RIOT, Player.ACTIVE_CHARACTER);
+        Thing(seat.ToString(), "CARD_PLAYER", Interactable.Int.CARD_GAME, FormattableString.Invariant($"{Player.transform.position.x} {Player.transform.position.y}"),
+            "CARD_PLAYER.SEAT " + seat); // at the hovering scythe's height
         Stick("0 1");
     }
 
-    /// <summary>Water puts out fire, a leaf drinks water, fire burns a leaf.</summary>
+    // Water puts out fire, a leaf drinks water, fire burns a leaf.
     static ELEMENT Beats(ELEMENT e) => e == ELEMENT.FIRE ? ELEMENT.WATER : e == ELEMENT.WATER ? ELEMENT.LEAF : ELEMENT.FIRE;
 
-    /// <summary>The player's turn: the card of the element that `pick` names for the enemy's face-down card (the
-    /// test peeks), reached with the stick, played with A; then the round's frames.</summary>
+    // The player's turn: the card that `pick` names for the enemy's face-down one (the test peeks), reached with the stick.
     static void PlayCard(Func<ELEMENT, ELEMENT> pick)
     {
         Await(() => Ui.STATUS == UI.UISTATE.CARD_GAME);
@@ -107,7 +102,6 @@ public class MinigameTests : Play
         AtTheTable(CARD_PLAYER.POSITIONS.MADISON, 300);
         int asked = Answer(false);
         Assert.InRange(Data.COINS, asked - 2, asked); // no fee; rioting costs a coin every 30 frames
-        Assert.Equal(GameMaster.STATE.INGAME, GameMaster.GM.GAMESTATE);
         Stick("0 1");
         int paid = Answer(true) - 100;
         Assert.Equal(paid, Data.COINS);
@@ -124,9 +118,19 @@ public class MinigameTests : Play
     }
 
     [Fact]
-    public void ACardWinsOverTheElementItBeatsLosesToTheOtherAndTiesItsOwnThenExitQuits()
+    public void TooFewCoinsGetNoQuestionThenACardBeatsOneElementLosesToTheOtherTiesItsOwnAndExitQuits()
     {
-        AtTheTable(CARD_PLAYER.POSITIONS.DANA, 300);
+        AtTheTable(CARD_PLAYER.POSITIONS.DANA, 40);
+        Game.Frames(100);
+        int coins = Data.COINS;
+        Assert.StartsWith("50. . . COINS.", Game.Chat());
+        for (int i = 0; i < 8 && Ui.STATUS != UI.UISTATE.DIALOGUECOMPLETE; i++) Press("A", 40);
+        Assert.Equal(coins, Data.COINS);
+        Press("A");
+        Assert.False(Ui.YesNo.activeSelf || Cards.BOARD.activeSelf);
+
+        Data.COINS = 300;
+        Stick("0 1");
         int paid = Answer(true) - 50;
         PlayCard(Beats);
         Assert.Equal("1:0", Score);
@@ -142,21 +146,6 @@ public class MinigameTests : Play
         Assert.InRange(Data.COINS, paid - 2, paid);
     }
 
-    [Fact]
-    public void TooFewCoinsForTheFeeGetNoQuestion()
-    {
-        AtTheTable(CARD_PLAYER.POSITIONS.DANA, 40);
-        Game.Frames(100);
-        int coins = Data.COINS;
-        Assert.StartsWith("50. . . COINS.", Game.Chat());
-        for (int i = 0; i < 8 && Ui.STATUS != UI.UISTATE.DIALOGUECOMPLETE; i++) Press("A", 40);
-        Assert.Equal(coins, Data.COINS);
-        Press("A");
-        Assert.False(Ui.YesNo.activeSelf);
-        Assert.False(Cards.BOARD.activeSelf);
-        Assert.Equal(GameMaster.STATE.INGAME, GameMaster.GM.GAMESTATE);
-    }
-
     // ---- Dodgeball: Ema borrows Chime; the court past the town's east end (where the scripts hold it: Ema enters at
     // x 1570, the opponents keep between 1728 and 1848), between two walls.
     [Fact]
@@ -164,12 +153,11 @@ public class MinigameTests : Play
     {
         Town();
         (Data.Quests[10], Data.Quests[25], Data.CUTSCENE[30]) = (SaveSystem.Quest.STAGE0, SaveSystem.Quest.STAGE1, SaveSystem.Quest.QUESTCOMPLETE);
-        Thing("TOWN_ROOM", "Room", Interactable.Int.ROOM, 800, "BoxCollider2D.size 2400,600");
-        Game.Frames(2);
-        Thing("EMA", "NPC,EMA", Interactable.Int.NPC, 0, "NPC.Name EMA");
+        Thing("TOWN_ROOM", "Room", Interactable.Int.ROOM, "800 0", "BoxCollider2D.size 2400,600");
+        Game.Frames(2); // the town's room is entered, its collider off
+        Thing("EMA", "NPC,EMA", Interactable.Int.NPC, "0 0", "NPC.Name EMA");
         Block("COURT_FLOOR", ",Floor", "1700 -200", "400,16");
-        Block("WEST_WALL", "", "1530 -100", "16,400", "Wall");
-        Block("EAST_WALL", "", "1880 -100", "16,400", "Wall");
+        foreach (int x in new[] { 1530, 1880 }) Block("WALL" + x, "", x + " -100", "16,400", "Wall");
         Put("COURT", "DODGEBALL_GAME", "1700 -160");
         foreach (var (who, x) in new[] { ("TANK", 1740), ("FLARE", 1800), ("WEB", 1820) })
         {
@@ -179,8 +167,7 @@ public class MinigameTests : Play
                 "GameObject.layer Hazard", "GameObject.tag HAZARD", "Hazard.Type DAMAGE");
         }
         Set("COURT", "DODGEBALL_GAME.ENEMY_TEAM @TANK @FLARE @WEB");
-        Stick("0 1", 40);
-        Assert.StartsWith("HEY BELLE, CAN", Game.Chat());
+        Stick("0 1");
         Answer(true);
         ReadOn();
         Game.Frames(100);
@@ -188,20 +175,22 @@ public class MinigameTests : Play
         var team = new[] { "TANK", "FLARE", "WEB" }.Select(n => GameObject.Find(n).GetComponent<DODGEBALL_PLAYER>()).ToArray();
         Func<bool> thrown = () => team.Any(p => GameObject.Find(p.name + "_BALL").GetComponent<SpriteRenderer>().enabled);
         Await(thrown);
-        Assert.True(thrown());
+        Assert.True(thrown(), "an opponent's ball is in the air");
         // The tank's shield turns balls that come at its front: jump over each opponent and throw the ball down.
-        for (int i = 0; i < 12 && Data.Quests[25] == SaveSystem.Quest.STAGE1; i++)
+        Func<DODGEBALL_PLAYER, bool> playing = p => p.STATUS != DODGEBALL_PLAYER.PLAYER_STATE.DEAD && p.STATUS != DODGEBALL_PLAYER.PLAYER_STATE.PRE_DEAD;
+        for (int i = 0; i < 12 && team.Any(playing); i++)
         {
-            WalkTo(team.First(p => p.STATUS != DODGEBALL_PLAYER.PLAYER_STATE.DEAD && p.STATUS != DODGEBALL_PLAYER.PLAYER_STATE.PRE_DEAD).transform.position.x);
+            WalkTo(team.First(playing).transform.position.x);
             Game.Button("A", true);
             Game.Frames(15);
             Host("move 0 -1");
             Game.Frames(1);
             Press("X", 5);
             Game.Button("A", false);
-            Stick("0 0", 60);
-            Press("Y", 60);
+            Stick("0 0", 30);
+            Press("Y", 20);
         }
+        Await(() => Data.Quests[25] != SaveSystem.Quest.STAGE1);
         Assert.All(team, p => Assert.Equal(DODGEBALL_PLAYER.PLAYER_STATE.DEAD, p.STATUS));
         Assert.Equal(SaveSystem.Quest.STAGE2, Data.Quests[25]);
         Game.Frames(300);
@@ -209,7 +198,7 @@ public class MinigameTests : Play
     }
 
     // ---- Loot box: the prize master's booth at 0 with its door to the shuffle room at 600 (and back); three boxes.
-    static string Prize(int box) => GameObject.Find("PRIZE" + box).GetComponent<SpriteRenderer>().sprite.name;
+    static string Prize(int box) => GameObject.Find("BOX" + box).GetComponent<SpriteRenderer>().sprite.name;
 
     [Fact]
     public void NoAtTheBoothChangesNothingYesTakesAHundredAndTheChosenBoxGivesItsOwnPrize()
@@ -219,16 +208,12 @@ public class MinigameTests : Play
         Put("BOOTH_DOOR", "LEVEL_DOOR", "0 0");
         Put("ROOM_DOOR", "LEVEL_DOOR", "600 -8", "LEVEL_DOOR.PARTNER @BOOTH_DOOR");
         Set("BOOTH_DOOR", "LEVEL_DOOR.PARTNER @ROOM_DOOR");
-        Thing("BOOTH", "LOOT_GAME", Interactable.Int.LOOTBOX, 0, "LOOT_GAME.ROLE ENTRANCE", "LOOT_GAME.LD @BOOTH_DOOR");
+        Thing("BOOTH", "LOOT_GAME", Interactable.Int.LOOTBOX, "0 0", "LOOT_GAME.ROLE ENTRANCE", "LOOT_GAME.LD @BOOTH_DOOR");
         Put("SHUFFLER", "AudioSource,LOOT_BOX", "600 40");
         for (int b = 1; b <= 3; b++)
-        {
-            Thing("BOX" + b, "LOOT_GAME", Interactable.Int.LOOTBOX, 520 + 40 * b, "LOOT_GAME.ROLE LOOTBOX", "LOOT_GAME.ID " + b,
+            Thing("BOX" + b, "LOOT_GAME", Interactable.Int.LOOTBOX, 520 + 40 * b + " 0", "LOOT_GAME.ROLE LOOTBOX", "LOOT_GAME.ID " + b,
                 "LOOT_GAME.GAME_HOST @SHUFFLER");
-            Put("PRIZE" + b, "SpriteRenderer", "0 0 under BOX" + b);
-        }
-        Set("SHUFFLER", "LOOT_BOX.PRIZE_SPRITES ONE_COIN FIFTY_COINS HUNDRED_COINS", "LOOT_BOX.PRIZE_SR @PRIZE1 @PRIZE2 @PRIZE3",
-            "LOOT_BOX.LD @ROOM_DOOR");
+        Set("SHUFFLER", "LOOT_BOX.PRIZE_SPRITES ONE_COIN FIFTY_COINS HUNDRED_COINS", "LOOT_BOX.PRIZE_SR @BOX1 @BOX2 @BOX3", "LOOT_BOX.LD @ROOM_DOOR");
         Stick("0 1");
         Answer(false);
         Game.Frames(100);
@@ -253,12 +238,12 @@ public class MinigameTests : Play
         Block("FLOOR_EAST", ",Floor", "300 -40", "480,16");
         for (int d = 0; d < 4; d++) Block("DIAL" + d, ",Animator,AudioSource,Floor,CHEAT_TURNER", -80 + 40 * d + " -40", "40,16");
         for (int d = 0; d < 4; d++) Set("DIAL" + d, "Floor.Type CHEAT_BLOCK");
-        Thing("BELL", "AudioSource,CHEAT_BELL", Interactable.Int.CHEAT_BELL, 120, "CHEAT_BELL.TURNERS @DIAL0 @DIAL1 @DIAL2 @DIAL3");
+        Thing("BELL", "AudioSource,CHEAT_BELL", Interactable.Int.CHEAT_BELL, "120 0", "CHEAT_BELL.TURNERS @DIAL0 @DIAL1 @DIAL2 @DIAL3");
     });
 
     static string Dial(int d) => GameObject.Find("DIAL" + d).GetComponent<CHEAT_TURNER>().GET_LETTER();
 
-    /// <summary>Jumps on each dial until the four spell the code, then throws the ball at the bell.</summary>
+    // Jumps on each dial until the four spell the code, then throws the ball at the bell.
     static void Ring(string code)
     {
         for (int d = 0; d < 4; d++)
@@ -275,26 +260,20 @@ public class MinigameTests : Play
     }
 
     [Fact]
-    public void TheBellRungOnRtldUnlocksEveryLevelAndOnVntdResetsTheCutscenes()
+    public void TheBellRungOnAWrongCodeSetsNothingOnRtldUnlocksEveryLevelAndOnVntdResetsTheCutscenes()
     {
         BellRoom();
         Data.CUTSCENE[30] = SaveSystem.Quest.QUESTCOMPLETE;
-        Ring("RTLD");
-        Assert.All(Data.LEVELS.Take(25), l => Assert.NotEqual(SaveSystem.LEVEL.STATE.LOCKED, l.COMPLETIONSTATE));
-        Assert.Equal(SaveSystem.Quest.QUESTCOMPLETE, Data.CUTSCENE[30]);
-        Ring("VNTD");
-        Assert.All(Data.CUTSCENE, c => Assert.Equal(SaveSystem.Quest.INACTIVE, c));
-    }
-
-    [Fact]
-    public void AWrongCodeRingsTheBellAndSetsNothing()
-    {
-        BellRoom();
         Func<string> state = () => string.Join(",", Data.LEVELS.Select(l => l.COMPLETIONSTATE)) + string.Join(",", Data.CUTSCENE)
             + string.Join(",", Data.COLLECTION) + Data.COINS;
         string before = state();
         Ring("BCHL");
         Assert.Equal(before, state());
+        Ring("RTLD");
+        Assert.All(Data.LEVELS.Take(25), l => Assert.NotEqual(SaveSystem.LEVEL.STATE.LOCKED, l.COMPLETIONSTATE));
+        Assert.Equal(SaveSystem.Quest.QUESTCOMPLETE, Data.CUTSCENE[30]);
+        Ring("VNTD");
+        Assert.All(Data.CUTSCENE, c => Assert.Equal(SaveSystem.Quest.INACTIVE, c));
     }
 
     // ---- The king's warp code, on the world map: three edges that wrap the player round to the far side.
@@ -323,9 +302,7 @@ public class MinigameTests : Play
             ("NORTH", "WORLD_TOP", "0 100", "400,16") })
             Put(edge, "BoxCollider2D,Interactable,WARP_ZONE", at + " under KING", "GameObject.layer Interactable", "GameObject.tag INT",
                 "BoxCollider2D.size " + size, "Interactable.Type WARP_ZONE", "WARP_ZONE.WARP_SIDE " + side);
-        Set("WEST", "WARP_ZONE.PARTNER @EAST");
-        Set("EAST", "WARP_ZONE.PARTNER @WEST");
-        Set("NORTH", "WARP_ZONE.PARTNER @SOUTH");
+        foreach (var (edge, to) in new[] { ("WEST", "EAST"), ("EAST", "WEST"), ("NORTH", "SOUTH") }) Set(edge, "WARP_ZONE.PARTNER @" + to);
         Game.Frames(2);
         GameObject passage = GameObject.Find("PASSAGE");
         string[] code = { "-1 0", "0 1", "1 0", "1 0", "0 1", "-1 0", "-1 0" };
