@@ -527,7 +527,12 @@ namespace Host
                 }
             foreach (string name in w[2].Split(','))
                 go.AddComponent(TypeNamed(name));
-            pending.Add(go);
+            // Under an object spawned since the last frames, it wakes with that object's tree, as a scene's
+            // children do (after the parent's Awake, which may hide it).
+            bool inSpawned = false;
+            for (Transform t = go.transform.parent; t != null; t = t.parent) inSpawned |= pending.Contains(t.gameObject);
+            if (inSpawned) go.SetActive(true);
+            else pending.Add(go);
             return "";
         }
 
@@ -555,7 +560,14 @@ namespace Host
 
         static string Show(string path)
         {
-            if (path.Contains('.'))
+            string[] p = path.Split('.');
+            if (p.Length == 2)
+            {
+                object c = ComponentOf(Find(p[0]), p[1]);
+                return string.Concat(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
+                    .Select(f => path + "." + f.Name + " = " + Text(f.GetValue(c)) + "\n"));
+            }
+            if (p.Length > 2)
             {
                 (object target, FieldInfo field) = Field(path);
                 return path + " = " + Text(field.GetValue(target)) + "\n";

@@ -9,22 +9,10 @@ public class ArcadeTests : Play
 {
     static SaveSystem Save => GameMaster.GM.Save;
 
-    /// <summary>From the title (feat 3 won, if so): the save slots, down to ARCADE, A.</summary>
-    static void PressArcade(bool won = true)
-    {
-        Game.Frames(300);
-        if (won) Host("call GameMaster.GameMaster.GrantAchievement 3");
-        ToSaves();
-        for (int i = 0; i < 3; i++) Tap(0, -1);
-        Assert.Equal("ARCADE", Selected);
-        Press("A");
-    }
-
-    /// <summary>The arcade started from the title, its opening's chats read through, in its first stage (its level and floor).</summary>
+    /// <summary>The arcade started from the title, in its first stage (its level and floor).</summary>
     static void ArcadeStage()
     {
-        PressArcade();
-        for (int i = 0; i < 40 && GameMaster.GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 100);
+        ArcadeRun();
         Level();
         Floor();
     }

@@ -11,17 +11,6 @@ public class EnemyTests : Play
 {
     static GameMaster GM => GameMaster.GM;
 
-    /// <summary>An arcade run from the save slots: a save that has beaten the adventure (achievement 3) opens it.</summary>
-    static void Arcade()
-    {
-        Game.Frames(300);
-        GM.Save.OverallData.ACHIEVEMENTS[3] = SaveSystem.ACHIEVEMENT.COMPLETED;
-        Press("A", 200);
-        for (int i = 0; i < 3; i++) Tap(0, -1);
-        Assert.Equal("ARCADE", Selected);
-        for (int i = 0; i < 30 && GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 150);
-    }
-
     /// <summary>Spawns an object as the level holds it, then sets its inspector values ("Class.field value").</summary>
     static void Place(string spawn, params string[] values)
     {
@@ -70,8 +59,6 @@ public class EnemyTests : Play
                 "BoxCollider2D.size 12,12", "Hazard.Type ENEMY_DAMAGE");
     }
 
-    /// <summary>The stick held that way for some frames, then let go.</summary>
-    static void Walk(int x, int frames) { Host($"move {x} 0"); Game.Frames(frames); Host("move 0 0"); }
     /// <summary>The ball thrown with the stick held that way.</summary>
     static void Throw(float x, float y) { Host($"move {(int)x} {(int)y}"); Game.Frames(1); Press("X", 1); Host("move 0 0"); }
     /// <summary>The game started again and slot 1 read back from its file.</summary>
@@ -97,7 +84,7 @@ public class EnemyTests : Play
     [Fact]
     public void EnemiesDieToTheBallAndTheArcadeCountsTheirPointsAndCombo()
     {
-        Arcade();
+        ArcadeRun();
         PlaceLevel();
         Foe("SKEL", "SKELETON", 100, -16, "16,32");
         Foe("HELM", "HELMET", 100, -16, "16,32");
@@ -125,7 +112,7 @@ public class EnemyTests : Play
         PlaceLevel(-300);
         BossRoom("TIKI", -8, "32,48");
         Host("set TIKI.TIKI.BOSS true");
-        Walk(1, 200);
+        Move(1, 0, 200);
         Assert.StartsWith("REMEMBER THESE OLD RUINS", Game.Chat());
         Assert.EndsWith("LETH THOW DOWN!|WHAT? BONNIE WHAT IS THAT? WAIT BONNIE COME BACK!|BING IT ON!|", ChatUntilPlay());
         Assert.Equal(SaveSystem.Quest.QUESTCOMPLETE, GM.Save.Data.CUTSCENE[2]);
@@ -228,7 +215,7 @@ public class EnemyTests : Play
         Assert.True(helmet.ANIM.GetBool("STUN"));
         Assert.False(helmet.ANIM.GetBool("OW"));
         Press("Y", 1);
-        Walk(-1, 40);
+        Move(-1, 0, 40);
         for (int i = 0; i < 300 && Player.HP == 3; i++) Game.Frames(1);
         Assert.Equal(2, Player.HP);
         Throw(1, 0);
@@ -242,7 +229,7 @@ public class EnemyTests : Play
         NewAdventure();
         PlaceLevel(-300);
         BossRoom("LEER", 20, "32,32");
-        Walk(1, 100);
+        Move(1, 0, 100);
         LEER leer = Live<LEER>("LEER");
         // The player throws at it along the nearest of the eight ways, and calls the ball back when it flies off.
         var seen = new List<string> { "20 PHASE1" };
@@ -272,15 +259,15 @@ public class EnemyTests : Play
         NewAdventure();
         PlaceLevel();
         Transform camera = GM.MainCamera.transform, target = Player.CAM_TAR;
-        Walk(1, 8);
+        Move(1, 0, 8);
         Game.Frames(20);
         Assert.True(target.position.x > 8 && target.position.x < 32);
         Assert.Equal(Mathf.Round(target.position.x), camera.position.x);
         // The room is 320 wide about 0 and the screen 256: the camera stops at 160 - 128.
-        Walk(1, 100);
+        Move(1, 0, 100);
         Assert.True(Player.transform.position.x > 100);
         Assert.Equal(32f, camera.position.x);
-        Walk(-1, 200);
+        Move(-1, 0, 200);
         Assert.True(Player.transform.position.x < -100);
         Assert.Equal(-32f, camera.position.x);
     }

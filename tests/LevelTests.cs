@@ -15,13 +15,6 @@ public class LevelTests : Play
     static bool Opened(string door) => GameObject.Find(door).GetComponent<Animator>().GetBool("OPEN");
     static bool Solid(string name) => GameObject.Find(name).GetComponent<BoxCollider2D>().enabled;
 
-    /// <summary>An object of the scene at "X Y [under PARENT]" with its inspector values ("Class.field value").</summary>
-    static void Put(string name, string classes, string at, params string[] fields)
-    {
-        Host("spawn " + name + " " + classes + " at " + at);
-        foreach (string field in fields) Host("set " + name + "." + field);
-    }
-
     /// <summary>An interactable of that kind: tagged INT on the Interactable layer, a 16 px box.</summary>
     static void Int(string name, string kind, string classes, string at, params string[] fields) =>
         Put(name, "BoxCollider2D,Animator,Interactable" + (classes == "" ? "" : "," + classes), at, new[]
@@ -86,8 +79,6 @@ public class LevelTests : Play
 
     static void InLevel(int timeTarget = 60) { ToMap(); Map(); Node(0, -256); EnterLevel(timeTarget); }
 
-    /// <summary>The stick held that way for some frames, then let go.</summary>
-    static void Move(int x, int y, int frames) { Host("move " + x + " " + y); Game.Frames(frames); Host("move 0 0"); }
 
     static void PlaceAt(float x, float y)
     {

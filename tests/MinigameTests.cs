@@ -13,20 +13,8 @@ public class MinigameTests : Play
     static CARD_GAME Cards => Ui.CARDS;
     static void Set(string name, params string[] fields) => Array.ForEach(fields, f => Assert.Equal("", Host($"set {name}.{f}")));
 
-    // An object of the level with its classes, at "X Y" (or "X Y under PARENT"), and its inspector values.
-    static void Put(string name, string classes, string at, params string[] fields)
-    {
-        Assert.Equal("", Host($"spawn {name} {classes} at {at}"));
-        Set(name, fields);
-    }
-
     static void Block(string name, string classes, string at, string size, string layer = "Ground") =>
         Put(name, "BoxCollider2D" + classes, at, "BoxCollider2D.size " + size, "GameObject.layer " + layer);
-
-    // Something the player pushes up at or hits: tag INT on the Interactable layer.
-    static void Thing(string name, string classes, Interactable.Int type, string at, params string[] fields) =>
-        Put(name, "BoxCollider2D,SpriteRenderer,Animator,Interactable," + classes, at, new[] { "GameObject.layer Interactable",
-            "GameObject.tag INT", "BoxCollider2D.size 16,32", "Interactable.Type " + type }.Concat(fields).ToArray());
 
     // A town: the new adventure's player on the shared floor (or the ground that `ground` lays), the level's LEVELCONTROL.
     static void Town(Action ground = null)

@@ -26,12 +26,7 @@ public class NpcTests : Play
     /// <summary>Something the player pushes up at (tag INT on the Interactable layer), as the scene holds it.</summary>
     static void Thing(string name, string classes, Interactable.Int type, int x, params string[] settings)
     {
-        Host($"spawn {name} BoxCollider2D,SpriteRenderer,Interactable,{classes} at {x} 0");
-        Host($"set {name}.GameObject.layer Interactable");
-        Host($"set {name}.GameObject.tag INT");
-        Host($"set {name}.BoxCollider2D.size 16,32");
-        Host($"set {name}.Interactable.Type {type}");
-        foreach (string s in settings) Host($"set {name}.{s}");
+        Thing(name, classes, type, x + " 0", settings);
         Game.Frames(2);
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -58,6 +59,24 @@ public abstract class Play : IDisposable
         for (int i = 0; i < 20 && GameMaster.GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 150);
     }
 
+    /// <summary>From the title (feat 3 won, if so): the save slots, down to ARCADE, A.</summary>
+    protected static void PressArcade(bool won = true)
+    {
+        Game.Frames(300);
+        if (won) Host("call GameMaster.GameMaster.GrantAchievement 3");
+        ToSaves();
+        for (int i = 0; i < 3; i++) Tap(0, -1);
+        Assert.Equal("ARCADE", Selected);
+        Press("A");
+    }
+
+    /// <summary>The arcade started from the title, its opening's chats read through: the player in its first stage.</summary>
+    protected static void ArcadeRun()
+    {
+        PressArcade();
+        for (int i = 0; i < 40 && GameMaster.GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 100);
+    }
+
     /// <summary>A line of commands to the host, as in its standard input.</summary>
     protected static string Host(string line) => Game.Run(line);
 
@@ -72,6 +91,27 @@ public abstract class Play : IDisposable
         Host("set WALL.BoxCollider2D.size 16,400");
         Host("set WALL.GameObject.layer Wall");
         Game.Frames(100);
+    }
+
+    /// <summary>An object of the level with its classes, at "X Y" (or "X Y under PARENT"), and its inspector values
+    /// ("Class.field value"), as the scene holds it.</summary>
+    protected static void Put(string name, string classes, string at, params string[] fields)
+    {
+        Assert.Equal("", Host($"spawn {name} {classes} at {at}"));
+        foreach (string field in fields) Assert.Equal("", Host($"set {name}.{field}"));
+    }
+
+    /// <summary>Something the player touches, pushes up at or hits: tag INT on the Interactable layer, a 16 by 32 box.</summary>
+    protected static void Thing(string name, string classes, Interactable.Int type, string at, params string[] fields) =>
+        Put(name, "BoxCollider2D,SpriteRenderer,Animator,Interactable," + classes, at, new[] { "GameObject.layer Interactable",
+            "GameObject.tag INT", "BoxCollider2D.size 16,32", "Interactable.Type " + type }.Concat(fields).ToArray());
+
+    /// <summary>The stick held that way for some frames, then let go.</summary>
+    protected static void Move(int x, int y, int frames)
+    {
+        Host($"move {x} {y}");
+        Game.Frames(frames);
+        Host("move 0 0");
     }
 
     /// <summary>The level's LEVELCONTROL with its start and first checkpoint, as a level scene holds them.</summary>
