@@ -82,10 +82,13 @@ namespace Host
             Menus(ui.transform);
             Cards(uiScript);
             // The game-over screen that UI.GO_SCREEN holds, hidden (quitting to the title hides it): the plainest one, its
-            // art blank; its buttons are for a game over to add.
+            // art blank, its quit and try-again buttons left and right of the centre that is selected first.
             var gameOver = Child(ui, "GAME_OVER");
             gameOver.SetActive(false);
-            uiScript.GO_SCREEN = Add<GAMEOVER_SCREEN>(gameOver);
+            var over = uiScript.GO_SCREEN = Add<GAMEOVER_SCREEN>(gameOver);
+            over.CENTER = Press(gameOver.transform, 0, "CENTER", UIButton.ButtonType.NULL, 0, 0, -40);
+            over.QUIT_BUTTON = Press(gameOver.transform, 1, "QUIT", UIButton.ButtonType.GO_QUIT, 0, -60, -40);
+            over.TRY_AGAIN = Press(gameOver.transform, 2, "TRY_AGAIN", UIButton.ButtonType.GO_CONT, 0, 60, -40);
 
             var brain = Child(gm, "MotherBrain");
             Add<AudioSource>(brain);

@@ -17,6 +17,11 @@ public class PlayerTests : Play
         Assert.StartsWith("IN THE DISTANT REACHES", Game.Chat());
         Press("START", 30);
         Assert.Equal("SKIP CUTSCENE?", Game.Letters(Ui.Text));
+        Assert.Equal(0f, Time.timeScale);
+        Tap(1, 0);
+        Press("A", 30);
+        Assert.Equal((GameMaster.STATE.OPENER_CUTSCENE, 1f), (GameMaster.GM.GAMESTATE, Time.timeScale));
+        Press("START", 30);
         Press("A", 600);
         Assert.Equal(49, Engine.ActiveScene);
         Assert.True(made);
@@ -107,28 +112,23 @@ public class PlayerTests : Play
         Assert.Equal(PlayerCharacter.CHARACTER.BONNIE, Player.ACTIVE_CHARACTER);
     }
 
-    /// <summary>A level's room, a checkpoint at x 60 and a spike at x 150, as the scene would hold them.</summary>
+    /// <summary>A level (Play.Level, Play.Floor) with its room, a checkpoint at x 60 and a spike at x 150, as the
+    /// scene would hold them.</summary>
+    static void Spike()
+    {
+        Floor();
+        Level();
+        Thing("ROOM", "Room", Interactable.Int.ROOM, "0 0", "BoxCollider2D.size 600,200");
+        Thing("CHECK2", "CheckPoint", Interactable.Int.CHECKPOINT, "60 -16", "BoxCollider2D.size 16,16", "CheckPoint.PLACE IN");
+        Put("SPIKE", "BoxCollider2D,Hazard", "150 -24", "Hazard.Type DAMAGE", "GameObject.tag HAZARD", "GameObject.layer Hazard",
+            "BoxCollider2D.size 16,16");
+        Game.Frames(10);
+    }
+
     static void Hazards()
     {
         NewAdventure();
-        Floor();
-        Level();
-        foreach (string line in new[]
-        {
-            "spawn ROOM BoxCollider2D,Interactable,Room at 0 0", "set ROOM.Interactable.Type ROOM", "set ROOM.BoxCollider2D.size 600,200",
-            "spawn CHECK2 BoxCollider2D,Interactable,CheckPoint at 60 -16", "set CHECK2.Interactable.Type CHECKPOINT", "set CHECK2.CheckPoint.PLACE IN",
-            "spawn SPIKE BoxCollider2D,Hazard at 150 -24", "set SPIKE.Hazard.Type DAMAGE", "set SPIKE.GameObject.tag HAZARD",
-        })
-            Host(line);
-        foreach (string name in new[] { "ROOM", "CHECK2" })
-        {
-            Host("set " + name + ".GameObject.tag INT");
-            Host("set " + name + ".GameObject.layer Interactable");
-        }
-        Host("set SPIKE.GameObject.layer Hazard");
-        Host("set CHECK2.BoxCollider2D.size 16,16");
-        Host("set SPIKE.BoxCollider2D.size 16,16");
-        Game.Frames(10);
+        Spike();
     }
 
     /// <summary>Down to one HP, then into the spike: the death, and the frames until the player is back.</summary>
@@ -169,5 +169,32 @@ public class PlayerTests : Play
         Assert.Same(GameObject.Find("CHECK2").GetComponent<CheckPoint>(), GameMaster.GM.LEVEL.CurrentCheckpoint);
         DieOnTheSpike();
         Assert.Equal(new Vector3(0, -8, 0), Player.transform.position);
+    }
+
+    [Fact]
+    public void InTheArcadeADeathCostsALifeAndTheLastOneEndsInTheGameOverScreen()
+    {
+        ArcadeRun();
+        Spike();
+        SaveSystem save = GameMaster.GM.Save;
+        Assert.Equal(3, save.ARCADE.LIVES);
+        DieOnTheSpike();
+        Assert.Equal(2, save.ARCADE.LIVES);
+
+        save.ARCADE.LIVES = 0;
+        Player.HP = 1;
+        Game.Frames(120);
+        Host("set JESTER(Clone).Transform.localPosition 130,-8");
+        Move(1, 0, 20);
+        Game.Frames(600);
+        Assert.True(Ui.GO_SCREEN.gameObject.activeSelf);
+        Assert.Equal(GameMaster.STATE.UI, GameMaster.GM.GAMESTATE);
+        Tap(1, 0);
+        Assert.Equal("TRY_AGAIN", Selected);
+        Host("set JESTER(Clone).Transform.localPosition -200,0");
+        Press("A", 600);
+        Assert.Equal(3, save.ARCADE.LIVES);
+        Assert.Equal(3, Engine.ActiveScene);
+        Assert.NotEqual(-200f, Player.transform.position.x);
     }
 }
