@@ -388,7 +388,6 @@ namespace UnityEngine
                 case WaitForSecondsRealtime w: return Time.unscaledTime < until;
                 case Coroutine c: return !c.done;
                 case AsyncOperation a: return !a.isDone;
-                case CustomYieldInstruction y: return y.keepWaiting;
                 default: return false;
             }
         }
@@ -426,7 +425,7 @@ namespace UnityEngine
                 waiting = y ?? new object();
                 if (y is WaitForSeconds s) until = Time.time + s.seconds;
                 else if (y is WaitForSecondsRealtime r) until = Time.unscaledTime + r.seconds;
-                if (y is Coroutine || y is AsyncOperation || y is CustomYieldInstruction)
+                if (y is Coroutine || y is AsyncOperation)
                 {
                     if (!Waiting()) waiting = new object();
                 }
@@ -451,11 +450,6 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) => seconds = time;
     }
 
-    public abstract class CustomYieldInstruction
-    {
-        public abstract bool keepWaiting { get; }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal int sceneIndex;
@@ -463,8 +457,6 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
 
         public float progress => isDone ? 1f : 0f;
-
-        public bool allowSceneActivation { get; set; } = true;
     }
 }
 
@@ -480,6 +472,5 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
-        public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex);
     }
 }

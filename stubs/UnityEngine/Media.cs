@@ -18,8 +18,6 @@ namespace UnityEngine
             set => mat = value;
         }
 
-        public Material sharedMaterial { get => material; set => material = value; }
-
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
 
         internal override void Cloned()
@@ -34,7 +32,7 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
+        public bool flipX;
         public SpriteMaskInteraction maskInteraction;
     }
 
@@ -45,8 +43,6 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture => null;
-
         /// <summary>A blank sprite named after what it stands for (the host makes the UI's letters so).</summary>
         public static Sprite Blank(string name) => new Sprite { name = name };
     }
@@ -139,13 +135,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f, time;
-        public bool loop, mute;
+        public float volume = 1f, time;
+        public bool loop;
         bool playing;
         float started;
-
-        /// <summary>Each clip given to PlayOneShot, in order.</summary>
-        public List<AudioClip> OneShots { get; } = new List<AudioClip>();
 
         public bool isPlaying => playing && (loop || clip != null && Time.unscaledTime < started + clip.length);
 
@@ -159,11 +152,6 @@ namespace UnityEngine
 
         public void Pause() => playing = false;
 
-        public void UnPause() => playing = true;
-
-        public void PlayOneShot(AudioClip c) => OneShots.Add(c);
-
-        public void PlayOneShot(AudioClip c, float volumeScale) => OneShots.Add(c);
     }
 }
 

@@ -22,8 +22,6 @@ namespace UnityEngine
 
         public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
 
-        public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
-
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;
@@ -39,7 +37,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 offset;
-        public bool isTrigger;
 
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }

@@ -34,7 +34,6 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float deltaTime => fixedDeltaTime * timeScale;
-        public static float unscaledDeltaTime => fixedDeltaTime;
 
         internal static void Advance()
         {
@@ -54,33 +53,20 @@ namespace UnityEngine
     public struct Resolution
     {
         public int width, height;
-        public int refreshRate;
 
         public override string ToString() => width + " x " + height;
     }
 
-    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
-
     public static class Screen
     {
-        public static Resolution currentResolution = new Resolution { width = 1920, height = 1080, refreshRate = 60 };
+        public static Resolution currentResolution = new Resolution { width = 1920, height = 1080 };
         public static bool fullScreen = true;
-        public static FullScreenMode fullScreenMode = FullScreenMode.FullScreenWindow;
-
-        public static int width => currentResolution.width;
-        public static int height => currentResolution.height;
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             currentResolution.width = width;
             currentResolution.height = height;
             fullScreen = fullscreen;
-        }
-
-        public static void SetResolution(int width, int height, FullScreenMode mode)
-        {
-            SetResolution(width, height, mode != FullScreenMode.Windowed);
-            fullScreenMode = mode;
         }
     }
 
@@ -94,16 +80,11 @@ namespace UnityEngine
     public static class Cursor
     {
         public static CursorLockMode lockState;
-        public static bool visible = true;
     }
 
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-
-        public static void LogWarning(object message) => Console.WriteLine(message);
-
-        public static void LogError(object message) => Console.WriteLine(message);
 
         public static void LogException(Exception exception) => Console.WriteLine(exception);
     }
