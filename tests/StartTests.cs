@@ -157,4 +157,19 @@ public class StartTests : Play
         Press("A", 600);
         Assert.True(Engine.QuitRequested);
     }
+
+    [Fact]
+    public void AnotherControlSchemeSwitchesThePromptArt()
+    {
+        Game.Frames(10);
+        Put("BLACKBOARD", "TUTORIAL_BLACKBOARD", "0 0");
+        Put("PAD_ART", "SpriteRenderer", "0 0 under BLACKBOARD");
+        Put("KEY_ART", "SpriteRenderer", "0 0 under BLACKBOARD");
+        Game.Frames(2);
+        Assert.Equal((false, true), ((bool)GameObject.Find("PAD_ART"), (bool)GameObject.Find("KEY_ART")));
+        Host("set InputManager.PlayerInput.currentControlScheme GAMEPAD");
+        Host("call InputManager.InputManager.UIChange");
+        Game.Frames(2);
+        Assert.Equal((true, false), ((bool)GameObject.Find("PAD_ART"), (bool)GameObject.Find("KEY_ART")));
+    }
 }
