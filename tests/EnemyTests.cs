@@ -230,6 +230,10 @@ public class EnemyTests : Play
         PlaceLevel(-300);
         BossRoom("LEER", 20, "32,32");
         Move(1, 0, 100);
+        Game.Frames(200);
+        Assert.StartsWith("HOW DARE YOU STAND SO TALL", Game.Chat());
+        for (int i = 0; i < 20 && GM.GAMESTATE != GameMaster.STATE.INGAME; i++) Press("A", 100);
+        Game.Frames(60);
         LEER leer = Live<LEER>("LEER");
         // The player throws at it along the nearest of the eight ways, and calls the ball back when it flies off.
         var seen = new List<string> { "20 PHASE1" };
@@ -248,6 +252,9 @@ public class EnemyTests : Play
             if (now != seen[^1]) seen.Add(now);
         }
         Assert.Equal(Enumerable.Range(0, 20).Reverse().Select(hp => hp + (hp > 10 ? " PHASE1" : " PHASE2")), seen.Skip(1));
+        Game.Frames(300);
+        Assert.StartsWith("CURSE YOU.", Game.Chat());
+        for (int i = 0; i < 20 && GM.GAMESTATE == GameMaster.STATE.CUTSCENE; i++) Press("A", 100);
         Game.Frames(800);
         Assert.Equal(GameMaster.STATE.OVERWORLD, GM.GAMESTATE);
         Assert.Equal(SaveSystem.LEVEL.STATE.COMPLETE, GM.Save.Data.LEVELS[0].COMPLETIONSTATE);

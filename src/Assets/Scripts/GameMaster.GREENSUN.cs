@@ -7,7 +7,7 @@ public partial class GameMaster : MonoBehaviour {
   public void LEER_CUTSCENE(bool START, LEER C) {
     if (START) {
       GM.BGM.PlayTune(14);
-      if (Save.Data.CUTSCENE[16] == SaveSystem.Quest.LOCKED) {
+      if (Save.Data.CUTSCENE[16] == SaveSystem.Quest.INACTIVE) {
         if (GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE) {
           Save.Data.CUTSCENE[16] = SaveSystem.Quest.STAGE1;
           StartCoroutine(LEER_INTRO(C));
@@ -78,7 +78,7 @@ public partial class GameMaster : MonoBehaviour {
     if (START) {
       GM.BGM.PlayTune(14);
 
-      if (Save.Data.CUTSCENE[31] == SaveSystem.Quest.LOCKED) {
+      if (Save.Data.CUTSCENE[31] == SaveSystem.Quest.INACTIVE) {
         Save.Data.CUTSCENE[31] = SaveSystem.Quest.QUESTCOMPLETE;
         StartCoroutine(BONNIE_LEER(C, START));
       }
@@ -91,7 +91,7 @@ public partial class GameMaster : MonoBehaviour {
     if (START) {
       GM.BGM.PlayTune(81);
 
-      if (Save.Data.CUTSCENE[32] == SaveSystem.Quest.LOCKED) {
+      if (Save.Data.CUTSCENE[32] == SaveSystem.Quest.INACTIVE) {
         Save.Data.CUTSCENE[32] = SaveSystem.Quest.QUESTCOMPLETE;
         StartCoroutine(BONNIE_WREN(C));
       }
@@ -102,7 +102,7 @@ public partial class GameMaster : MonoBehaviour {
     if (START) {
       if (GM.Save.Data.COINS < 500) GM.Save.Data.COINS = 500;
 
-      if (Save.Data.CUTSCENE[33] == SaveSystem.Quest.LOCKED) {
+      if (Save.Data.CUTSCENE[33] == SaveSystem.Quest.INACTIVE) {
         Save.Data.CUTSCENE[33] = SaveSystem.Quest.QUESTCOMPLETE;
         StartCoroutine(BONNIE_COLORGRAVE(C));
       }
@@ -116,7 +116,7 @@ public partial class GameMaster : MonoBehaviour {
 
   public void JACK_CUTSCENE(bool START, JACK C) {
     if (START) {
-      if (Save.Data.CUTSCENE[34] == SaveSystem.Quest.LOCKED) {
+      if (Save.Data.CUTSCENE[34] == SaveSystem.Quest.INACTIVE) {
         Save.Data.CUTSCENE[34] = SaveSystem.Quest.QUESTCOMPLETE;
         StartCoroutine(JACK(C, START));
       }
