@@ -31,7 +31,6 @@ namespace Host
         {
             Engine.Reset();
             pending.Clear();
-            held.Clear();
             GameMaster.GM = null;
             MotherBrain.MB = null;
             UnityEngine.Random.InitState(0);
@@ -456,30 +455,14 @@ namespace Host
                 if (go) go.SetActive(true);
             pending.Clear();
             for (int i = 0; i < n && !Engine.QuitRequested; i++)
-            {
                 Engine.Step();
-                foreach (var press in held.ToArray())
-                    if (Time.unscaledTime - press.Value >= HOLD)
-                    {
-                        held.Remove(press.Key);
-                        Handle(press.Key, InputActionPhase.Performed);
-                    }
-            }
         }
 
-        // The buttons' actions hold: Started on the press, Performed once held for the Input System's default hold
-        // time, Canceled on the release (InputManager reads Performed as the end of a held press: a full jump).
-        const float HOLD = 0.4f;
-        static readonly Dictionary<string, float> held = new Dictionary<string, float>();
-
-        /// <summary>What the player does with a button, as PlayerInput calls the InputManager handler.</summary>
-        public static void Button(string name, bool down)
-        {
-            name = name.ToUpperInvariant();
-            if (down) held[name] = Time.unscaledTime;
-            else held.Remove(name);
-            Handle(name, down ? InputActionPhase.Started : InputActionPhase.Canceled);
-        }
+        /// <summary>What the player does with a button, as PlayerInput calls the InputManager handler: the actions
+        /// press in release-only mode, Started on the press and Performed on the release, which the handlers read
+        /// as the button let go.</summary>
+        public static void Button(string name, bool down) =>
+            Handle(name.ToUpperInvariant(), down ? InputActionPhase.Started : InputActionPhase.Performed);
 
         static void Handle(string name, InputActionPhase phase)
         {

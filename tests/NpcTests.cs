@@ -227,15 +227,17 @@ public class NpcTests : Play
         Town();
         Thing("LOCKED", "SKIN_HOST", Interactable.Int.SKIN, 40, "SKIN_HOST.SKIN SKIN1");
         Thing("MALICE", "SKIN_HOST", Interactable.Int.SKIN, -60, "SKIN_HOST.SKIN SKIN4");
-        TalkAt(40);
-        Assert.Equal("EVERY MEDAL CONQUERED. . .", Game.Chat());
-        Finish();
-        Assert.Equal(SaveSystem.CHIME_SKIN.BASE, Save.PlayerOptions.CHIME_SETTING);
-
         TalkAt(-60);
         Assert.Equal(SaveSystem.CHIME_SKIN.MALICE, Save.PlayerOptions.CHIME_SETTING);
         Assert.Equal("PLAYER/CHIME_MALICE", Player.Ball.GetComponent<Animator>().runtimeAnimatorController.name);
-        Game.Frames(60);
+
+        // The locked one hints and leaves the worn skin on.
+        TalkAt(40);
+        Assert.Equal("EVERY MEDAL CONQUERED. . .", Game.Chat());
+        Finish();
+        Assert.Equal(SaveSystem.CHIME_SKIN.MALICE, Save.PlayerOptions.CHIME_SETTING);
+
+        // The worn one touched again: the base, saved over the malice ball's options.
         TalkAt(-60);
         Assert.Equal("PLAYER/CHIME_BASE", Player.Ball.GetComponent<Animator>().runtimeAnimatorController.name);
         Game.Boot(saves);

@@ -57,6 +57,23 @@ public class PlayerTests : Play
     }
 
     [Fact]
+    public void HoldingRTRunsUntilItIsLetGo()
+    {
+        NewAdventure();
+        Floor();
+        Host("move 1 0");
+        Game.Button("RT", true);
+        for (int i = 0; i < 50; i++)
+        {
+            Game.Frames(1);
+            Assert.Equal(PlayerCharacter.MovementState.RUNNING, Player.MSTATUS);
+        }
+        Game.Button("RT", false);
+        Game.Frames(1);
+        Assert.Equal(PlayerCharacter.MovementState.NORMAL, Player.MSTATUS);
+    }
+
+    [Fact]
     public void TheBallLeavesTheHandBouncesOffTheWallAndComesBackOnY()
     {
         NewAdventure();
@@ -195,6 +212,6 @@ public class PlayerTests : Play
         Press("A", 600);
         Assert.Equal(3, save.ARCADE.LIVES);
         Assert.Equal(3, Engine.ActiveScene);
-        Assert.NotEqual(-200f, Player.transform.position.x);
+        Assert.Equal(-1264f - 152f, Player.transform.position.x); // the arcade's start, where ARCADE_RESET_TIME puts the player
     }
 }

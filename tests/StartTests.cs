@@ -16,7 +16,9 @@ public class StartTests : Play
         Assert.True(File.Exists(Path.Combine(saves, "POPT.syr")));
         Assert.Equal(GameMaster.STATE.UI, GameMaster.GM.GAMESTATE);
         Assert.Equal("SPLASH", Selected);
-        Assert.Equal("OST 0", GameMaster.GM.BGM.GetComponent<AudioSource>().clip.name);
+        AudioSource tune = GameMaster.GM.BGM.GetComponent<AudioSource>();
+        Assert.Equal("OST 0", tune.clip.name);
+        Assert.True(tune.isPlaying);
     }
 
     [Fact]
