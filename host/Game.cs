@@ -107,6 +107,7 @@ namespace Host
 
             Player();
             ArcadeOpening();
+            Attacks();
             // The coin-recovery prefab that every LEVELCONTROL.Awake loads and hides: the plainest one, an
             // Interactable of its kind with its collider.
             var winston = Engine.RegisterPrefab("INTS/WINSTON", new GameObject("WINSTON"));
@@ -180,6 +181,95 @@ namespace Host
             foreach (string path in new[] { "CUTSCENE/CUTSCENE_BONNIE", "CUTSCENE/BONNIE_CUT" })
                 Add<CUTSCENE_MOVER>(Engine.RegisterPrefab(path, new GameObject(path.Substring(9))));
             Add<Projectile>(Engine.RegisterPrefab("CUTSCENE/FLOWERS", new GameObject("FLOWERS")));
+        }
+
+        /// <summary>The prefabs that enemies and bosses load for their attacks and fights. No file holds them: each is
+        /// the plainest that runs, its art blank, a 16 by 16 box with a renderer and an Animator and the classes that
+        /// the code reads of it; what hurts the player is a hazard as the level's are (tag HAZARD on the Hazard layer).
+        /// Paths whose class no file names stay blank.</summary>
+        static void Attacks()
+        {
+            // Projectiles, popped by the hit that they give (Hazard PROJ), of the kind that their path or the call that
+            // fires them names, else NORM, at Speed 1: the plainest that flies. A BG shot and a beam light their box
+            // when their code says so.
+            foreach (var (path, kind) in new[] { ("ENEMIES/SPRAY_CAN", Projectile.PROJ_TYPE.NORM), ("ENEMIES/FIREBALL", Projectile.PROJ_TYPE.NORM),
+                ("ENEMIES/CUPID_ARROW", Projectile.PROJ_TYPE.NORM), ("ENEMIES/BASEBALL", Projectile.PROJ_TYPE.NORM), ("BOSSES/LANCE", Projectile.PROJ_TYPE.NORM),
+                ("BOSSES/JACK_KNIFE", Projectile.PROJ_TYPE.NORM), ("BOSSES/COLORGRAVE_BEAM", Projectile.PROJ_TYPE.NORM),
+                ("BOSSES/MALICE_BALL", Projectile.PROJ_TYPE.AIMED), ("BOSSES/AIMED_PROJ", Projectile.PROJ_TYPE.AIMED), ("BOSSES/BG_SHOT", Projectile.PROJ_TYPE.BG),
+                ("BOSSES/BOOK", Projectile.PROJ_TYPE.BOOK), ("BOSSES/POT_BOMB", Projectile.PROJ_TYPE.POT_BOMB), ("BOSSES/SPARK", Projectile.PROJ_TYPE.SPARK),
+                ("BOSSES/SKULL_PROJECTILE", Projectile.PROJ_TYPE.BOUNCING_SKULL) })
+            {
+                GameObject shot = Hurts(path, Hazard.HazardType.PROJ);
+                shot.GetComponent<BoxCollider2D>().enabled = kind != Projectile.PROJ_TYPE.BG && path != "BOSSES/COLORGRAVE_BEAM";
+                var projectile = Add<Projectile>(shot);
+                projectile.PROJ = kind;
+                projectile.Speed = 1;
+            }
+            // Spikes and waves that hurt while their box is lit (their code lights it after its delay). SMITE forms
+            // for a second and stays a second; a wave hurts for half a second, then goes in half a second, and one
+            // named for a side rolls that way, a box (16) at a time, a tenth of a second apart, as a copy of itself.
+            foreach (string path in new[] { "BOSSES/MALICE_SPIKE", "BOSSES/WREN_SMITE" })
+            {
+                var smite = Add<SMITE>(Hurts(path, Hazard.HazardType.DAMAGE));
+                smite.GetComponent<BoxCollider2D>().enabled = false;
+                smite.DELAY = smite.LIFETIME = CONSTS.ONESEC;
+            }
+            foreach (string path in new[] { "BOSSES/SHOCKWAVE", "BOSSES/FAST_SHOCKWAVE", "BOSSES/SHOCKWAVE_LEFT_BONNIE", "BOSSES/SHOCKWAVE_RIGHT_BONNIE" })
+            {
+                var wave = Add<Shockwave>(Hurts(path, Hazard.HazardType.DAMAGE));
+                wave.GetComponent<BoxCollider2D>().enabled = false;
+                (wave.SpawnDelay, wave.CollTime, wave.TimeToDie, wave.Offset) = (0.1f, 0.5f, 0.5f, 16);
+                wave.SpawnDir = path.EndsWith("LEFT_BONNIE") ? MotherBrain.DIRECTION.LEFT
+                    : path.EndsWith("RIGHT_BONNIE") ? MotherBrain.DIRECTION.RIGHT : MotherBrain.DIRECTION.NULL;
+                wave.Clone = wave.gameObject;
+            }
+            Add<TEDRA_BALL>(Hurts("BOSSES/THROWN_SPIKE", Hazard.HazardType.DAMAGE));
+            Add<LEER_SPIKES>(Hurts("BOSSES/LEER_SPIKES", Hazard.HazardType.DAMAGE));
+            Prefab("BOSSES/LANCE_L", "Default");
+            Prefab("BOSSES/LANCE_R", "Default");
+            Add<PLAYER_PROJECTILE>(Prefab("PLAYER/CHIME_FIREBALL", "Default"));
+            Foe("ENEMIES/BARREL", Enemy.ETYPE.BARREL, typeof(BARREL));
+            Foe("BOSSES/CRELON", Enemy.ETYPE.CRELON, typeof(CRELON));
+            Foe("BOSSES/TEDRA_CLONE", Enemy.ETYPE.TEDRA_CLONE, typeof(TEDRA_CLONE));
+            // URSYLA with the five blades that she summons (URSYLA_BOSS.MALICE_BLADES, placed by her Awake).
+            GameObject ursyla = Foe("BOSSES/URSYLA", Enemy.ETYPE.URSYLA, typeof(URSYLA_BOSS));
+            Add<AudioSource>(ursyla);
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject blade = Hurts("BLADE" + i, Hazard.HazardType.DAMAGE, ursyla);
+                ursyla.GetComponent<URSYLA_BOSS>().MALICE_BLADES.Add(Add<URSYLA_SPIKE>(blade));
+            }
+        }
+
+        /// <summary>An enemy as a level holds one (tag ENEMY on the Enemy layer, Enemy of its kind and its class) with
+        /// its hurting box (child 0), the hazard that the level's enemies have.</summary>
+        static GameObject Foe(string path, Enemy.ETYPE kind, Type script)
+        {
+            GameObject foe = Prefab(path, "Enemy");
+            foe.tag = "ENEMY";
+            Add<Enemy>(foe).TYPE = kind;
+            Fill(foe.AddComponent(script));
+            Hurts("HIT", Hazard.HazardType.ENEMY_DAMAGE, foe).GetComponent<BoxCollider2D>().size = new Vector2(12, 12);
+            return foe;
+        }
+
+        /// <summary>A hazard that hurts the player: a prefab of its own, or a part of the given one.</summary>
+        static GameObject Hurts(string path, Hazard.HazardType type, GameObject parent = null)
+        {
+            GameObject go = Prefab(path, "Hazard", parent);
+            go.tag = "HAZARD";
+            Add<Hazard>(go).Type = type;
+            return go;
+        }
+
+        static GameObject Prefab(string path, string layer, GameObject parent = null)
+        {
+            GameObject go = parent ? Child(parent, path) : Engine.RegisterPrefab(path, new GameObject(path.Substring(path.IndexOf('/') + 1)));
+            go.layer = LayerMask.NameToLayer(layer);
+            go.AddComponent<BoxCollider2D>().size = new Vector2(16, 16);
+            go.AddComponent<SpriteRenderer>();
+            go.AddComponent<Animator>();
+            return go;
         }
 
         /// <summary>The menus of the first scene, at the children's places that UI.cs reads, with the buttons
@@ -628,6 +718,9 @@ namespace Host
                 return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
             }
             if (type.IsEnum) return Enum.Parse(type, text);
+            // A layer mask: a number, or the stand-in's layer names.
+            if (type == typeof(LayerMask))
+                return (LayerMask)(int.TryParse(text, out int mask) ? mask : LayerMask.GetMask(text.Split(' ', StringSplitOptions.RemoveEmptyEntries)));
             if (type == typeof(string)) return text;
             if (type == typeof(Vector3) || type == typeof(Vector2))
             {

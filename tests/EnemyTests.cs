@@ -261,6 +261,52 @@ public class EnemyTests : Play
     }
 
     [Fact]
+    public void ASpittersFireballFliesAtThePlayerAndPopsOnTheHitPointThatItTakes()
+    {
+        NewAdventure();
+        PlaceLevel();
+        Foe("SPIT", "SPITTER", 100, -16, "16,32");
+        Projectile fireball = null;
+        for (int i = 0; i < 300 && !fireball; i++, Game.Frames(1)) fireball = Live<Projectile>("FIREBALL(Clone)");
+        float from = fireball.transform.position.x;
+        for (int i = 0; i < 300 && Player.HP == 3; i++) Game.Frames(1);
+        Assert.Equal(2, Player.HP);
+        Assert.True(fireball.transform.position.x < from - 50, "it flew from the spitter to the player");
+        Assert.False(fireball.GetComponent<BoxCollider2D>().enabled);
+    }
+
+    [Fact]
+    public void VivianStandsUpToUrsylaAndTheFightBringsUrsylaWhoseArmourTheBallBreaks()
+    {
+        NewAdventure();
+        // The swamp's floor and room at the height where the fight puts the player (-142, 256) and URSYLA (32, 250).
+        Floor();
+        Host("set FLOOR.Transform.localPosition 0,216");
+        Host("spawn CP CheckPoint at 0 256");
+        Host("spawn START Transform at 0 256");
+        Place("LEVEL LEVELCONTROL,AudioSource", "LEVELCONTROL.FIRST_CHECKPOINT @CP", "LEVELCONTROL.START @START");
+        Place("ROOM BoxCollider2D,Interactable,Room at 0 256", "Interactable.Type ROOM", "GameObject.tag INT", "GameObject.layer Interactable",
+            "BoxCollider2D.size 16,16", "Transform.localScale 20,16", "Room.Type FULLROOM");
+        Game.Frames(10);
+        GM.Save.Data.Quests[3] = SaveSystem.Quest.STAGE0; // VIVIAN is met
+        GM.Save.Data.Quests[38] = SaveSystem.Quest.STAGE4;
+        Thing("VIVIAN", "NPC,VIVIAN", Interactable.Int.NPC, "40 256", "NPC.Name VIVIAN");
+        Host("move 1 0");
+        for (int i = 0; i < 100 && Player.transform.position.x < 36; i++) Game.Frames(1);
+        Move(0, 1, 3);
+        Game.Frames(200);
+        Assert.Equal("COME OUT, YOU LITTLE WITCH! I WANT MY TITLE BACK!", Game.Chat());
+        Assert.EndsWith("|YEAH. I WOULD.|HOPE IT'S WORTH LOSING YOUR HEAD OVER!|", ChatUntilPlay());
+        Assert.Equal(SaveSystem.Quest.QUESTCOMPLETE, GM.Save.Data.NON_NPC_QUESTS[10]);
+        URSYLA_BOSS ursyla = Live<URSYLA_BOSS>("URSYLA(Clone)");
+        SpriteRenderer armour = ursyla.GetComponent<SpriteRenderer>();
+        Assert.Equal("MATS/GOLD", armour.material.name);
+        Throw(Mathf.Sign(ursyla.transform.position.x - Player.transform.position.x), 0);
+        for (int i = 0; i < 60 && armour.material.name == "MATS/GOLD"; i++) Game.Frames(1);
+        Assert.Equal("MATS/SILVER", armour.material.name);
+    }
+
+    [Fact]
     public void TheCameraFollowsThePlayerAndStopsHalfAScreenInFromTheRoomsEdges()
     {
         NewAdventure();
