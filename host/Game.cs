@@ -655,7 +655,7 @@ namespace Host
 
         static string Text(object value) => value is IEnumerable list && !(value is string)
             ? "[" + string.Join(", ", list.Cast<object>().Select(Text)) + "]"
-            : value is Object o ? (o ? o.name : "null") : value?.ToString() ?? "null";
+            : value is Object o ? (o ? o.name : "null") : value is LayerMask mask ? mask.value.ToString() : value?.ToString() ?? "null";
 
         static (object, FieldInfo) Field(string path)
         {
