@@ -234,11 +234,9 @@ namespace Host
             // URSYLA with the five blades that she summons (URSYLA_BOSS.MALICE_BLADES, placed by her Awake).
             GameObject ursyla = Foe("BOSSES/URSYLA", Enemy.ETYPE.URSYLA, typeof(URSYLA_BOSS));
             Add<AudioSource>(ursyla);
+            List<URSYLA_SPIKE> blades = ursyla.GetComponent<URSYLA_BOSS>().MALICE_BLADES;
             for (int i = 0; i < 5; i++)
-            {
-                GameObject blade = Hurts("BLADE" + i, Hazard.HazardType.DAMAGE, ursyla);
-                ursyla.GetComponent<URSYLA_BOSS>().MALICE_BLADES.Add(Add<URSYLA_SPIKE>(blade));
-            }
+                blades.Add(Add<URSYLA_SPIKE>(Hurts("BLADE" + i, Hazard.HazardType.DAMAGE, ursyla)));
         }
 
         /// <summary>An enemy as a level holds one (tag ENEMY on the Enemy layer, Enemy of its kind and its class) with

@@ -33,9 +33,9 @@ public class EnemyTests : Play
     }
 
     /// <summary>A room: a 320 by 256 trigger that the player's touch activates, its objects (Obs) made then.</summary>
-    static void Room(string name, int x, string obs = "")
+    static void Room(string name, int x, string obs = "", int y = 0)
     {
-        Place($"{name} BoxCollider2D,Interactable,Room at {x} 0", "Interactable.Type ROOM", "GameObject.tag INT",
+        Place($"{name} BoxCollider2D,Interactable,Room at {x} {y}", "Interactable.Type ROOM", "GameObject.tag INT",
             "GameObject.layer Interactable", "BoxCollider2D.size 16,16", "Transform.localScale 20,16", "Room.Type FULLROOM");
         if (obs != "") Host($"set {name}.Room.Obs @{obs}");
     }
@@ -285,8 +285,7 @@ public class EnemyTests : Play
         Host("spawn CP CheckPoint at 0 256");
         Host("spawn START Transform at 0 256");
         Place("LEVEL LEVELCONTROL,AudioSource", "LEVELCONTROL.FIRST_CHECKPOINT @CP", "LEVELCONTROL.START @START");
-        Place("ROOM BoxCollider2D,Interactable,Room at 0 256", "Interactable.Type ROOM", "GameObject.tag INT", "GameObject.layer Interactable",
-            "BoxCollider2D.size 16,16", "Transform.localScale 20,16", "Room.Type FULLROOM");
+        Room("ROOM", 0, y: 256);
         Game.Frames(10);
         GM.Save.Data.Quests[3] = SaveSystem.Quest.STAGE0; // VIVIAN is met
         GM.Save.Data.Quests[38] = SaveSystem.Quest.STAGE4;
