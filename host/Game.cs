@@ -190,20 +190,25 @@ namespace Host
         static void Attacks()
         {
             // Projectiles, popped by the hit that they give (Hazard PROJ), of the kind that their path or the call that
-            // fires them names, else NORM, at Speed 1: the plainest that flies. A BG shot and a beam light their box
-            // when their code says so.
+            // fires them names, else NORM, at Speed 1: the plainest that flies. A BG shot, a beam and LEADRA's arrow
+            // light their box when their code says so. LEER's ice arrows fire themselves the way that their path names.
             foreach (var (path, kind) in new[] { ("ENEMIES/SPRAY_CAN", Projectile.PROJ_TYPE.NORM), ("ENEMIES/FIREBALL", Projectile.PROJ_TYPE.NORM),
                 ("ENEMIES/CUPID_ARROW", Projectile.PROJ_TYPE.NORM), ("ENEMIES/BASEBALL", Projectile.PROJ_TYPE.NORM), ("BOSSES/LANCE", Projectile.PROJ_TYPE.NORM),
-                ("BOSSES/JACK_KNIFE", Projectile.PROJ_TYPE.NORM), ("BOSSES/COLORGRAVE_BEAM", Projectile.PROJ_TYPE.NORM),
+                ("BOSSES/JACK_KNIFE", Projectile.PROJ_TYPE.NORM), ("BOSSES/COLORGRAVE_BEAM", Projectile.PROJ_TYPE.NORM), ("BOSSES/PUKE_AXE", Projectile.PROJ_TYPE.NORM),
                 ("BOSSES/MALICE_BALL", Projectile.PROJ_TYPE.AIMED), ("BOSSES/AIMED_PROJ", Projectile.PROJ_TYPE.AIMED), ("BOSSES/BG_SHOT", Projectile.PROJ_TYPE.BG),
                 ("BOSSES/BOOK", Projectile.PROJ_TYPE.BOOK), ("BOSSES/POT_BOMB", Projectile.PROJ_TYPE.POT_BOMB), ("BOSSES/SPARK", Projectile.PROJ_TYPE.SPARK),
-                ("BOSSES/SKULL_PROJECTILE", Projectile.PROJ_TYPE.BOUNCING_SKULL) })
+                ("BOSSES/SKULL_PROJECTILE", Projectile.PROJ_TYPE.BOUNCING_SKULL), ("BOSSES/LEADRA_ARROW", Projectile.PROJ_TYPE.LEADRA_BOLT),
+                ("BOSSES/LEER_ARROWDL", Projectile.PROJ_TYPE.ICE_ARROW), ("BOSSES/LEER_ARROWDR", Projectile.PROJ_TYPE.ICE_ARROW),
+                ("BOSSES/LEER_ARROW_DOWN", Projectile.PROJ_TYPE.ICE_ARROW) })
             {
                 GameObject shot = Hurts(path, Hazard.HazardType.PROJ);
-                shot.GetComponent<BoxCollider2D>().enabled = kind != Projectile.PROJ_TYPE.BG && path != "BOSSES/COLORGRAVE_BEAM";
+                shot.GetComponent<BoxCollider2D>().enabled = kind != Projectile.PROJ_TYPE.BG && kind != Projectile.PROJ_TYPE.LEADRA_BOLT
+                    && path != "BOSSES/COLORGRAVE_BEAM";
                 var projectile = Add<Projectile>(shot);
                 projectile.PROJ = kind;
                 projectile.Speed = 1;
+                projectile.DIR = path.EndsWith("DL") ? MotherBrain.DIRECTION.DOWNLEFT : path.EndsWith("DR") ? MotherBrain.DIRECTION.DOWNRIGHT
+                    : path.EndsWith("DOWN") ? MotherBrain.DIRECTION.DOWN : projectile.DIR;
             }
             // Spikes and waves that hurt while their box is lit (their code lights it after its delay). SMITE forms
             // for a second and stays a second; a wave hurts for half a second, then goes in half a second, and one
@@ -228,6 +233,17 @@ namespace Host
             Prefab("BOSSES/LANCE_L", "Default");
             Prefab("BOSSES/LANCE_R", "Default");
             Add<PLAYER_PROJECTILE>(Prefab("PLAYER/CHIME_FIREBALL", "Default"));
+            // The drops that LEADRA and a cut snake leave: picked up as the level's pickups are (an Interactable of
+            // type PICKUP), then drawn to the player; they burst out at no speed, the plainest.
+            foreach (var (path, kind) in new[] { ("BOSSES/LEADRA_VITALITY", Pickup.PType.VITALITY), ("BOSSES/MAGIC_DROP", Pickup.PType.DROPPED_MAGIC) })
+            {
+                GameObject drop = Prefab(path, "Interactable");
+                drop.tag = "INT";
+                Add<Interactable>(drop).Type = Interactable.Int.PICKUP;
+                Add<Pickup>(drop).Type = kind;
+                Add<DRAW>(drop).TYPE = DRAW.DRAW_TYPE.PICKUP;
+                Add<SPAWN_BURST>(drop);
+            }
             Foe("ENEMIES/BARREL", Enemy.ETYPE.BARREL, typeof(BARREL));
             Foe("BOSSES/CRELON", Enemy.ETYPE.CRELON, typeof(CRELON));
             Foe("BOSSES/TEDRA_CLONE", Enemy.ETYPE.TEDRA_CLONE, typeof(TEDRA_CLONE));

@@ -276,6 +276,23 @@ public class EnemyTests : Play
     }
 
     [Fact]
+    public void FroggyInHollowModePukesItsAxeAndTheAxeFlies()
+    {
+        NewAdventure();
+        PlaceLevel();
+        Host("spawn ARENA Transform");
+        Host("spawn BLOCK BoxCollider2D at -100 0");
+        Foe("FROGGY", "FROGGY", 0, 100, "32,48", "under ARENA");
+        Host("set FROGGY.FROGGY.MODE HOLLOW");
+        Host("set FROGGY.FROGGY.BlockWall @BLOCK");
+        Projectile axe = null;
+        for (int i = 0; i < 1000 && !axe; i++, Game.Frames(1)) axe = Live<Projectile>("PUKE_AXE(Clone)");
+        float from = Mathf.Abs(axe.transform.position.x - Player.transform.position.x);
+        Game.Frames(20);
+        Assert.Equal(from - 20, Mathf.Abs(axe.transform.position.x - Player.transform.position.x)); // it flies at the player
+    }
+
+    [Fact]
     public void VivianStandsUpToUrsylaAndTheFightBringsUrsylaWhoseArmourTheBallBreaks()
     {
         NewAdventure();
