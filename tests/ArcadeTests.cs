@@ -9,12 +9,13 @@ public class ArcadeTests : Play
 {
     static SaveSystem Save => GameMaster.GM.Save;
 
-    /// <summary>The arcade started from the title, in its first stage (its level and floor).</summary>
+    /// <summary>The arcade started from the title, in its first stage (its level, floor and the room about the start).</summary>
     static void ArcadeStage()
     {
         ArcadeRun();
         Level();
         Floor();
+        Play.Thing("ROOM", "Room", Interactable.Int.ROOM, "0 0", "BoxCollider2D.size 600,200");
     }
 
     /// <summary>An interactable of the stage at x on the floor, as the scene holds it: its scripts, type and settings.</summary>

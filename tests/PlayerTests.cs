@@ -133,8 +133,8 @@ public class PlayerTests : Play
     /// scene would hold them.</summary>
     static void Spike()
     {
-        Floor();
         Level();
+        Floor();
         Thing("ROOM", "Room", Interactable.Int.ROOM, "0 0", "BoxCollider2D.size 600,200");
         Thing("CHECK2", "CheckPoint", Interactable.Int.CHECKPOINT, "60 -16", "BoxCollider2D.size 16,16", "CheckPoint.PLACE IN");
         Put("SPIKE", "BoxCollider2D,Hazard", "150 -24", "Hazard.Type DAMAGE", "GameObject.tag HAZARD", "GameObject.layer Hazard",
