@@ -390,6 +390,7 @@ namespace Host
             Press(board, 12, "EXIT", UIButton.ButtonType.EXIT, 0, -100, -64);
             string[] places = { "ENEMY_PLAY", "PLAYER_PLAY", "ENEMY_PILE", "PLAYER_PILE", "SHUFFLE" };
             Vector3[] at = { new Vector3(0, 24, 0), new Vector3(0, -24, 0), new Vector3(100, 64, 0), new Vector3(100, -64, 0), Vector3.zero };
+            game.POSITIONS.Clear();
             for (int i = 0; i < places.Length; i++)
             {
                 game.POSITIONS.Add(At(board, 13 + i, places[i]));
