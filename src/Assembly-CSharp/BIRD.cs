@@ -27,6 +27,7 @@ public class BIRD : MonoBehaviour
 	private void Awake()
 	{
 		this.ANIM = base.GetComponent<Animator>();
+		this.E = base.GetComponent<Enemy>();
 		if (this.DIR == default(MotherBrain.DIRECTION))
 		{
 			this.ANIM.SetTrigger("STATIC");
