@@ -329,6 +329,7 @@ public class BEAKSTON : MonoBehaviour
                         break;
                     case STATUS.CHARGING:
                         COLL.enabled = true;
+                        HAZARD.enabled = true;
                         COLL.size = new Vector2(48, 18);
                         HAZARD.size = new Vector2(42, 12);
                         CHECK_FACING();
@@ -553,7 +554,7 @@ public class BEAKSTON : MonoBehaviour
                 BALL_FAIL();
             }
         }
-        if (RayR.collider != null)
+        if (RayR.collider != null && (ACTIVITY == STATUS.BALL_BASHED || ACTIVITY == STATUS.RECOVERY))
         {
             if (RayR.collider.CompareTag("SPECIALFLOOR"))
             {
