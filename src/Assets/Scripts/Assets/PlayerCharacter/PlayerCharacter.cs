@@ -187,7 +187,6 @@ public partial class PlayerCharacter : MonoBehaviour
                             {
                                 //Virtual Floor Movement
                                 transform.position = Ray2.point + new Vector2(2, 24);
-                                Grounded = true;
                                 YSpeed = 0;
                                 WILLE = 10;
                                 switch (FORCEDDIR)
@@ -218,6 +217,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                         }
                                         break;
                                 }
+                                Grounded = true;
                             }
                             else
                             {
@@ -330,7 +330,6 @@ public partial class PlayerCharacter : MonoBehaviour
                             {
                                 //Virtual Floor Movement
                                 transform.position = Ray2.point + new Vector2(2, 24);
-                                Grounded = true;
                                 YSpeed = 0;
                                 WILLE = 10;
                                 switch (FORCEDDIR)
@@ -360,6 +359,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                         }
                                         break;
                                 }
+                                Grounded = true;
                             }
                             else
                             {
@@ -467,7 +467,6 @@ public partial class PlayerCharacter : MonoBehaviour
                             {
                                 //Virtual Floor Movement
                                 transform.position = Ray2.point + new Vector2(2, 24);
-                                Grounded = true;
                                 YSpeed = 0;
                                 WILLE = 10;
                                 switch (FORCEDDIR)
@@ -498,6 +497,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                         }
                                         break;
                                 }
+                                Grounded = true;
                             }
                             else
                             {
