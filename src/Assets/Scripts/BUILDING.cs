@@ -39,7 +39,7 @@ public class BUILDING : MonoBehaviour
                 INTERIOR_OBJECTS.SetActive(false);
                 break;
             case Player_State.INSIDE:
-                INTERIOR_OBJECTS.SetActive(false);
+                INTERIOR_OBJECTS.SetActive(true);
                 break;
         }
     }
