@@ -56,7 +56,7 @@ public class YANA : MonoBehaviour
         switch (POS_STATE)
         {
             case STATUS.CAMP:
-                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.STAGE0)
+                if(GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -70,7 +70,7 @@ public class YANA : MonoBehaviour
                 break;
 
             case STATUS.SCHOOL:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.STAGE0)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
@@ -83,7 +83,7 @@ public class YANA : MonoBehaviour
                 SCHOOL_LOOP();
                 break;
             case STATUS.GREVENFEL:
-                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.STAGE0)
+                if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                 {
                     Meet();
                     return;
