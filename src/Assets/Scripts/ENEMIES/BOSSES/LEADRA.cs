@@ -642,6 +642,7 @@ public class LEADRA : MonoBehaviour
                         MotherBrain.MB.PLAY_ENEMY_SFX(53);
 
                         if(HP <= 0){
+                            HURT_COLL.enabled = false;
                             ANIM.SetBool("SPIKE", false);
                             ANIM.SetBool("CHARGE", false);
                             ANIM.SetTrigger("RESET");
