@@ -96,6 +96,8 @@ public class CARUSEL : MonoBehaviour
                 {
                     COLL.enabled = true;
                     STATE = STATUS.CHARGING;
+                    if (ToMove <= 0)
+                        MovePrep();
                     return;
                 }
                 FrameDelay--;
