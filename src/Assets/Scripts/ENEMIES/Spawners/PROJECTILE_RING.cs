@@ -47,6 +47,7 @@ public class PROJECTILE_RING : MonoBehaviour
                 if(FRAMES<=0)
                 {
                     ID = 0;
+                    FRAMES = STAGGER;
                     STATE = STATUS.FIRING;
                     FIRE_NEXT();
                 }
