@@ -182,9 +182,9 @@ public class NPC_BASE : MonoBehaviour
     {
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            E_STATE = EVENT_STATUS.EVENTED;
             if (GameMaster.GM.Save.Data.Quests[21] == Quest.STAGE4)
             {
+                E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.Quests[21] = Quest.STAGE5;
                 SHIFT_COVERAGE();
             }
@@ -192,9 +192,9 @@ public class NPC_BASE : MonoBehaviour
 
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            E_STATE = EVENT_STATUS.EVENTED;
             if (GameMaster.GM.Save.Data.Quests[34] == Quest.STAGE6)
             {
+                E_STATE = EVENT_STATUS.EVENTED;
                 GameMaster.GM.Save.Data.Quests[34] = Quest.STAGE7;
                 NELSON_ARREST();
             }
@@ -202,18 +202,20 @@ public class NPC_BASE : MonoBehaviour
 
         if (E_STATE == EVENT_STATUS.OPEN)
         {
-            E_STATE = EVENT_STATUS.EVENTED;
             switch (GameMaster.GM.Save.Data.Quests[5])
             {
                 case Quest.STAGE1:
+                    E_STATE = EVENT_STATUS.EVENTED;
                     print("BANANA");
                     ORE_QUEST();
                     break;
                 case Quest.STAGE3:
+                    E_STATE = EVENT_STATUS.EVENTED;
                     GameMaster.GM.Save.Data.Quests[5] = Quest.STAGE4;
                     SWORD_COLLECT();
                     break;
                 case Quest.STAGE4:
+                    E_STATE = EVENT_STATUS.EVENTED;
                     SWORD_REMIND();
                     break;
             }
@@ -235,7 +237,7 @@ public class NPC_BASE : MonoBehaviour
                     CHALLENGE();
                     break;
                 case Quest.STAGE3:
-                    if (GameMaster.GM.Save.TARGET_COUNT() > 10)
+                    if (GameMaster.GM.Save.TARGET_COUNT() >= 10)
                     {
                         GameMaster.GM.Save.Data.Quests[ID] = Quest.QUESTCOMPLETE;
                         COMPLETE();
@@ -261,7 +263,7 @@ public class NPC_BASE : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 0, "THANKS TRENTON.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "MY PLEASURE.", NameString, 7));
         Question = NPC.QuestionState.LEVEL;
-        GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.INTERACT);
+        GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
 
     private void ORE_QUEST()
