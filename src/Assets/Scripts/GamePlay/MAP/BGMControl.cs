@@ -349,7 +349,7 @@ public class BGMControl : MonoBehaviour
         }
         BGM.Play();
         Fader.Play();
-        while (BGM.volume != 1 && Fader.volume != 0)
+        while (BGM.volume != 1 || Fader.volume != 0)
         {
             BGM.volume = Mathf.MoveTowards(BGM.volume, 1, 0.33f * Time.fixedDeltaTime * 4);
             Fader.volume = Mathf.MoveTowards(Fader.volume, 0, 0.33f * Time.fixedDeltaTime * 4);
