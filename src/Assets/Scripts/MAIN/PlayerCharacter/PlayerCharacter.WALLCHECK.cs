@@ -173,7 +173,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                     {
                                         if(RayR.collider != null)
                                         {
-                                            if (RayR.point.x > RayL.point.x)
+                                            if (RayR.point.x < RayL.point.x)
                                             {
                                                 transform.position = new Vector3(RayR.point.x - 8, transform.position.y, 0);
                                                 if (RayR.collider.CompareTag("HAZARD"))
@@ -287,7 +287,7 @@ public partial class PlayerCharacter : MonoBehaviour
                             {
                                 if (RayR.collider != null)
                                 {
-                                    if (RayR.point.x > RayL.point.x)
+                                    if (RayR.point.x < RayL.point.x)
                                     {
                                         transform.position = new Vector3(RayR.point.x - 8, transform.position.y, 0);
                                         if (RayR.collider.CompareTag("HAZARD"))
@@ -502,7 +502,7 @@ public partial class PlayerCharacter : MonoBehaviour
                     {
                         if(RayR.collider != null)
                         {
-                            if (RayR.point.x > RayL.point.x)
+                            if (RayR.point.x < RayL.point.x)
                             {
                                 transform.position = new Vector3(RayR.point.x - 8, transform.position.y, 0);
                                 if (RayR.collider.CompareTag("HAZARD"))
@@ -591,7 +591,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                 
                             }
                         }
-                        if (WATER != WATER_STATE.IN)
+                        if (WATER != WATER_STATE.IN && RayL.collider != null)
                         {
                             if ((Grounded == false && YSpeed + ForcedYSpeed <= 2) || (Grounded == false && ForcedXSpeed < 0))
                             {
