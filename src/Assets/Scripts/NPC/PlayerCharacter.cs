@@ -482,25 +482,25 @@ public partial class PlayerCharacter : MonoBehaviour
         {
             if (FORCE.y > 0f)
             {
-                if (MoveCheck(MotherBrain.DIRECTION.RIGHT))
+                if (MoveCheck(MotherBrain.DIRECTION.UP))
                 {
-                    transform.position = new Vector3(transform.position.x + FORCE.x, transform.position.y);
+                    transform.position = new Vector3(transform.position.x, transform.position.y + FORCE.y);
                 }
                 else
                 {
-                    ForcedXSpeed = 0f;
+                    ForcedYSpeed = 0f;
                 }
             }
             else
             {
 
-                if (MoveCheck(MotherBrain.DIRECTION.LEFT))
+                if (MoveCheck(MotherBrain.DIRECTION.DOWN))
                 {
-                    transform.position = new Vector3(transform.position.x + FORCE.x, transform.position.y);
+                    transform.position = new Vector3(transform.position.x, transform.position.y + FORCE.y);
                 }
                 else
                 {
-                    ForcedXSpeed = 0f;
+                    ForcedYSpeed = 0f;
                 }
             }
         }
