@@ -97,8 +97,8 @@ public class PARALAX : MonoBehaviour
     private void REACTIVEX(float AMT)
     {
         FRONT_XMOVED = Mathf.Clamp(FRONT_XMOVED + (AMT / 2), -12, 12);
-        MID_XMOVED = Mathf.Clamp(FRONT_XMOVED + (AMT / 4), -12, 12);
-        REAR_XMOVED = Mathf.Clamp(FRONT_XMOVED + (AMT / 8), -12, 12);
+        MID_XMOVED = Mathf.Clamp(MID_XMOVED + (AMT / 4), -12, 12);
+        REAR_XMOVED = Mathf.Clamp(REAR_XMOVED + (AMT / 8), -12, 12);
         APPLY();
     }
     private void FULLX(float AMT)
@@ -121,8 +121,8 @@ public class PARALAX : MonoBehaviour
     private void FULLY(float AMT)
     {
         FRONT_YMOVED += (AMT / 2);
-        MID_YMOVED = FRONT_YMOVED + (AMT / 4);
-        REAR_YMOVED = FRONT_YMOVED + (AMT/8);
+        MID_YMOVED += (AMT / 4);
+        REAR_YMOVED += (AMT/8);
         APPLY();
         if (Mathf.Abs(FRONT_YMOVED) >= 144)
         {
