@@ -170,6 +170,9 @@ public class ROCK_HAND : MonoBehaviour
             default:
                 switch (S)
                 {
+                    case STATUS.SHOOT:
+                        SHOOT();
+                        return;
                     case STATUS.PUNCHING_DOWN:
                         ANIM.SetTrigger("SLAM");
                         switch (WHICH_HAND)
