@@ -256,6 +256,7 @@ public partial class GameMaster : MonoBehaviour // This object is treated as the
         if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD)
         {
             StopCoroutine(Sequence);
+            yield break;
         }
         GM.GAME_STATE_CHANGE(STATE.LOCKED);
 
