@@ -70,6 +70,7 @@ public class SAVE_BUTTON : MonoBehaviour
 		if (System.IO.File.Exists(Application.persistentDataPath + "/PS" + this.ID + ".syr"))
 		{
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
+			binaryFormatter.Binder = new SaveSystem.SaveBinder();
 			System.IO.FileStream fileStream = System.IO.File.Open(Application.persistentDataPath + "/PS" + this.ID + ".syr", System.IO.FileMode.Open);
 			PlayerData playerData = (PlayerData)binaryFormatter.Deserialize(fileStream);
 			fileStream.Close();

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine.SceneManagement;
 
@@ -89,6 +90,7 @@ public class SaveSystem : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
 
+            formatter.Binder = new SaveBinder();
             FileStream stream = File.Open(Application.persistentDataPath + "/PS" + ID + ".syr", FileMode.Open);
             PlayerData data = (PlayerData)formatter.Deserialize(stream);
             stream.Close();
@@ -304,6 +306,7 @@ public class SaveSystem : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
 
+            formatter.Binder = new SaveBinder();
             FileStream stream = File.Open(Application.persistentDataPath + "/POPT.syr", FileMode.Open);
             GameOptions data = (GameOptions)formatter.Deserialize(stream);
             PlayerOptions = data.PlayerPrefs;
@@ -583,6 +586,7 @@ public class SaveSystem : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
 
+            formatter.Binder = new SaveBinder();
             FileStream stream = File.Open(Application.persistentDataPath + "/POV.syr", FileMode.Open);
             OverallProgress data = (OverallProgress)formatter.Deserialize(stream);
             stream.Close();
@@ -1284,6 +1288,26 @@ public class SaveSystem : MonoBehaviour
     {
     }
     
+    public sealed class SaveBinder : SerializationBinder
+    {
+        public override System.Type BindToType(string assemblyName, string typeName)
+        {
+            System.Type t = System.Type.GetType(typeName + ", " + assemblyName);
+            if (t == null || !Allowed(t))
+            {
+                throw new SerializationException("Unexpected type in save file");
+            }
+            return t;
+        }
+
+        private static bool Allowed(System.Type t)
+        {
+            if (t.IsArray) return Allowed(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Allowed(t.GetGenericArguments()[0]);
+            return t.IsPrimitive || t == typeof(string) || t.Assembly == typeof(SaveSystem).Assembly;
+        }
+    }
+
     [System.Serializable]
     public class LEADERBOARD_SLOT
     {
