@@ -2030,6 +2030,8 @@ public class UI : MonoBehaviour
         {
             while (Key_ID < KeysToPress.Count() && Typer == Keyboard.ACTIVE)
             {
+                if (CUR_LINE * KEY_LENGTH < TSlot)
+                    CUR_LINE++;
                 if (KeysToPress[Key_ID] == "*")
                 {
                     if (TSlot != KEY_LENGTH * CUR_LINE && TSlot != 0)
