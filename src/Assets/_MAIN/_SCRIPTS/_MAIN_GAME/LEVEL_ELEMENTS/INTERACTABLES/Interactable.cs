@@ -315,6 +315,12 @@ public class Interactable : MonoBehaviour
                     COLL = GetComponent<BoxCollider2D>();
                     break;
                 }
+            case Int.SKULL_BARRIER:
+                {
+                    ANIM = GetComponent<Animator>();
+                    COLL = GetComponent<BoxCollider2D>();
+                    break;
+                }
             case Int.CHIME_SWITCH:
                 {
                     ANIM = GetComponent<Animator>();
