@@ -187,7 +187,7 @@ public class CRELON : MonoBehaviour
 
     private void FixedUpdate()
     {
-        if (VULN_STATUS == VULNERABILITY.INVINCIBLE)
+        if (VULN_STATUS == VULNERABILITY.INVINCIBLE && STATUS != STATE.PRE_FIGHT && STATUS != STATE.AGROING)
         {
             VULN_FRAMES--;
             if (VULN_FRAMES <= 0)
