@@ -93,6 +93,10 @@ public class BONNIE : MonoBehaviour
                     }
                 }
                 break;
+            case STATUS.JAIL:
+                if (EventCheck())
+                    FireEvent();
+                break;
             case STATUS.BOSS:
                 GameMaster.GM.BONNIE2_CUTSCENE(true,GetComponent<BONNIE_BOSS>());
                 gameObject.layer = 13;
