@@ -369,6 +369,7 @@ public class Enemy : MonoBehaviour
                     }
                     break;
                 case (ETYPE.TIKI):
+                    if (GetComponent<TIKI>().BOSS)
                     switch(MODE)
                     {
                         case (DIFFICULTY.NORMAL):
@@ -385,6 +386,8 @@ public class Enemy : MonoBehaviour
                             GetComponent<TIKI>().enabled = false;
                         break;
                     }
+                    else
+                        GetComponent<TIKI>().enabled = false;
 
                     break;
                 case (ETYPE.DEAD_KNIGHT):
