@@ -35,7 +35,7 @@ public class LIFT_OBJECT : MonoBehaviour {
             case PhysicsState.THROWN:
                 transform.position += -(Vector3.up) * YForce;
                 transform.position += Vector3.right * XForce;
-                ToMove -= Mathf.RoundToInt(XForce);
+                ToMove -= Mathf.Abs(Mathf.RoundToInt(XForce));
 
                 COLL.enabled = false;
                 if (MotherBrain.MB.GROUND_CHECK(Mathf.RoundToInt(COLL.size.y / 2), transform))
@@ -65,7 +65,7 @@ public class LIFT_OBJECT : MonoBehaviour {
             case PhysicsState.GROUNDED:
                 transform.position += Vector3.right * XForce;
                 XForce = Mathf.MoveTowards(XForce, 0, 0.22f);
-                ToMove -= Mathf.RoundToInt(XForce);
+                ToMove -= Mathf.Abs(Mathf.RoundToInt(XForce));
 
                 if (XForce == 0)
                 {
