@@ -144,16 +144,16 @@ public class MotherBrain : MonoBehaviour
         else //IF AN IDLE STROLL
         {
             DIRS.Clear();
-            Struck = Physics2D.BoxCastAll(new Vector2(transform.position.x + 16, transform.position.y + 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
+            Struck = Physics2D.BoxCastAll(new Vector2(POS.x + 16, POS.y + 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
             if (Struck.Length == 0)
                 DIRS.Add(DIRECTION.UPRIGHT);
-            Struck = Physics2D.BoxCastAll(new Vector2(transform.position.x - 16, transform.position.y - 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
+            Struck = Physics2D.BoxCastAll(new Vector2(POS.x - 16, POS.y - 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
             if (Struck.Length == 0)
                 DIRS.Add(DIRECTION.DOWNLEFT);
-            Struck = Physics2D.BoxCastAll(new Vector2(transform.position.x - 16, transform.position.y + 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
+            Struck = Physics2D.BoxCastAll(new Vector2(POS.x - 16, POS.y + 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
             if (Struck.Length == 0)
                 DIRS.Add(DIRECTION.UPLEFT);
-            Struck = Physics2D.BoxCastAll(new Vector2(transform.position.x + 16, transform.position.y - 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
+            Struck = Physics2D.BoxCastAll(new Vector2(POS.x + 16, POS.y - 16), new Vector2(12, 12), 0, Vector2.zero, 0, MB.CIELING);
             if (Struck.Length == 0)
                 DIRS.Add(DIRECTION.DOWNRIGHT);
             if (DIRS.Count > 0)
