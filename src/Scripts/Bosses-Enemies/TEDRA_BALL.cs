@@ -155,7 +155,7 @@ public class TEDRA_BALL : MonoBehaviour
                     }
                 }
 
-                if (!MotherBrain.MB.MoveCheck(transform.position, MotherBrain.DIRECTION.UP, false, 16))
+                if (!MotherBrain.MB.MoveCheck(transform.position, ((D == MotherBrain.DIRECTION.LEFT) == (XSPEED > 0)) ? MotherBrain.DIRECTION.LEFT : MotherBrain.DIRECTION.RIGHT, false, 16))
                 {
                     XSPEED = -XSPEED;
                 }
