@@ -249,6 +249,8 @@ public class Projectile : MonoBehaviour
                         else
                             transform.position = Vector3.MoveTowards(transform.position, GameMaster.GM.PC.transform.position, GameMaster.GM.TimeMulti);
 
+                        ToMove -= Mathf.RoundToInt(GameMaster.GM.TimeMulti);
+
                         if (ToMove <= 0)
                         {
                             if (MotherBrain.MB.POP_CHECK(transform))
@@ -602,6 +604,7 @@ public class Projectile : MonoBehaviour
                 }
                 break;
             case PROJ_TYPE.SHARP_BOUNCER:
+                STATE = STATUS.MOVING;
 
                 switch (DIR)
                 {
