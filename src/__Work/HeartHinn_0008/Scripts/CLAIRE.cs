@@ -51,10 +51,10 @@ public class CLAIRE : MonoBehaviour
 
             case STATUS.FLIGHT:
                 this.transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED)
+                if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.UNCOLLECTED)
                 {
                     this.transform.GetChild(1).gameObject.SetActive(true);
-                    this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[2];
+                    this.transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[8];
                 }
                 break;
 
@@ -400,17 +400,30 @@ public class CLAIRE : MonoBehaviour
     private void INGREDIENT_TURNIN()
     {
         if (GameMaster.GM.Save.OverallData.ACHIEVEMENTS[35] != SaveSystem.ACHIEVEMENT.COMPLETED) { GameMaster.GM.GrantAchievement(35); }
-        this.transform.GetChild(1).gameObject.SetActive(false);
         if (GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[0] == SaveSystem.COLLECTABLE.COLLECTED) { PEPPER(); }
         if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[2] == SaveSystem.COLLECTABLE.COLLECTED) { CHOCOLATE(); }
         if (GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[4] == SaveSystem.COLLECTABLE.COLLECTED) { FLOUR(); }
         if (GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[6] == SaveSystem.COLLECTABLE.COLLECTED) { FRUIT(); }
         if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.UNCOLLECTED && GameMaster.GM.Save.Data.COLLECTION[8] == SaveSystem.COLLECTABLE.COLLECTED) { BEAN(); }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        if (POS_STATE != STATUS.CITY)
+        if (OWN_INGREDIENT_DELIVERED()) { this.transform.GetChild(1).gameObject.SetActive(false); }
+        if (POS_STATE != STATUS.CITY && OWN_INGREDIENT_DELIVERED())
         {
             transform.parent.GetChild(0).gameObject.SetActive(true);
             transform.parent.GetChild(0).gameObject.GetComponent<Pickup>().Enable_Food();
+        }
+    }
+
+    private bool OWN_INGREDIENT_DELIVERED()
+    {
+        switch (POS_STATE)
+        {
+            case STATUS.FIRE: return GameMaster.GM.Save.Data.COLLECTION[1] == SaveSystem.COLLECTABLE.COLLECTED;
+            case STATUS.WING: return GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.COLLECTED;
+            case STATUS.FLOAT: return GameMaster.GM.Save.Data.COLLECTION[5] == SaveSystem.COLLECTABLE.COLLECTED;
+            case STATUS.GHOST: return GameMaster.GM.Save.Data.COLLECTION[7] == SaveSystem.COLLECTABLE.COLLECTED;
+            case STATUS.FLIGHT: return GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.COLLECTED;
+            default: return true;
         }
     }
 
