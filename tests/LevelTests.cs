@@ -170,6 +170,17 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void TheBallKnocksASkullBarrierDown()
+    {
+        NewAdventure();
+        Floor();
+        Int("SKULL", "SKULL_BARRIER", "Hazard", "80 -16", "BoxCollider2D.size 16,32");
+        Game.Frames(2);
+        Press("X", 20);
+        Assert.False(Solid("SKULL"));
+    }
+
+    [Fact]
     public void CoinsARoseAndABookGoToTheSaveAndTheRoseStaysCollectedAfterAReload()
     {
         InLevel();

@@ -200,6 +200,33 @@ public class NpcTests : Play
     }
 
     [Fact]
+    public void AFirstChatMeetsYanaTheNextStartsHerQuestAndBonnieInJailIsArrestedInInstantText()
+    {
+        Town();
+        Save.Data.Quests[2] = SaveSystem.Quest.STAGE6; // Bonnie is held in the jail
+        Npc("YANA", 40);
+        Thing("NECROBUN", "NPC,BONNIE", Interactable.Int.NPC, -60, "NPC.Name NECROBUN", "BONNIE.POS_STATE JAIL");
+        TalkAt(40);
+        Assert.Equal("HOLD, WANDERER! WHAT BRINGS THEE TO MINE REALM?", Game.Chat());
+        Finish();
+        Assert.Equal(SaveSystem.Quest.STAGE0, Save.Data.Quests[25]);
+        TalkAt(40);
+        Assert.Equal("WHAT'S WRONG?", Game.Chat());
+        Assert.Equal(SaveSystem.Quest.STAGE1, Save.Data.Quests[25]);
+        Finish();
+
+        // At the instant text speed, a line that wraps before its break keeps its second row.
+        Save.PlayerOptions.TXT = 5;
+        Ui.ApplyTextSpeed();
+        TalkAt(-60);
+        Assert.Equal("HEY, JINGLE BRAINS. LIKE THE NEW PLACE?", Game.Chat());
+        Assert.Equal(SaveSystem.Quest.STAGE7, Save.Data.Quests[2]);
+        Next();
+        Next();
+        Assert.Equal("BONNIE IS UNDER ARREST FOR BREAKING A WHOLE SLEW OF LAWS. I'M WAITING ON SOMEONE TO DELIVER HER TO HYRAIN.", Game.Chat());
+    }
+
+    [Fact]
     public void APriceIsPaidWithExactlyThatManyCoinsAndNotOneLess()
     {
         Town();
