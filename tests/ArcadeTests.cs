@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static SaveSystem;
 
-// Arcade mode, feats and achievements, the leaderboard (issue I), played through the host.
+// Arcade mode, feats and achievements, the leaderboard, played through the host.
 public class ArcadeTests : Play
 {
     static SaveSystem Save => GameMaster.GM.Save;

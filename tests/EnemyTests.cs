@@ -5,7 +5,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// Enemies, bosses, cutscenes, camera, music and palettes (issue J): the level's objects placed through the host as the
+// Enemies, bosses, cutscenes, camera, music and palettes: the level's objects placed through the host as the
 // scene would hold them, and fought as a player would.
 public class EnemyTests : Play
 {

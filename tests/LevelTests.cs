@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static SaveSystem;
 
-// Levels and the world (issue F): entering and finishing a level, its gimmicks and collectables, the world map,
+// Levels and the world: entering and finishing a level, its gimmicks and collectables, the world map,
 // gated doors. The scenes' objects are placed as the scenes would hold them; the player plays through the host.
 public class LevelTests : Play
 {

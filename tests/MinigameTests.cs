@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using ELEMENT = ELEMENTAL_CARD.ELEMENT;
 
-// Minigames and codes (issue H): cards, dodgeball, the loot box, the cheat bell and the king's warp code. The level's
+// Minigames and codes: cards, dodgeball, the loot box, the cheat bell and the king's warp code. The level's
 // objects are placed as its scene would hold them; the player plays through the host.
 public class MinigameTests : Play
 {

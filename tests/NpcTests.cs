@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// NPCs (issue G): dialogue with choices, quests and world state, the shop, skins and town leisure.
+// NPCs: dialogue with choices, quests and world state, the shop, skins and town leisure.
 public class NpcTests : Play
 {
     static SaveSystem Save => GameMaster.GM.Save;

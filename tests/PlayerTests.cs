@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// The player (issue E): the new adventure, movement, the jester ball, Bonnie and RIOT, damage and death.
+// The player: the new adventure, movement, the jester ball, Bonnie and RIOT, damage and death.
 public class PlayerTests : Play
 {
     [Fact]

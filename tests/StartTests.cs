@@ -3,7 +3,7 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// The start (issue D): boot, menus, save slots, options, pause and exit, played through the host.
+// The start: boot, menus, save slots, options, pause and exit, played through the host.
 public class StartTests : Play
 {
     string Slot(int n) => Path.Combine(saves, "PS" + n + ".syr");
