@@ -404,8 +404,8 @@ public class OPTION_BUTTON : MonoBehaviour
                     GameMaster.GM.UI.DISPLAY_TEXT(GameMaster.GM.UI.Text, 1, 9, "256X144", GameMaster.GM.UI.transform.position + new Vector3(29, 22, 0));
                 }
 
-                GameMaster.GM.Save.PlayerOptions.X = new int[] { 256, 512, 1024, 1280, 2560, 4096 }[Mathf.RoundToInt(GameMaster.GM.Save.PlayerOptions.Resolution)];
-                GameMaster.GM.Save.PlayerOptions.Y = new int[] { 144, 288, 576, 720, 1440, 2160 }[Mathf.RoundToInt(GameMaster.GM.Save.PlayerOptions.Resolution)];
+                GameMaster.GM.Save.PlayerOptions.X = new int[] { 256, 512, 1024, 1280, 2560, 4096 }[GameMaster.GM.Save.PlayerOptions.Resolution];
+                GameMaster.GM.Save.PlayerOptions.Y = new int[] { 144, 288, 576, 720, 1440, 2160 }[GameMaster.GM.Save.PlayerOptions.Resolution];
                 GameMaster.GM.Save.OptionsSave();
                 break;
 
