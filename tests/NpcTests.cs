@@ -200,12 +200,13 @@ public class NpcTests : Play
     }
 
     [Fact]
-    public void AFirstChatMeetsYanaTheNextStartsHerQuestAndBonnieInJailIsArrestedInInstantText()
+    public void AFirstChatMeetsYanaOrSariahTheNextStartsTheirQuestAndBonnieInJailIsArrestedInInstantText()
     {
         Town();
         Save.Data.Quests[2] = SaveSystem.Quest.STAGE6; // Bonnie is held in the jail
         Npc("YANA", 40);
         Thing("NECROBUN", "NPC,BONNIE", Interactable.Int.NPC, -60, "NPC.Name NECROBUN", "BONNIE.POS_STATE JAIL");
+        Npc("SARIAH", 120);
         TalkAt(40);
         Assert.Equal("HOLD, WANDERER! WHAT BRINGS THEE TO MINE REALM?", Game.Chat());
         Finish();
@@ -213,6 +214,13 @@ public class NpcTests : Play
         TalkAt(40);
         Assert.Equal("WHAT'S WRONG?", Game.Chat());
         Assert.Equal(SaveSystem.Quest.STAGE1, Save.Data.Quests[25]);
+        Finish();
+        TalkAt(120);
+        Assert.Equal("WELCOME TO THE HEARTHINN. LET ME KNOW IF YOU NEED ANYTHING.", Game.Chat());
+        Finish();
+        TalkAt(120);
+        Assert.Equal("NO DESSERT OR BREAD TODAY. . . . SOMETHING WENT WRONG.", Game.Chat());
+        Assert.Equal(SaveSystem.Quest.STAGE1, Save.Data.Quests[20]);
         Finish();
 
         // At the instant text speed, a line that wraps before its break keeps its second row.

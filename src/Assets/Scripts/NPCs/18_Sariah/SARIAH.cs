@@ -48,7 +48,7 @@ public class SARIAH : MonoBehaviour
         Chatter.Clear();
         NPCSettings.FacePlayer();
 
-        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.STAGE0)
+        if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
         {
             Meet();
         }
