@@ -30,8 +30,8 @@ public class PLAYER_PROJECTILE : MonoBehaviour
             case MotherBrain.DIRECTION.RIGHT:
                 break;
         }
-        MovePrep();
         STATE = STATUS.MOVING;
+        MovePrep();
     }
 
     private void FixedUpdate()
