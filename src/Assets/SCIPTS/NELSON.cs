@@ -143,20 +143,20 @@ public class NELSON : MonoBehaviour
     private void MONEY_BEG()
     {
         Chatter.Add(UI.CreateSpeech(ID, 0, "OH, HELLO THERE. . .", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "ARE YOU OK? YOU DON'T LOOK SO GOOD.", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "ARE YOU OK? YOU DON'T LOOK SO GOOD.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "OH DON'T WORRY ABOUT ME. I DON'T WANT TO TROUBLE ANYONE.", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "IT'S OK WHAT'S UP? MAYBE i CAN HELP.", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "IT'S OK WHAT'S UP? MAYBE i CAN HELP.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "WELL. . . ARE YOU SURE?", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "oUT WITH IT.", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "oUT WITH IT.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "I CAME TO THIS TOWN HOPING TO FIND WORK. YOU SEE MY TOWNS SCHOOL IS FALLING APART AND I'M TRYING TO HELP RAISE THE FUNDS TO FIX IT UP.*SURE IT'S JUST A HUMBLE LITTLE SCHOOL FOR THE CHILDREN AND HAS NOTHING ON ANY OF THE ACADEMIES BUT IT'S OURS YOU KNOW?", NameString, 7));
         Chatter.Add(UI.CreateSpeech(ID, 0, "BUT THE KNIGHTS CAME THROUGH AND CLOSED THE SCHOOL SAYING IT WAS TOO DANGEROUS TO LET CHILDREN INSIDE AND HAVE SET IT TO BE DEMOLISHED IF WE CAN'T GET IT REPAIRED.", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "OH THAT'S AWFUL!", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "OH THAT'S AWFUL!", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "IT'S NOT MUCH BUT IT'S OURS AND i'D BE SO SAD TO SEE IT GO. BUT. . . I DON'T KNOW HOW I'LL MANAGE THE REST OF THE MONEY.", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "HOW MUCH DO YOU STILL NEED?", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "HOW MUCH DO YOU STILL NEED?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "WELL. . . WE NEEDED 1000 AND I'VE MANAGED TO EARN 800 ALREADY I JUST CAN'T SEEM TO COME UP WITH 200 MORE.", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "I COULD CHIP IN.", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "I COULD CHIP IN.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 0, "REALLY?! WOULD YOU? YOU WOULDN'T MIND?", NameString, 7));
-        Chatter.Add(UI.CreateSpeech(ID, 0, "OF COURSE NOT.", NameString, 7));
+        Chatter.Add(UI.CreateSpeech(1, 0, "OF COURSE NOT.", "BELLE", 8));
         Question = NPC.QuestionState.QUEST;
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.INTERACT);
     }
